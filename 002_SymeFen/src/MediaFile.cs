@@ -1,0 +1,760 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using SymeFen;
+
+/// <summary>
+/// 媒体文件信息采集归类封装
+/// </summary>
+public class MediaFile
+{
+    //获取媒体信息的进程计数
+    private static int activeProbeCount;
+
+    private MethodInvoker onUpdated;//外部回调
+    private bool inputSectionStarted;
+
+    private string sourcePath;//媒体文件地址
+    private string outputPath;
+    private int priority;
+    private string baseName;
+    private string displayName;
+    private string encoder;
+    private string duration;
+    private string resolution;
+    private double frameRate;
+    private string bitrate;
+    private string videoBitrate;
+    private int sampleRate;//音频流采样频率
+    private string subtitlePath;
+    private string externalSubtitlePath;
+    private string coverCodec;
+    private string videoCodec;
+    private bool isRunning;
+    private bool isDone;
+    private int retryCount;
+    private string mediaTitle;
+
+
+    /// <summary>
+    /// 输入文件
+    /// </summary>
+    public string GetSourcePath()
+    {
+        return sourcePath;
+    }
+
+    /// <summary>
+    /// 输入文件
+    /// </summary>
+    public void SetSourcePath(string value)
+    {
+        sourcePath = value;
+    }
+
+    public string GetOutputPath()
+    {
+        return outputPath;
+    }
+
+    public void SetOutputPath(string value)
+    {
+        outputPath = value;
+    }
+
+    public int GetPriority()
+    {
+        return priority;
+    }
+
+    public void SetPriority(int value)
+    {
+        priority = value;
+    }
+
+    public string GetBaseName()
+    {
+        return baseName;
+    }
+
+    public void SetBaseName(string value)
+    {
+        baseName = value;
+    }
+
+    public string GetDisplayName()
+    {
+        return displayName;
+    }
+
+    public void SetDisplayName(string value)
+    {
+        displayName = value;
+    }
+
+    public string GetEncoder()
+    {
+        return encoder;
+    }
+
+    public void SetEncoder(string value)
+    {
+        encoder = value;
+    }
+
+    public string GetDuration()
+    {
+        return duration;
+    }
+
+    public void SetDuration(string value)
+    {
+        duration = value;
+    }
+
+    public string GetResolution()
+    {
+        return resolution;
+    }
+
+    public void SetResolution(string value)
+    {
+        resolution = value;
+    }
+
+    public double GetFrameRate()
+    {
+        return frameRate;
+    }
+
+    public void SetFrameRate(double value)
+    {
+        frameRate = value;
+    }
+
+    public string GetBitrate()
+    {
+        return bitrate;
+    }
+
+    public void SetBitrate(string value)
+    {
+        bitrate = value;
+    }
+
+    public string GetVideoBitrate()
+    {
+        return videoBitrate;
+    }
+
+    public void SetVideoBitrate(string value)
+    {
+        videoBitrate = value;
+    }
+
+    /// <summary>
+    /// 音频采样率
+    /// </summary>
+    public int GetSampleRate()
+    {
+        return sampleRate;
+    }
+
+    /// <summary>
+    /// 音频采样率
+    /// </summary>
+    public void SetSampleRate(int value)
+    {
+        sampleRate = value;
+    }
+
+    public string GetSubtitlePath()
+    {
+        return subtitlePath;
+    }
+
+    public void SetSubtitlePath(string value)
+    {
+        subtitlePath = value;
+    }
+
+    public string GetExternalSubtitlePath()
+    {
+        return externalSubtitlePath;
+    }
+
+    public void SetExternalSubtitlePath(string value)
+    {
+        externalSubtitlePath = value;
+    }
+
+    public string GetCoverCodec()
+    {
+        return coverCodec;
+    }
+
+    public void SetCoverCodec(string value)
+    {
+        coverCodec = value;
+    }
+
+    public string GetVideoCodec()
+    {
+        return videoCodec;
+    }
+
+    public void SetVideoCodec(string value)
+    {
+        videoCodec = value;
+    }
+
+    public bool GetIsRunning()
+    {
+        return isRunning;
+    }
+
+    public void SetIsRunning(bool value)
+    {
+        isRunning = value;
+    }
+
+    public bool GetIsDone()
+    {
+        return isDone;
+    }
+
+    public void SetIsDone(bool value)
+    {
+        isDone = value;
+    }
+
+    public int GetRetryCount()
+    {
+        return retryCount;
+    }
+
+    public void SetRetryCount(int value)
+    {
+        retryCount = value;
+    }
+
+    public string GetMediaTitle()
+    {
+        return mediaTitle;
+    }
+
+    public void SetMediaTitle(string value)
+    {
+        mediaTitle = value;
+    }
+
+    public List<StreamInfo> AudioStreams = new List<StreamInfo>();
+    /// <summary>
+    /// 音频流集合
+    /// </summary>
+    public string GetAudioSummary()
+    {
+        bool flag = AudioStreams.Count == 0;
+        string result;
+        if (flag)
+        {
+            result = string.Empty;
+        }
+        else
+        {
+            string audiostreaminfo = string.Empty;
+            for (int i = 0; i <= AudioStreams.Count - 1; i++)
+            {
+                // Each stream's text is prefixed with a line break and the whole is trimmed, so
+                // the first entry has no leading break; index 0 passes false to ToString and every
+                // later entry passes true.
+                audiostreaminfo = audiostreaminfo + "\r\n" + AudioStreams[i].ToString(i != 0);
+            }
+            // Trim also strips leading or trailing whitespace from the first and last stream texts
+            // themselves.
+            result = audiostreaminfo.Trim();
+        }
+        return result;
+    }
+
+    public List<StreamInfo> SubtitleStreams = new List<StreamInfo>();
+    /// <summary>
+    /// 字幕流集合
+    /// </summary>
+    public string GetSubtitleSummary()
+    {
+        bool flag = SubtitleStreams.Count == 0;
+        string result;
+        if (flag)
+        {
+            result = string.Empty;
+        }
+        else
+        {
+            string subtitlestreaminfo = string.Empty;
+            for (int i = 0; i <= SubtitleStreams.Count - 1; i++)
+            {
+                // Built the same way as the audio summary: entry 0 is formatted with false, later
+                // entries with true, and joined by CRLF.
+                subtitlestreaminfo = subtitlestreaminfo + "\r\n" + SubtitleStreams[i].ToString(i != 0);
+            }
+            result = subtitlestreaminfo.Trim();
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// 判断是否待转换的ts视频流
+    /// </summary>
+    public bool IsTransportStream()
+    {
+        // Contains rather than equality, so any extension that includes ".ts", such as ".tsv",
+        // also counts as a transport stream.
+        return Path.GetExtension(GetSourcePath()).ToLower().Contains(".ts");
+    }
+
+    /// <summary>
+    /// 构造实例实体
+    /// </summary>
+    public MediaFile(string path, MethodInvoker callback = null, string output = "")
+    {
+        SetSourcePath(path);
+        SetBaseName(Path.GetFileNameWithoutExtension(path));
+        SetDisplayName(MediaFileHelper.GetFileSizeText(path));
+        onUpdated = callback;
+        SetOutputPath(output);
+        // Probing starts from the constructor, so the callback and output path must be set before
+        // this call; it may do nothing if the concurrency limit is reached or the file cannot be
+        // probed.
+        ProbeMedia();//初始化文件
+    }
+
+    /// <summary>
+    /// 加载外挂字幕文件
+    /// </summary>
+    public bool TryImportSubtitleFile()
+    {
+        bool result2;
+        try
+        {
+            string directoryname = Path.GetDirectoryName(GetSourcePath());
+            // The pattern is base name plus "*.*", so files like "movie.en.srt" match as well as
+            // "movie.srt"; the video file itself matches too, and the extension filter below
+            // excludes it.
+            string[] files = MediaFileHelper.GetFilesSafe(directoryname, Path.GetFileNameWithoutExtension(GetSourcePath()) + "*.*", SearchOption.TopDirectoryOnly);
+
+            //找到字幕文件以后退出
+            foreach (string text in files)
+            {
+                string value = text;
+                // Empty files are skipped so a zero-byte subtitle is never chosen.
+                bool flag = MediaFileHelper.GetFileLength(value) != 0L;
+                if (flag)
+                {
+                    bool flag2 = !AppSettings.string_25.Contains(Path.GetExtension(value).ToLower());
+                    if (!flag2)
+                    {
+                        // Any file not detected as UTF-8 is rewritten in place as UTF-8 before it
+                        // is used.
+                        bool flag3 = MediaFileHelper.DetectFileEncoding(value) != Encoding.UTF8;
+                        if (flag3)
+                        {
+                            ConvertFileToUtf8(value);
+                        }
+                        SetSubtitlePath(value);
+                        // The first qualifying file in enumeration order wins; any later matches
+                        // are ignored.
+                        return true;
+                    }
+                }
+            }
+            result2 = false;
+        }
+        catch
+        {
+            // Any failure, such as an unreadable directory or a failed rewrite, is reported as
+            // "not found" rather than thrown.
+            result2 = false;
+        }
+        return result2;
+    }
+
+    /// <summary>
+    /// 分离内置字幕
+    /// </summary>
+    public bool ExtractSubtitleTrack(int trackIndex)
+    {
+        bool bool2;
+        if (SubtitleStreams.Count != 0) { 
+            // The configured track number is used directly as a subtitle-relative map index
+            // ("s:N") and must be below the number of subtitle streams found.
+            if (AppSettings.smethod_100() < SubtitleStreams.Count)
+            {
+                //分离字幕存储目录
+                string text3 = Path.Combine(AppSettings.smethod_9(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
+                string diandian = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map s:{1} \"{2}\"", GetSourcePath(), AppSettings.smethod_100(), text3);
+                
+                // Output goes to a ".ass" file named after the source in the directory from
+                // smethod_9, overwritten by "-y"; on success the subtitle path is set and the
+                // callback runs.
+                if (MediaFileHelper.ConvertWithFfmpeg(diandian, text3, 0)) { 
+                    SetSubtitlePath(text3);
+
+                    //存在内置字幕
+                    MethodInvoker methodInvoker = onUpdated;
+                    if (methodInvoker != null){
+                        methodInvoker.Invoke();
+                    }
+                }
+                // The method returns false even after a successful extraction, so
+                // ExtractSubtitlesWorker never returns early and always goes on to its own
+                // fallback pass.
+                bool2 = false;
+            }else
+            {
+                bool2 = false;
+            }
+        }else
+        {
+            bool2 = false;
+        }
+        return bool2;
+    }
+
+    /// <summary>
+    /// 分离内置字幕线程操作
+    /// </summary>
+    private void StartSubtitleExtraction()
+    {
+        bool flag = SubtitleStreams.Count == 0;
+        if (!flag)
+        {
+            ThreadPool.QueueUserWorkItem(new WaitCallback(ExtractSubtitlesWorker));
+        }
+    }
+
+
+    public bool TryFindExternalSubtitle()
+    {
+        //获取视频当前目录
+        string directoryname = Path.GetDirectoryName(GetSourcePath());
+        // Unlike TryImportSubtitleFile, the pattern is base name plus ".*", so only files with the
+        // exact same base name are considered.
+        string[] files = MediaFileHelper.GetFilesSafe(directoryname, Path.GetFileNameWithoutExtension(GetSourcePath()) + ".*", SearchOption.TopDirectoryOnly);
+        string text = string.Empty;
+        foreach (string text2 in files)
+        {
+            if (AppSettings.string_26.Contains(Path.GetExtension(text2).ToLower()))
+            {
+                text = text2;
+                break;
+            }
+        }
+        bool result;
+        // Stays empty when no extension is in string_26, and then no path is stored.
+        if (text == string.Empty)
+        {
+            result = false;
+        }
+        else
+        {
+            SetExternalSubtitlePath(text);
+            result = true;
+        }
+        return result;
+    }
+
+    private void ConvertFileToUtf8(string path)
+    {
+        // Reads with the system ANSI code page, so this conversion is correct only when the source
+        // really is in that code page.
+        string text = File.ReadAllText(path, Encoding.Default);
+        // false suppresses the byte order mark, so the rewritten file is plain UTF-8 without a
+        // BOM.
+        UTF8Encoding utf8Encoding = new UTF8Encoding(false);
+        File.WriteAllText(path, text, utf8Encoding);
+    }
+
+    public void ProbeMedia()
+    {
+        bool flag = !MediaFileHelper.CanProbeFile(GetSourcePath());
+        if (!flag)
+        {
+            //加载文件前25个进程数不大的情况下加载
+            bool flag2 = MediaFile.activeProbeCount < 25 && !GetIsRunning() && !GetIsDone();
+            if (flag2)
+            {
+                // The counter is changed here and in the output callback without locking, so
+                // concurrent updates from several threads can be lost.
+                MediaFile.activeProbeCount++;
+                SetIsRunning(true);
+                //加载外部字幕
+                bool flag3 = AppSettings.smethod_44();
+                if (flag3)
+                {
+                    TryImportSubtitleFile();
+                }
+                bool flag4 = AppSettings.smethod_46();
+                if (flag4)
+                {
+                    TryFindExternalSubtitle();
+                }
+                //执行FFmpeg命令
+                string text = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+                string argument = string.Format("-hide_banner \"{0}\"", GetSourcePath());
+                // ffprobe is run with only the input path, so all details are scraped from its
+                // human-readable output line by line in the handler below.
+                FfmpegProcess probe = new FfmpegProcess(text, argument, true, "");
+                string text2 = string.Empty;
+                probe.method_2(delegate (object sender, DataReceivedEventArgs e)
+                {
+                    bool hasExited = (sender as Process).HasExited;
+                    // A null line after the process has exited marks the end of output; this is
+                    // the only place the probe count is decremented and the item is marked done.
+                    if (hasExited && e.Data == null)
+                    {
+                        MediaFile.activeProbeCount--;
+                        SetIsDone(true);
+                        // Embedded subtitles are extracted only when external import is enabled
+                        // and no usable subtitle file was found before the probe finished.
+                        bool flag6 = AppSettings.smethod_44() && !File.Exists(GetSubtitlePath());
+                        if (flag6)
+                        {
+                            StartSubtitleExtraction();
+                        }
+                        MethodInvoker methodInvoker2 = onUpdated;
+                        if (methodInvoker2 != null)
+                        {
+                            methodInvoker2();
+                        }
+                    }
+                    else
+                    {
+                        bool isAttached = Debugger.IsAttached;
+                        if (isAttached)
+                        {
+                            Trace.WriteLine("............." + e.Data);
+                        }
+                        // Lines before the first "Input " header are ignored; the flag is never
+                        // reset, so a second probe of the same instance would parse from its first
+                        // line.
+                        bool started = inputSectionStarted;
+                        if (!started)
+                        {
+                            // If a null line arrives before the process has exited, StartsWith
+                            // throws inside the handler.
+                            bool flag7 = e.Data.StartsWith("Input ");
+                            if (flag7)
+                            {
+                                inputSectionStarted = true;
+                            }
+                        }
+                        bool inInput = inputSectionStarted;
+                        if (inInput)
+                        {
+                            string text3 = string.Empty;
+                            bool flag8 = string.IsNullOrEmpty(GetEncoder());
+                            if (flag8)
+                            {
+                                // Encoder, bitrate, video bitrate, codec, duration and resolution
+                                // keep the first match only, since each check runs only while the
+                                // value is still empty.
+                                text3 = "encoder\\s*:\\s+([^\\r\\n]+)";
+                                bool flag9 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                                if (flag9)
+                                {
+                                    SetEncoder(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    UsageTracker.smethod_1(DataType.Medias, "Encoder", GetEncoder(), default(int?));
+                                }
+                            }
+                            bool flag10 = string.IsNullOrEmpty(GetBitrate());
+                            if (flag10)
+                            {
+                                text3 = "bitrate:\\s+([^\\r\\n]+)";
+                                bool flag11 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                                if (flag11)
+                                {
+                                    SetBitrate(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    UsageTracker.smethod_1(DataType.Medias, "Bitrate", GetBitrate(), default(int?));
+                                }
+                            }
+                            bool flag12 = string.IsNullOrEmpty(GetVideoBitrate());
+                            if (flag12)
+                            {
+                                // Takes the first "N kb/s" after "Video" on a stream line; for
+                                // example, "Stream #0:0: Video: h264, yuv420p, 1920x1080, 2500
+                                // kb/s" yields "2500 kb/s".
+                                text3 = "Stream.*?Video.*?,\\s+(\\d+\\s+kb/s)";
+                                bool flag13 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                                if (flag13)
+                                {
+                                    SetVideoBitrate(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    UsageTracker.smethod_1(DataType.Medias, "VideoBitrate", GetVideoBitrate(), default(int?));
+                                }
+                            }
+                            bool flag14 = string.IsNullOrEmpty(GetVideoCodec());
+                            if (flag14)
+                            {
+                                text3 = "Video:\\s+([^\\r\\n]+)";
+                                bool flag15 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                                if (flag15)
+                                {
+                                    SetVideoCodec(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                }
+                            }
+                            text3 = "Audio:\\s+([^\\r\\n]+)";
+                            bool flag16 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                            if (flag16)
+                            {
+                                // Remembers the kind of the last stream seen, so a following
+                                // "title :" metadata line is attached to that stream.
+                                text2 = "Audio";
+                                // The stream index comes from "Stream #0:N"; for example, "#0:2"
+                                // yields 2, and a failed parse yields 0.
+                                int audioIndex = NumberParser.smethod_0(MediaFileHelper.GetRegexGroupValue(e.Data, "Stream\\s+\\#\\d+:(\\d+)", ""), 0);
+                                string audioInfo = MediaFileHelper.GetRegexGroupValue(e.Data, text3, "");
+                                AudioStreams.Add(new StreamInfo(StreamType.Audio, audioIndex, audioInfo));
+                                bool flag17 = GetSampleRate() == 0 && MediaFileHelper.IsRegexMatch(e.Data, ",\\s*(\\d+)\\s*Hz", true);
+                                if (flag17)
+                                {
+                                    // Only the first audio stream's rate is kept; for example, ",
+                                    // 48000 Hz," yields 48000.
+                                    SetSampleRate(NumberParser.smethod_0(MediaFileHelper.GetRegexGroupValue(e.Data, ",\\s*(\\d+)\\s*Hz", ""), 0));
+                                }
+                            }
+                            text3 = "Subtitle:\\s+([^\\r\\n]+)";
+                            bool flag18 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                            if (flag18)
+                            {
+                                text2 = "Subtitle";
+                                int subtitleIndex = NumberParser.smethod_0(MediaFileHelper.GetRegexGroupValue(e.Data, "Stream\\s+\\#\\d+:(\\d+)", ""), 0);
+                                string subtitleInfo = MediaFileHelper.GetRegexGroupValue(e.Data, text3, "");
+                                SubtitleStreams.Add(new StreamInfo(StreamType.Subtitle, subtitleIndex, subtitleInfo));
+                            }
+                            text3 = "\\s+title\\s*:\\s+([^\\r\\n]+)";
+                            // A title is ignored until an audio or subtitle stream has been seen,
+                            // so the lookup below always has an item to index.
+                            bool flag19 = MediaFileHelper.IsRegexMatch(e.Data, text3, true) && !string.IsNullOrEmpty(text2);
+                            if (flag19)
+                            {
+                                StreamInfo streaminfo = (text2 == "Audio") ? AudioStreams[AudioStreams.Count - 1] : SubtitleStreams[SubtitleStreams.Count - 1];
+                                // This assignment changes the list element only if StreamInfo is a
+                                // reference type; if it were a struct, the title would be set on a
+                                // copy.
+                                streaminfo.Title = MediaFileHelper.GetRegexGroupValue(e.Data, text3, "");
+                            }
+                            // A cover image is reported as a "Video" stream with "(attached pic)",
+                            // so it also reaches the video codec and resolution checks above when
+                            // it comes first.
+                            bool flag20 = e.Data.Contains("(attached pic)");
+                            if (flag20)
+                            {
+                                text3 = "Video:\\s+([^\\r\\n]+)";
+                                bool flag21 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                                if (flag21)
+                                {
+                                    SetCoverCodec(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                }
+                            }
+                            // Unlike the other fields, the frame rate is overwritten by every
+                            // matching video line, so the last video stream's rate wins; for
+                            // example, "23.98 fps" gives 23.98.
+                            text3 = "Video:.*?,\\s+([^\\s]+)\\s+fps";
+                            bool flag22 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                            if (flag22)
+                            {
+                                SetFrameRate(NumberParser.smethod_2(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""), 0.0));
+                                UsageTracker.smethod_1(DataType.Medias, "FrameRate", GetFrameRate().ToString(), default(int?));
+                            }
+                            bool flag23 = string.IsNullOrEmpty(GetDuration());
+                            if (flag23)
+                            {
+                                // Requires H:M:S with an optional fraction, for example
+                                // "00:42:10.53"; "N/A" does not match and the duration stays
+                                // empty.
+                                text3 = "Duration:\\s+(\\d+:\\d+:\\d+(?:\\.\\d+)?)";
+                                bool flag24 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                                if (flag24)
+                                {
+                                    SetDuration(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    UsageTracker.smethod_1(DataType.Medias, "Duration", GetDuration(), default(int?));
+                                }
+                            }
+                            bool flag25 = string.IsNullOrEmpty(GetResolution());
+                            if (flag25)
+                            {
+                                // The first 2–4 digit by 2–4 digit pair after "Video:", for
+                                // example "1920x1080".
+                                text3 = "Video:.*?(\\d{2,4}x\\d{2,4})";
+                                bool flag26 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
+                                if (flag26)
+                                {
+                                    SetResolution(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    UsageTracker.smethod_1(DataType.Medias, "Resolution", GetResolution(), default(int?));
+                                }
+                            }
+                        }
+                    }
+                });
+                // Starts the process; output is handled asynchronously, so the fields are filled
+                // in after this method returns.
+                probe.method_11();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 线程分离并加载内置字幕文件
+    /// </summary>
+    private void ExtractSubtitlesWorker(object state)
+    {
+        //如果指定了字幕流索引值
+        if(AppSettings.smethod_100() != 0 && AppSettings.smethod_100() <= SubtitleStreams.Count - 1){
+            if (ExtractSubtitleTrack(AppSettings.smethod_100()))
+            {
+                return;
+            }
+        }
+        //存储到临时目录中
+        string text = Path.Combine(AppSettings.smethod_9(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
+        // An existing non-empty ".ass" file from an earlier run is reused without extracting
+        // again.
+        if (!File.Exists(text) || MediaFileHelper.GetFileLength(text) == 0L)
+        {
+            for (int i = 0; i <= SubtitleStreams.Count - 1; i++)
+            {
+                // Here "0:N" maps the absolute stream index read from the probe, not the
+                // subtitle-relative index that ExtractSubtitleTrack uses.
+                string diandian = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map 0:{1} \"{2}\"", GetSourcePath(), SubtitleStreams[i].Index, text);
+                if (MediaFileHelper.ConvertWithFfmpeg(diandian, text, 0))
+                {
+                    // Stops at the first subtitle stream that converts; all attempts write to the
+                    // same output file.
+                    break;
+                }
+            }
+        }
+        bool flag = File.Exists(text);
+        if (flag)
+        {
+            bool flag2 = MediaFileHelper.GetFileLength(text) == 0L;
+            // A zero-byte result means no stream produced subtitles, so the path is left unchanged
+            // and no callback is raised.
+            if (flag2) { 
+                return;
+            }
+            SetSubtitlePath(text);
+            MethodInvoker methodInvoker = onUpdated;
+            if (methodInvoker != null)
+            {
+                // The callback runs on a thread-pool thread, so a callback that touches the UI
+                // must marshal to the UI thread itself.
+                methodInvoker.Invoke();
+            }
+        }
+    }
+}

@@ -1,0 +1,218 @@
+namespace SymeFen;
+
+#region UI相关
+
+/// <summary>
+/// 背景样式
+/// </summary>
+public enum BackStyle
+{
+    Default,
+    Fill,
+}
+
+/// <summary>
+/// 背景类型
+/// </summary>
+public enum BackType
+{
+    Default,
+    Dark,
+}
+
+/// <summary>
+/// 任务完成后操作
+/// </summary>
+public enum TaskCompleteOperation
+{
+    /// <summary>
+    /// Nothing is 0, the value an unset field of this type holds.
+    /// </summary>
+    Nothing,
+    Shutdown,
+    Sleep,
+    QuitApp,
+}
+
+#endregion UI相关
+
+#region 视频处理
+
+/// <summary>
+/// 画中画类型
+/// </summary>
+public enum PipKind
+{
+    Video,
+    Picture
+}
+
+/// <summary>
+/// 分辨率类型
+/// </summary>
+public enum ResolutionKind
+{
+    /// <summary>
+    /// 源
+    /// </summary>
+    Default,
+
+    /// <summary>
+    /// 互换宽高
+    /// </summary>
+    whSwap,
+
+    /// <summary>
+    /// 640x360
+    /// </summary>
+    Resolution360p,
+
+    /// <summary>
+    /// 640x480
+    /// </summary>
+    Resolution480p,
+
+    /// <summary>
+    /// 1280x720
+    /// </summary>
+    Resolution720p,
+
+    /// <summary>
+    /// 1920x1080
+    /// </summary>
+    Resolution1080p,
+}
+
+/// <summary>
+/// 区域选择类型
+/// </summary>
+public enum CropKind
+{
+    /// <summary>
+    /// 缩放
+    /// </summary>
+    Zoom,
+
+    /// <summary>
+    /// 裁剪
+    /// </summary>
+    Crop,
+
+    /// <summary>
+    /// 比例
+    /// </summary>
+    Scale,
+}
+
+/// <summary>
+/// 旋转类型
+/// </summary>
+public enum RotateFlipKind
+{
+    /// <summary>
+    /// rk90Left is 0, the default value of this type.
+    /// </summary>
+    rk90Left,
+
+    rk90Right,
+    FlipHorizontal,
+    FlipVertical,
+    fkCustom,
+}
+
+/// <summary>
+/// 截取类型
+/// </summary>
+public enum TrimType
+{
+    OpenEnd,
+    Length,
+}
+
+/// <summary>
+/// 水印类型
+/// </summary>
+public enum WatermarkKind
+{
+    /// <summary>
+    /// None is 0, so a new field of this type holds None.
+    /// </summary>
+    None,
+    OneArea,
+    TwoArea,
+    Custom,
+}
+
+#endregion 视频处理
+
+#region 参数选择
+
+// 选择项 输出格式
+public enum OutputFormat
+{
+    /// <summary>
+    /// Keep is 1 here but 2 in VideoFormat, so convert between the two by name, not by casting.
+    /// </summary>
+    Mp4,
+    Keep,
+}
+
+public enum ResourceType
+{
+    File,
+    Folder
+}
+
+public enum StreamType
+{
+    Video,
+    Audio,
+    Subtitle
+}
+
+/// <summary>
+/// 字幕格式
+/// </summary>
+public enum SubtitleFormat
+{
+    Default,
+    Srt,
+    Vtt,
+    Ass,
+    Ssa,
+}
+
+/// <summary>
+/// 音频格式
+/// </summary>
+public enum AudioFormat
+{
+    /// <summary>
+    /// Default is 0, as in SubtitleFormat, so unset fields hold it.
+    /// </summary>
+    Default,
+    Mp3,
+    M4a,
+    Wav
+}
+
+/// <summary>
+/// 视频格式
+/// </summary>
+public enum VideoFormat
+{
+    Mp4,
+    Mkv,
+    Keep,
+}
+
+/// <summary>
+/// 封面格式
+/// </summary>
+public enum CoverFormat
+{
+    Jpg,
+    Png,
+}
+
+#endregion 参数选择
