@@ -36,7 +36,7 @@ using System.Windows.Forms;
 					clientRectangle.X--;
 				}
 				clientRectangle.Y++;
-				TextRenderer.DrawText(graphics, this.Text, this.Font, clientRectangle, DpiHelper.color_0, textFormatFlags);
+				TextRenderer.DrawText(graphics, this.Text, this.Font, clientRectangle, DpiHelper.DisabledForeColor, textFormatFlags);
 			}
 		}
 	}

@@ -9,40 +9,40 @@ public class LabeledRange
 
     private string label;
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public double get_Minimum()
+    public double Minimum
     {
-        return this.minimum;
+        get
+        {
+            return this.minimum;
+        }
+        set
+        {
+            this.minimum = value;
+        }
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public void set_Minimum(double newMinimum)
+    public double Maximum
     {
-        this.minimum = newMinimum;
+        get
+        {
+            return this.maximum;
+        }
+        set
+        {
+            this.maximum = value;
+        }
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public double get_Maximum()
+    public string Label
     {
-        return this.maximum;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void set_Maximum(double newMaximum)
-    {
-        this.maximum = newMaximum;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public string get_Label()
-    {
-        return this.label;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void set_Label(string newLabel)
-    {
-        this.label = newLabel;
+        get
+        {
+            return this.label;
+        }
+        set
+        {
+            this.label = value;
+        }
     }
 
     /// <summary>
@@ -51,8 +51,8 @@ public class LabeledRange
     /// </summary>
     public LabeledRange(double newMinimum, double newMaximum, string newLabel = "")
     {
-        this.set_Minimum(newMinimum);
-        this.set_Maximum(newMaximum);
-        this.set_Label(newLabel);
+        this.Minimum = newMinimum;
+        this.Maximum = newMaximum;
+        this.Label = newLabel;
     }
 }

@@ -355,7 +355,7 @@ public class MediaFile
                 bool flag = MediaFileHelper.GetFileLength(value) != 0L;
                 if (flag)
                 {
-                    bool flag2 = !AppSettings.string_25.Contains(Path.GetExtension(value).ToLower());
+                    bool flag2 = !AppSettings.SubtitleExtensions.Contains(Path.GetExtension(value).ToLower());
                     if (!flag2)
                     {
                         // Any file not detected as UTF-8 is rewritten in place as UTF-8 before it
@@ -395,11 +395,11 @@ public class MediaFile
             if (AppSettings.smethod_100() < SubtitleStreams.Count)
             {
                 //分离字幕存储目录
-                string text3 = Path.Combine(AppSettings.smethod_9(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
+                string text3 = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
                 string diandian = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map s:{1} \"{2}\"", GetSourcePath(), AppSettings.smethod_100(), text3);
                 
                 // Output goes to a ".ass" file named after the source in the directory from
-                // smethod_9, overwritten by "-y"; on success the subtitle path is set and the
+                // GetTempFolder, overwritten by "-y"; on success the subtitle path is set and the
                 // callback runs.
                 if (MediaFileHelper.ConvertWithFfmpeg(diandian, text3, 0)) { 
                     SetSubtitlePath(text3);
@@ -448,14 +448,14 @@ public class MediaFile
         string text = string.Empty;
         foreach (string text2 in files)
         {
-            if (AppSettings.string_26.Contains(Path.GetExtension(text2).ToLower()))
+            if (AppSettings.ImageFileFilter.Contains(Path.GetExtension(text2).ToLower()))
             {
                 text = text2;
                 break;
             }
         }
         bool result;
-        // Stays empty when no extension is in string_26, and then no path is stored.
+        // Stays empty when no extension is in ImageFileFilter, and then no path is stored.
         if (text == string.Empty)
         {
             result = false;
@@ -493,24 +493,24 @@ public class MediaFile
                 MediaFile.activeProbeCount++;
                 SetIsRunning(true);
                 //加载外部字幕
-                bool flag3 = AppSettings.smethod_44();
+                bool flag3 = AppSettings.GetAutoLoadSubtitle();
                 if (flag3)
                 {
                     TryImportSubtitleFile();
                 }
-                bool flag4 = AppSettings.smethod_46();
+                bool flag4 = AppSettings.GetAutoLoadCover();
                 if (flag4)
                 {
                     TryFindExternalSubtitle();
                 }
                 //执行FFmpeg命令
-                string text = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+                string text = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
                 string argument = string.Format("-hide_banner \"{0}\"", GetSourcePath());
                 // ffprobe is run with only the input path, so all details are scraped from its
                 // human-readable output line by line in the handler below.
                 FfmpegProcess probe = new FfmpegProcess(text, argument, true, "");
                 string text2 = string.Empty;
-                probe.method_2(delegate (object sender, DataReceivedEventArgs e)
+                probe.AddOutputHandler(delegate (object sender, DataReceivedEventArgs e)
                 {
                     bool hasExited = (sender as Process).HasExited;
                     // A null line after the process has exited marks the end of output; this is
@@ -521,7 +521,7 @@ public class MediaFile
                         SetIsDone(true);
                         // Embedded subtitles are extracted only when external import is enabled
                         // and no usable subtitle file was found before the probe finished.
-                        bool flag6 = AppSettings.smethod_44() && !File.Exists(GetSubtitlePath());
+                        bool flag6 = AppSettings.GetAutoLoadSubtitle() && !File.Exists(GetSubtitlePath());
                         if (flag6)
                         {
                             StartSubtitleExtraction();
@@ -568,7 +568,7 @@ public class MediaFile
                                 if (flag9)
                                 {
                                     SetEncoder(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
-                                    UsageTracker.smethod_1(DataType.Medias, "Encoder", GetEncoder(), default(int?));
+                                    UsageTracker.WriteLog(DataType.Medias, "Encoder", GetEncoder(), default(int?));
                                 }
                             }
                             bool flag10 = string.IsNullOrEmpty(GetBitrate());
@@ -579,7 +579,7 @@ public class MediaFile
                                 if (flag11)
                                 {
                                     SetBitrate(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
-                                    UsageTracker.smethod_1(DataType.Medias, "Bitrate", GetBitrate(), default(int?));
+                                    UsageTracker.WriteLog(DataType.Medias, "Bitrate", GetBitrate(), default(int?));
                                 }
                             }
                             bool flag12 = string.IsNullOrEmpty(GetVideoBitrate());
@@ -593,7 +593,7 @@ public class MediaFile
                                 if (flag13)
                                 {
                                     SetVideoBitrate(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
-                                    UsageTracker.smethod_1(DataType.Medias, "VideoBitrate", GetVideoBitrate(), default(int?));
+                                    UsageTracker.WriteLog(DataType.Medias, "VideoBitrate", GetVideoBitrate(), default(int?));
                                 }
                             }
                             bool flag14 = string.IsNullOrEmpty(GetVideoCodec());
@@ -615,7 +615,7 @@ public class MediaFile
                                 text2 = "Audio";
                                 // The stream index comes from "Stream #0:N"; for example, "#0:2"
                                 // yields 2, and a failed parse yields 0.
-                                int audioIndex = NumberParser.smethod_0(MediaFileHelper.GetRegexGroupValue(e.Data, "Stream\\s+\\#\\d+:(\\d+)", ""), 0);
+                                int audioIndex = NumberParser.ParseInt(MediaFileHelper.GetRegexGroupValue(e.Data, "Stream\\s+\\#\\d+:(\\d+)", ""), 0);
                                 string audioInfo = MediaFileHelper.GetRegexGroupValue(e.Data, text3, "");
                                 AudioStreams.Add(new StreamInfo(StreamType.Audio, audioIndex, audioInfo));
                                 bool flag17 = GetSampleRate() == 0 && MediaFileHelper.IsRegexMatch(e.Data, ",\\s*(\\d+)\\s*Hz", true);
@@ -623,7 +623,7 @@ public class MediaFile
                                 {
                                     // Only the first audio stream's rate is kept; for example, ",
                                     // 48000 Hz," yields 48000.
-                                    SetSampleRate(NumberParser.smethod_0(MediaFileHelper.GetRegexGroupValue(e.Data, ",\\s*(\\d+)\\s*Hz", ""), 0));
+                                    SetSampleRate(NumberParser.ParseInt(MediaFileHelper.GetRegexGroupValue(e.Data, ",\\s*(\\d+)\\s*Hz", ""), 0));
                                 }
                             }
                             text3 = "Subtitle:\\s+([^\\r\\n]+)";
@@ -631,7 +631,7 @@ public class MediaFile
                             if (flag18)
                             {
                                 text2 = "Subtitle";
-                                int subtitleIndex = NumberParser.smethod_0(MediaFileHelper.GetRegexGroupValue(e.Data, "Stream\\s+\\#\\d+:(\\d+)", ""), 0);
+                                int subtitleIndex = NumberParser.ParseInt(MediaFileHelper.GetRegexGroupValue(e.Data, "Stream\\s+\\#\\d+:(\\d+)", ""), 0);
                                 string subtitleInfo = MediaFileHelper.GetRegexGroupValue(e.Data, text3, "");
                                 SubtitleStreams.Add(new StreamInfo(StreamType.Subtitle, subtitleIndex, subtitleInfo));
                             }
@@ -667,8 +667,8 @@ public class MediaFile
                             bool flag22 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
                             if (flag22)
                             {
-                                SetFrameRate(NumberParser.smethod_2(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""), 0.0));
-                                UsageTracker.smethod_1(DataType.Medias, "FrameRate", GetFrameRate().ToString(), default(int?));
+                                SetFrameRate(NumberParser.ParseDouble(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""), 0.0));
+                                UsageTracker.WriteLog(DataType.Medias, "FrameRate", GetFrameRate().ToString(), default(int?));
                             }
                             bool flag23 = string.IsNullOrEmpty(GetDuration());
                             if (flag23)
@@ -681,7 +681,7 @@ public class MediaFile
                                 if (flag24)
                                 {
                                     SetDuration(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
-                                    UsageTracker.smethod_1(DataType.Medias, "Duration", GetDuration(), default(int?));
+                                    UsageTracker.WriteLog(DataType.Medias, "Duration", GetDuration(), default(int?));
                                 }
                             }
                             bool flag25 = string.IsNullOrEmpty(GetResolution());
@@ -694,7 +694,7 @@ public class MediaFile
                                 if (flag26)
                                 {
                                     SetResolution(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
-                                    UsageTracker.smethod_1(DataType.Medias, "Resolution", GetResolution(), default(int?));
+                                    UsageTracker.WriteLog(DataType.Medias, "Resolution", GetResolution(), default(int?));
                                 }
                             }
                         }
@@ -702,7 +702,7 @@ public class MediaFile
                 });
                 // Starts the process; output is handled asynchronously, so the fields are filled
                 // in after this method returns.
-                probe.method_11();
+                probe.Start();
             }
         }
     }
@@ -720,7 +720,7 @@ public class MediaFile
             }
         }
         //存储到临时目录中
-        string text = Path.Combine(AppSettings.smethod_9(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
+        string text = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
         // An existing non-empty ".ass" file from an earlier run is reused without extracting
         // again.
         if (!File.Exists(text) || MediaFileHelper.GetFileLength(text) == 0L)

@@ -70,7 +70,7 @@ public static class MediaFileHelper
 
     public static bool CanProbeFile(string filePath)
     {
-        return File.Exists(filePath) && File.Exists(Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe"));
+        return File.Exists(filePath) && File.Exists(Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe"));
     }
 
     public static string FindFontFileByFamily(string familyName)
@@ -98,7 +98,7 @@ public static class MediaFileHelper
                     {
                         string fileName = Path.GetFileName(fontFile);
                         fileName = fileName.RemoveNonAscii().ToLower();
-                        string targetPath = Path.Combine(AppSettings.smethod_9(), fileName);
+                        string targetPath = Path.Combine(AppSettings.GetTempFolder(), fileName);
                         if (!File.Exists(targetPath))
                         {
                             File.Copy(fontFile, targetPath);
@@ -119,7 +119,7 @@ public static class MediaFileHelper
 
     public static bool HasAudioBitrateInfo(string filePath)
     {
-        string path = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+        string path = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
         string arguments = string.Format("-hide_banner \"{0}\"", filePath);
         string output = MediaFileHelper.RunProcessAndReadOutput(path, arguments, 4500);
         return MediaFileHelper.IsRegexMatch(output, "Audio:.*?\\d+\\s*kb", true);
@@ -136,7 +136,7 @@ public static class MediaFileHelper
         {
             return 0;
         }
-        string path = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+        string path = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
         string arguments = string.Format("-v error -show_entries stream=codec_type -of csv=p=0 \"{0}\"", filePath);
         string output = MediaFileHelper.RunProcessAndReadOutput(path, arguments, 4500);
         return Regex.Matches(output, streamType, RegexOptions.Compiled).Count;
@@ -148,7 +148,7 @@ public static class MediaFileHelper
         {
             return string.Empty;
         }
-        return MediaFileHelper.RunProcessAndReadOutput(Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe"), string.Format("-v error -select_streams v:0 -show_entries stream=codec_name -of csv=s=x:p=0 \"{0}\"", filePath), 4500);
+        return MediaFileHelper.RunProcessAndReadOutput(Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe"), string.Format("-v error -select_streams v:0 -show_entries stream=codec_name -of csv=s=x:p=0 \"{0}\"", filePath), 4500);
     }
 
     public static string GetSubtitleCodecName(string filePath, int streamIndex = 0)
@@ -157,7 +157,7 @@ public static class MediaFileHelper
         {
             return string.Empty;
         }
-        return MediaFileHelper.RunProcessAndReadOutput(Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe"), string.Format("-v error -select_streams s:{0} -show_entries stream=codec_name -of csv=s=x:p=0 \"{1}\"", streamIndex, filePath), 4500);
+        return MediaFileHelper.RunProcessAndReadOutput(Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe"), string.Format("-v error -select_streams s:{0} -show_entries stream=codec_name -of csv=s=x:p=0 \"{1}\"", streamIndex, filePath), 4500);
     }
 
     public static string GetVideoResolution(string filePath)
@@ -166,7 +166,7 @@ public static class MediaFileHelper
         {
             return string.Empty;
         }
-        string path = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+        string path = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
         string arguments = string.Format("-v error -select_streams v:0 -show_entries stream=width,height -of csv=s=x:p=0 \"{0}\"", filePath);
         string resolution = MediaFileHelper.RunProcessAndReadOutput(path, arguments, 4500).Split(new char[] { '\r', '\n' })[0];
         if (MediaFileHelper.IsRegexMatch(resolution, "\\d+x\\d+", true))
@@ -174,7 +174,7 @@ public static class MediaFileHelper
             return resolution;
         }
         string ffmpegArguments = string.Format("-hide_banner -i \"{0}\"", filePath);
-        string ffmpegPath = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffmpeg.exe");
+        string ffmpegPath = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffmpeg.exe");
         string ffmpegOutput = MediaFileHelper.RunProcessAndReadOutput(ffmpegPath, ffmpegArguments, 4500);
         if (MediaFileHelper.IsRegexMatch(ffmpegOutput, "Video.*?\\d+x\\d+", true))
         {
@@ -189,7 +189,7 @@ public static class MediaFileHelper
         {
             return 0;
         }
-        string path = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+        string path = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
         string arguments = string.Format("-v error -select_streams v:0 -show_entries stream=bit_rate -of csv=s=x:p=0 \"{0}\"", filePath);
         string output = MediaFileHelper.RunProcessAndReadOutput(path, arguments, 4500);
         if (string.IsNullOrEmpty(output) || output == "N/A")
@@ -197,7 +197,7 @@ public static class MediaFileHelper
             arguments = string.Format("-v error -show_entries format=bit_rate -of default=noprint_wrappers=1:nokey=1 \"{0}\"", filePath);
             output = MediaFileHelper.RunProcessAndReadOutput(path, arguments, 4500);
         }
-        return NumberParser.smethod_0(output.Split(new char[] { '\r', '\n' })[0], 0);
+        return NumberParser.ParseInt(output.Split(new char[] { '\r', '\n' })[0], 0);
     }
 
     public static double GetFrameRate(string filePath)
@@ -206,16 +206,16 @@ public static class MediaFileHelper
         {
             return 0.0;
         }
-        string path = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+        string path = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
         string arguments = string.Format("-v error -select_streams v:0 -show_entries stream=r_frame_rate -of default=nokey=1:noprint_wrappers=1 \"{0}\"", filePath);
         string frameRate = MediaFileHelper.RunProcessAndReadOutput(path, arguments, 4500).Split(new char[] { '\r', '\n' })[0];
         if (frameRate.Contains("/"))
         {
             string[] parts = frameRate.Split(new char[] { '/' });
-            double numerator = NumberParser.smethod_0(parts[0], 0) * 1.0;
-            return numerator / NumberParser.smethod_0(parts[1], 0);
+            double numerator = NumberParser.ParseInt(parts[0], 0) * 1.0;
+            return numerator / NumberParser.ParseInt(parts[1], 0);
         }
-        return NumberParser.smethod_2(frameRate, 25.0);
+        return NumberParser.ParseDouble(frameRate, 25.0);
     }
 
     public static int CountVideoFrames(string filePath)
@@ -224,10 +224,10 @@ public static class MediaFileHelper
         {
             return 0;
         }
-        string path = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+        string path = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
         string arguments = string.Format("-v error -count_frames -select_streams v:0 -show_entries stream=nb_read_frames -of default=nokey=1:noprint_wrappers=1 \"{0}\"", filePath);
         string output = MediaFileHelper.RunProcessAndReadOutput(path, arguments, 45000);
-        return NumberParser.smethod_0(output.Split(new char[] { '\r', '\n' })[0], 0);
+        return NumberParser.ParseInt(output.Split(new char[] { '\r', '\n' })[0], 0);
     }
 
     public static double GetDurationSeconds(string filePath, double defaultValue = 0.0)
@@ -236,14 +236,14 @@ public static class MediaFileHelper
         {
             return defaultValue;
         }
-        string path = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffprobe.exe");
+        string path = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
         string arguments = string.Format("-v error -show_entries format=duration -of default=noprint_wrappers=1:nokey=1 \"{0}\"", filePath);
         string duration = MediaFileHelper.RunProcessAndReadOutput(path, arguments, 4500).Split(new char[] { '\r', '\n' })[0];
-        if (NumberParser.smethod_2(duration, 0.0) == 0.0)
+        if (NumberParser.ParseDouble(duration, 0.0) == 0.0)
         {
             return defaultValue;
         }
-        return NumberParser.smethod_2(duration, 0.0);
+        return NumberParser.ParseDouble(duration, 0.0);
     }
 
     public static double GetMaxVolumeRatio(string filePath, double defaultValue = 1.0)
@@ -253,7 +253,7 @@ public static class MediaFileHelper
         {
             return result;
         }
-        string path = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffmpeg.exe");
+        string path = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffmpeg.exe");
         if (!File.Exists(path))
         {
             return result;
@@ -263,7 +263,7 @@ public static class MediaFileHelper
         string pattern = "max_volume:\\s+(.*?)\\s+dB";
         if (MediaFileHelper.IsRegexMatch(output, pattern, true))
         {
-            double maxVolume = NumberParser.smethod_2(MediaFileHelper.GetRegexGroupValue(output, pattern, ""), 0.0);
+            double maxVolume = NumberParser.ParseDouble(MediaFileHelper.GetRegexGroupValue(output, pattern, ""), 0.0);
             return Math.Pow(10.0, maxVolume * 1.0 / 20.0);
         }
         return defaultValue;
@@ -280,8 +280,8 @@ public static class MediaFileHelper
         {
             return string.Empty;
         }
-        int width = NumberParser.smethod_0(parts[0], 0);
-        int height = NumberParser.smethod_0(parts[1], 0);
+        int width = NumberParser.ParseInt(parts[0], 0);
+        int height = NumberParser.ParseInt(parts[1], 0);
         if (width != 1920 && height > 1080)
         {
             if (height >= 4320)
@@ -322,7 +322,7 @@ public static class MediaFileHelper
         duration = duration.Trim();
         if (NumberParser.smethod_6(duration))
         {
-            return NumberParser.smethod_2(duration, 0.0);
+            return NumberParser.ParseDouble(duration, 0.0);
         }
         if (string.IsNullOrEmpty(duration))
         {
@@ -367,7 +367,7 @@ public static class MediaFileHelper
                     duration = "0:" + duration;
                 }
                 parts = duration.Split(new char[] { ':' });
-                result = NumberParser.smethod_0(parts[0], 0) * 3600 + NumberParser.smethod_0(parts[1], 0) * 60 + NumberParser.smethod_2(parts[2], 0.0);
+                result = NumberParser.ParseInt(parts[0], 0) * 3600 + NumberParser.ParseInt(parts[1], 0) * 60 + NumberParser.ParseDouble(parts[2], 0.0);
             }
         }
         catch
@@ -431,7 +431,7 @@ public static class MediaFileHelper
             if (match != null)
             {
                 GroupCollection groups = match.Groups;
-                double value = NumberParser.smethod_2(groups["file_size"].Value, 0.0);
+                double value = NumberParser.ParseDouble(groups["file_size"].Value, 0.0);
                 string unit = groups["unit"].Value.ToUpper();
                 if (unit != null)
                 {
@@ -567,7 +567,7 @@ public static class MediaFileHelper
 
     public static bool ConvertWithFfmpeg(string arguments, string outputPath, int timeout = 0)
     {
-        string filename = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffmpeg.exe");
+        string filename = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffmpeg.exe");
         ProcessStartInfo processStartInfo = MediaFileHelper.CreateHiddenProcessInfo(filename, arguments, false);
         bool result;
         using (Process process = new Process())
@@ -826,12 +826,12 @@ public static class MediaFileHelper
 
     public static string BuildOutputFilePath(MediaFile mediaFile, bool useSubfolder = false, string extension = "")
     {
-        string outputFolder = AppSettings.smethod_38();
-        if (AppSettings.smethod_76() && mediaFile != null && !string.IsNullOrEmpty(mediaFile.GetOutputPath()))
+        string outputFolder = AppSettings.GetOutputFolder();
+        if (AppSettings.GetSeparateFolder() && mediaFile != null && !string.IsNullOrEmpty(mediaFile.GetOutputPath()))
         {
             outputFolder = Path.Combine(outputFolder, mediaFile.GetOutputPath());
         }
-        if (AppSettings.smethod_78() && useSubfolder)
+        if (AppSettings.GetFissionFolder() && useSubfolder)
         {
             outputFolder = Path.Combine(outputFolder, Path.GetFileNameWithoutExtension(mediaFile.GetSourcePath()));
         }
@@ -840,18 +840,18 @@ public static class MediaFileHelper
         string outputExtension = extension.Trim(new char[] { '.' });
         if (string.IsNullOrEmpty(outputExtension))
         {
-            outputExtension = ((AppSettings.smethod_40() != 0) ? Path.GetExtension(sourcePath).Trim(new char[] { '.' }) : AppSettings.string_20);
+            outputExtension = ((AppSettings.GetOutputFormat() != 0) ? Path.GetExtension(sourcePath).Trim(new char[] { '.' }) : AppSettings.OutputExtension);
         }
         fileName = Path.GetFileNameWithoutExtension(fileName);
-        if (AppSettings.smethod_72() && mediaFile != null)
+        if (AppSettings.GetAddNumberIndex() && mediaFile != null)
         {
-            fileName = string.Format("{0:d" + AppHost.smethod_0().method_1().ToString().Length + "}. {1}", mediaFile.GetPriority() + 1, fileName);
+            fileName = string.Format("{0:d" + AppHost.GetMainForm().method_1().ToString().Length + "}. {1}", mediaFile.GetPriority() + 1, fileName);
         }
         while (string.Format("{0}\\{1}.{2}", outputFolder, fileName, outputExtension).Length >= MediaFileHelper.MaxPathLength)
         {
             fileName = fileName.Remove(fileName.Length - 1);
         }
-        if ((!AppSettings.smethod_42() || (useSubfolder && AppSettings.smethod_88() != 1)) && Directory.Exists(outputFolder))
+        if ((!AppSettings.GetOverwriteExisting() || (useSubfolder && AppSettings.smethod_88() != 1)) && Directory.Exists(outputFolder))
         {
             string filePath = Path.Combine(outputFolder, string.Format("{0}.{1}", fileName, outputExtension));
             int index = 1;
@@ -1101,7 +1101,7 @@ public static class MediaFileHelper
             {
                 if (requireWritable && !MediaFileHelper.IsFolderWritable(folderBrowserDialog.SelectedPath))
                 {
-                    MessageHelper.smethod_12(owner, "");
+                    MessageHelper.ShowWarning(owner, "");
                     result = false;
                 }
                 else
@@ -1129,7 +1129,7 @@ public static class MediaFileHelper
         try
         {
             File.Delete(state.FilePath);
-            AppHost.smethod_0().method_3();
+            AppHost.GetMainForm().method_3();
         }
         catch
         {
@@ -1237,7 +1237,7 @@ public static class MediaFileHelper
         {
             if (mode != 0)
             {
-                MessageHelper.smethod_12(AppHost.smethod_0(), "");
+                MessageHelper.ShowWarning(AppHost.GetMainForm(), "");
             }
             return;
         }

@@ -8,28 +8,28 @@ public struct NamedValue
 
     private double value;
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public string get_Label()
+    public string Label
     {
-        return this.label;
+        get
+        {
+            return this.label;
+        }
+        set
+        {
+            this.label = value;
+        }
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
-    public void set_Label(string newLabel)
+    public double Value
     {
-        this.label = newLabel;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public double get_Value()
-    {
-        return this.value;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    public void set_Value(double newValue)
-    {
-        this.value = newValue;
+        get
+        {
+            return this.value;
+        }
+        set
+        {
+            this.value = value;
+        }
     }
 
     public NamedValue(string newLabel, double newValue)
@@ -37,7 +37,7 @@ public struct NamedValue
         // Assigning default first makes every field definitely assigned, which a struct
         // constructor needs before it may call instance methods such as the setters.
         this = default(NamedValue);
-        this.set_Label(newLabel);
-        this.set_Value(newValue);
+        this.Label = newLabel;
+        this.Value = newValue;
     }
 }

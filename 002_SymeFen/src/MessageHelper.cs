@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// 消息框
+/// </summary>
+public static class MessageHelper
+{
+    public static DialogResult ShowMessage(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+    {
+        return MessageHelper.ShowMessage(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
+    }
+
+    public static DialogResult ShowMessage(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+    {
+        return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+    }
+
+    public static void ShowWarning(IWin32Window owner, string text)
+    {
+        MessageHelper.ShowMessage(owner, text, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+/// <summary>
+/// Media made at test time with ffmpeg's lavfi sources, in a fresh temporary folder, and the
+/// settings store pointed at an INI file there.
+/// </summary>
+public class TestMedia : IDisposable
+{
+    public readonly string Folder = Path.Combine(Path.GetTempPath(), "symefen-test-" + Guid.NewGuid().ToString("N"));
+
+    public readonly IniFile Settings;
+
+    public TestMedia()
+    {
+        Directory.CreateDirectory(Folder);
+        Settings = new IniFile(Path.Combine(Folder, "settings.ini"));
+        AppSettings.SetIniFile(Settings);
+    }
+
+    /// <summary>
+    /// A testsrc video with a sine audio track.
+    /// </summary>
+    public string MakeClip(string name, int seconds = 2, string size = "320x240")
+    {
+        string path = Path.Combine(Folder, name);
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        Run("ffmpeg", string.Format("-hide_banner -loglevel error -y -f lavfi -i testsrc=duration={0}:size={1}:rate=25 -f lavfi -i sine=frequency=440:duration={0} -c:v libx264 -pix_fmt yuv420p -c:a aac -shortest \"{2}\"", seconds, size, path));
+        return path;
+    }
+
+    public static string Run(string program, string arguments)
+    {
+        using (Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            string output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output.Trim();
+        }
+    }
+
+    /// <summary>
+    /// Pumps the UI messages until the condition holds or the time is up.
+    /// </summary>
+    public static bool WaitUntil(Func<bool> condition, int seconds = 20)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (!condition())
+        {
+            if (DateTime.Now > end)
+            {
+                return false;
+            }
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        return true;
+    }
+
+    public void Dispose()
+    {
+        try
+        {
+            Directory.Delete(Folder, true);
+        }
+        catch
+        {
+        }
+    }
+}
