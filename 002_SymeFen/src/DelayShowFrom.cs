@@ -350,7 +350,7 @@ public class DelayShowFrom : BaseForm
 		((System.ComponentModel.ISupportInitialize)nudBlend).EndInit();
 		((System.ComponentModel.ISupportInitialize)nudMWCount).EndInit();
 		((System.ComponentModel.ISupportInitialize)nudMWDuration).EndInit();
-		ResumeLayout(continueLayout: false);
+		ResumeLayout(false);
 		PerformLayout();
 	}
 
@@ -375,7 +375,7 @@ public class DelayShowFrom : BaseForm
 		// are hidden, but their loaded values are still saved on confirm.
 		if (!showMultiWatermark)
 		{
-			base.Height = DpiHelper.ToDpiSize(208);
+			base.Height = DpiHelper.Scale(208);
 			nudMWDuration.Visible = false;
 			rbByDuration.Visible = false;
 			nudMWCount.Visible = false;

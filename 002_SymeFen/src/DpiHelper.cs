@@ -34,4 +34,64 @@ public static class DpiHelper
             control.Scale(new SizeF(scale, scale));
         }
     }
+
+    /// <summary>
+    /// 按屏幕 DPI 缩放的像素值
+    /// </summary>
+    public static int Scale(int value)
+    {
+        return (int)Math.Round(value * GetDpiScale());
+    }
+
+    /// <summary>
+    /// 把控件与其标签在垂直方向上对齐，水平方向放在标签右边 offset 处
+    /// </summary>
+    public static void AlignToLabel(Control control, Control label, int offset)
+    {
+        control.Left = label.Right + offset;
+        control.Top = label.Top + (label.Height - control.Height) / 2;
+    }
+
+    /// <summary>
+    /// 屏幕工作区宽度
+    /// </summary>
+    public static int GetScreenWidth()
+    {
+        return Screen.PrimaryScreen.WorkingArea.Width;
+    }
+
+    public static int GetScreenHeight()
+    {
+        return Screen.PrimaryScreen.WorkingArea.Height;
+    }
+
+    /// <summary>
+    /// 屏幕工作区宽高比
+    /// </summary>
+    public static double GetScreenRatio()
+    {
+        return GetScreenWidth() * 1.0 / GetScreenHeight();
+    }
+
+    /// <summary>
+    /// 文字的显示宽度（像素）
+    /// </summary>
+    public static int GetTextWidth(string text, Font font)
+    {
+        return TextRenderer.MeasureText(text, font).Width;
+    }
+
+    public static int GetTextHeight(string text, Font font)
+    {
+        return TextRenderer.MeasureText(text, font).Height;
+    }
+
+    /// <summary>
+    /// 随机颜色
+    /// </summary>
+    public static Color NewColor()
+    {
+        Random random = new Random(Guid.NewGuid().GetHashCode());
+        return Color.FromArgb(random.Next(256), random.Next(256), random.Next(256));
+    }
 }

@@ -227,7 +227,7 @@ public class EffectsFrom : BaseForm
     {
         Effect effect = new Effect();
         this.ViewToModel(effect);
-        AppHost.GetInstance().RunEffects(effect, false);
+        AppHost.GetMainForm().RunEffects(effect, false);
     }
     #endregion
 

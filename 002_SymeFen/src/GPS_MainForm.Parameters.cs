@@ -140,9 +140,9 @@ public partial class Parameters : UserControl
         if (cbSpeed.Checked && (nudSpeedS.ReadValue() != 1M || nudSpeedE.ReadValue() != 1M)) return false;
         // In Default mode the text comes from the file name, so it counts even when the box is
         // empty. Otherwise whitespace-only text does not count.
-        if ((cbText1.Checked && (AppSettings.GetText1().Mode == TMMode.Default || !string.IsNullOrEmpty(txtText1.Text.Trim()))) ||
-            (cbText2.Checked && (AppSettings.GetText2().Mode == TMMode.Default || !string.IsNullOrEmpty(txtText2.Text.Trim()))) ||
-            (cbText3.Checked && (AppSettings.GetText3().Mode == TMMode.Default || !string.IsNullOrEmpty(txtText3.Text.Trim())))) return false;
+        if ((cbText1.Checked && (AppSettings.GetText1().Mode == TextMode.Title || !string.IsNullOrEmpty(txtText1.Text.Trim()))) ||
+            (cbText2.Checked && (AppSettings.GetText2().Mode == TextMode.Title || !string.IsNullOrEmpty(txtText2.Text.Trim()))) ||
+            (cbText3.Checked && (AppSettings.GetText3().Mode == TextMode.Title || !string.IsNullOrEmpty(txtText3.Text.Trim())))) return false;
         // A volume other than 1 counts as active even when there is no music source.
         if (bgMusicCheck.Checked && ((!cbBGMType.Checked && File.Exists(txtBGMusic.Text)) ||
             (cbBGMType.Checked && AppSettings.GetBGMusic().BGMFiles.Length != 0) ||
@@ -200,16 +200,16 @@ public partial class Parameters : UserControl
     {
         // Only texts in Default mode take the file name; texts in other modes keep their content.
         // Each of the three is checked separately.
-        if (AppSettings.GetText1().Mode == TMMode.Default)
+        if (AppSettings.GetText1().Mode == TextMode.Title)
         {
             // Example: "C:\clips\a.b.mp4" gives "a.b", because only the last extension is removed.
             txtText1.Text = Path.GetFileNameWithoutExtension(s);
         }
-        if (AppSettings.GetText2().Mode == TMMode.Default)
+        if (AppSettings.GetText2().Mode == TextMode.Title)
         {
             txtText2.Text = Path.GetFileNameWithoutExtension(s);
         }
-        if (AppSettings.GetText3().Mode == TMMode.Default)
+        if (AppSettings.GetText3().Mode == TextMode.Title)
         {
             txtText3.Text = Path.GetFileNameWithoutExtension(s);
         }
@@ -245,7 +245,7 @@ public partial class Parameters : UserControl
         cbWatermark.Checked = watermark.Enabled;   //加水印-加水印
         cbWatermark_CheckedChanged(cbWatermark, EventArgs.Empty);
         // The single text box holds either the file or the folder, depending on the resource type.
-        txtWatermark.Text = watermark.Type == ResourceType.Default ? watermark.FileName : watermark.Folder;
+        txtWatermark.Text = watermark.Type == ResourceType.File ? watermark.FileName : watermark.Folder;
         cbWMType.Checked = watermark.Type == ResourceType.Folder;
         cbWMType_CheckedChanged(cbWMType, EventArgs.Empty);
         cbWMPosition.SelectedIndex = (int)watermark.Position;
@@ -283,23 +283,24 @@ public partial class Parameters : UserControl
         txtVSpace.Text = pip.VSpace.ToString();
         txtHSpace.Text = pip.HSpace.ToString();
         rbPictureMode.Checked = pip.Kind == PipKind.Picture;
-        txtPicture.Text = pip.BGType == ResourceType.Default ? pip.FileName : pip.Folder;
+        txtPicture.Text = pip.BGType == ResourceType.File ? pip.FileName : pip.Folder;
         pipBackgroundFolderCheck.Checked = pip.BGType == ResourceType.Folder;
         pipBackgroundBokehCheck.Checked = pip.BGBokeh;
+        nudPipBokehValue.WriteValue((decimal)pip.BokehValue);
         Opening opening = AppSettings.GetOpening();
         cbOpening.Checked = opening.Enabled;  // 片头合并
         cbOpening_CheckedChanged(cbOpening, EventArgs.Empty);
-        txtOpening.Text = opening.Type == ResourceType.Default ? opening.FileName : opening.Folder;
+        txtOpening.Text = opening.Type == ResourceType.File ? opening.FileName : opening.Folder;
         cbOpeningType.Checked = opening.Type == ResourceType.Folder;
         Ending ending = AppSettings.GetEnding();
         cbEnding.Checked = ending.Enabled;    // 片尾合并
         cbEnding_CheckedChanged(cbEnding, EventArgs.Empty);
-        txtEnding.Text = ending.Type == ResourceType.Default ? ending.FileName : ending.Folder;
+        txtEnding.Text = ending.Type == ResourceType.File ? ending.FileName : ending.Folder;
         cbEndingType.Checked = ending.Type == ResourceType.Folder;
         Frame frame = AppSettings.GetFrame();
         cbFrame.Checked = frame.Enabled;  // 加片框
         cbFrame_CheckedChanged(cbFrame, EventArgs.Empty);
-        txtFrame.Text = frame.Type == ResourceType.Default ? frame.FileName : frame.Folder;
+        txtFrame.Text = frame.Type == ResourceType.File ? frame.FileName : frame.Folder;
         cbFrameType.Checked = frame.Type == ResourceType.Folder;
         Speed speed = AppSettings.GetSpeed();
         cbSpeed.Checked = speed.Enabled;  // 变速
@@ -328,7 +329,7 @@ public partial class Parameters : UserControl
         BGMusic music = AppSettings.GetBGMusic();
         bgMusicCheck.Checked = music.Enabled;   // 更换配乐
         cbBGM_CheckedChanged(bgMusicCheck, EventArgs.Empty);
-        txtBGMusic.Text = music.Type == ResourceType.Default ? music.FileName : music.Folder;
+        txtBGMusic.Text = music.Type == ResourceType.File ? music.FileName : music.Folder;
         cbBGMType.Checked = music.Type == ResourceType.Folder;
         nudBGMVolume.Text = music.BGMVolume.ToString("f1");
         nudVolume.Text = music.Volume.ToString("f1");

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using SymeFen;
 
 /// <summary>
 /// 主窗口：待处理的文件列表
@@ -16,14 +17,29 @@ public class MainForm : Form
     private ToolStripButton btnAddFolder;
     private ToolStripButton btnRemove;
     private ToolStripButton btnClear;
+    private ToolStripDropDownButton btnSettings;
+    private ToolStripMenuItem miOptions;
+    private ToolStripMenuItem miSubtitleStyle;
+    private ToolStripMenuItem miSaveParameters;
+    private ToolStripMenuItem miLoadParameters;
+    private Parameters parameters;
     private ReorderableListView lvFiles;
     private StatusStrip statusStrip;
     private ToolStripStatusLabel lblCount;
 
     public MainForm()
     {
-        InitializeComponent();
         AppHost.SetMainForm(this);
+        // ffmpeg 的参数中有相对于程序目录的路径（字体、字幕）
+        Directory.SetCurrentDirectory(AppSettings.GetAppDirectory());
+        InitializeComponent();
+    }
+
+    protected override void OnFormClosing(FormClosingEventArgs e)
+    {
+        base.OnFormClosing(e);
+        parameters.SaveAllControls();
+        AppSettings.Save(true);
     }
 
     #region 文件列表
@@ -92,6 +108,15 @@ public class MainForm : Form
         EntryItem[] items = new EntryItem[lvFiles.Items.Count];
         lvFiles.Items.CopyTo(items, 0);
         return items;
+    }
+
+    /// <summary>
+    /// 选中的（没有选中时为第一个）视频
+    /// </summary>
+    public MediaFile GetCurrentMedia()
+    {
+        ListViewItem item = lvFiles.SelectedItems.Count != 0 ? lvFiles.SelectedItems[0] : lvFiles.Items.Count != 0 ? lvFiles.Items[0] : null;
+        return item == null ? null : ((EntryItem)item).GetMediaFile();
     }
 
     /// <summary>
@@ -164,6 +189,124 @@ public class MainForm : Form
     }
     #endregion
 
+    #region 预览
+    public void RunEffects(Effect effect, bool flag)
+    {
+        PreviewOption(effect);
+    }
+
+    public void PreviewPip(Pip pip, bool flag)
+    {
+        PreviewOption(pip);
+    }
+
+    /// <summary>
+    /// 预览文字，文件名模式的文字取视频的文件名
+    /// </summary>
+    public void RFPreview(SymeFen.Text text, bool flag)
+    {
+        MediaFile mediaFile = GetCurrentMedia();
+        if (text.Mode == TextMode.Title && mediaFile != null)
+        {
+            text.Content = Path.GetFileNameWithoutExtension(mediaFile.GetSourcePath());
+        }
+        PreviewOption(text);
+    }
+
+    /// <summary>
+    /// 在选中视频的一帧上应用选项，显示得到的图片
+    /// </summary>
+    public void PreviewOption(OptionBase option)
+    {
+        MediaFile mediaFile = GetCurrentMedia();
+        if (mediaFile == null)
+        {
+            MessageHelper.ShowWarning(this, "请先添加视频文件。");
+            return;
+        }
+        string image = Path.Combine(AppSettings.GetTempFolder(), "preview.png");
+        UseWaitCursor = true;
+        bool done = MediaFileHelper.ConvertWithFfmpeg(GetPreviewArguments(option, mediaFile, image), image, 60000);
+        UseWaitCursor = false;
+        if (!done)
+        {
+            MessageHelper.ShowWarning(this, "预览失败，请检查参数设置。");
+            return;
+        }
+        Form form = new Form();
+        PictureBox picture = new PictureBox();
+        picture.Dock = DockStyle.Fill;
+        picture.SizeMode = PictureBoxSizeMode.Zoom;
+        picture.Image = MediaFileHelper.LoadImageFromFile(image);
+        form.Controls.Add(picture);
+        form.ClientSize = new Size(Math.Min(picture.Image.Width, 1280), Math.Min(picture.Image.Height, 720));
+        form.StartPosition = FormStartPosition.CenterParent;
+        form.Text = "预览";
+        form.Show(this);
+    }
+
+    /// <summary>
+    /// 预览的 ffmpeg 参数：选项的滤镜作用于视频中间一帧（最多第 5 秒）；去头尾作用于输入，取其第一帧
+    /// </summary>
+    public static string GetPreviewArguments(OptionBase option, MediaFile mediaFile, string image)
+    {
+        string source = mediaFile.GetSourcePath();
+        bool enabled = option.Enabled;
+        option.Enabled = true;
+        option.MediaInfo = mediaFile;
+        try
+        {
+            if (option is Trim)
+            {
+                return string.Format("-hide_banner -y {0} -i \"{1}\" -frames:v 1 \"{2}\"", option.Build(source, true), source, image);
+            }
+            string filter = option.Build(option is Effect ? mediaFile.GetDuration() : mediaFile.GetResolution(), true);
+            double seconds = Math.Min(5, MediaFileHelper.ParseIsoDuration(mediaFile.GetDuration()) / 2);
+            return string.Format("-hide_banner -y -i \"{0}\"{1} -ss {2} -frames:v 1 \"{3}\"", source, filter.Length == 0 ? "" : " -vf \"" + filter + "\"", seconds, image);
+        }
+        finally
+        {
+            option.Enabled = enabled;
+        }
+    }
+    #endregion
+
+    #region 设置
+    private void miOptions_Click(object sender, EventArgs e)
+    {
+        OptionForm.ConfirmOptions(this);
+    }
+
+    private void miSubtitleStyle_Click(object sender, EventArgs e)
+    {
+        SubtitleStyleFrom.ShowStyleDialog(this);
+    }
+
+    private void miSaveParameters_Click(object sender, EventArgs e)
+    {
+        using (SaveFileDialog dialog = new SaveFileDialog())
+        {
+            dialog.Filter = "参数文件|*.ini";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                parameters.SaveParameterFile(dialog.FileName);
+            }
+        }
+    }
+
+    private void miLoadParameters_Click(object sender, EventArgs e)
+    {
+        using (OpenFileDialog dialog = new OpenFileDialog())
+        {
+            dialog.Filter = "参数文件|*.ini";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                parameters.LoadParameterFile(dialog.FileName);
+            }
+        }
+    }
+    #endregion
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && components != null)
@@ -181,13 +324,19 @@ public class MainForm : Form
         btnAddFolder = new ToolStripButton();
         btnRemove = new ToolStripButton();
         btnClear = new ToolStripButton();
+        btnSettings = new ToolStripDropDownButton();
+        miOptions = new ToolStripMenuItem();
+        miSubtitleStyle = new ToolStripMenuItem();
+        miSaveParameters = new ToolStripMenuItem();
+        miLoadParameters = new ToolStripMenuItem();
+        parameters = new Parameters();
         lvFiles = new ReorderableListView();
         statusStrip = new StatusStrip();
         lblCount = new ToolStripStatusLabel();
         toolStrip.SuspendLayout();
         statusStrip.SuspendLayout();
         SuspendLayout();
-        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear });
+        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnSettings });
         toolStrip.Name = "toolStrip";
         btnAddFiles.Name = "btnAddFiles";
         btnAddFiles.Text = "添加文件";
@@ -201,6 +350,23 @@ public class MainForm : Form
         btnClear.Name = "btnClear";
         btnClear.Text = "清空";
         btnClear.Click += new EventHandler(btnClear_Click);
+        btnSettings.DropDownItems.AddRange(new ToolStripItem[] { miOptions, miSubtitleStyle, miSaveParameters, miLoadParameters });
+        btnSettings.Name = "btnSettings";
+        btnSettings.Text = "设置";
+        miOptions.Name = "miOptions";
+        miOptions.Text = "选项...";
+        miOptions.Click += new EventHandler(miOptions_Click);
+        miSubtitleStyle.Name = "miSubtitleStyle";
+        miSubtitleStyle.Text = "字幕样式...";
+        miSubtitleStyle.Click += new EventHandler(miSubtitleStyle_Click);
+        miSaveParameters.Name = "miSaveParameters";
+        miSaveParameters.Text = "保存参数文件...";
+        miSaveParameters.Click += new EventHandler(miSaveParameters_Click);
+        miLoadParameters.Name = "miLoadParameters";
+        miLoadParameters.Text = "载入参数文件...";
+        miLoadParameters.Click += new EventHandler(miLoadParameters_Click);
+        parameters.Dock = DockStyle.Right;
+        parameters.Name = "parameters";
         lvFiles.CheckBoxes = true;
         lvFiles.Columns.Add("序号", 50);
         lvFiles.Columns.Add("文件名", 260);
@@ -220,8 +386,9 @@ public class MainForm : Form
         lblCount.Text = "共0个文件";
         AutoScaleDimensions = new SizeF(96f, 96f);
         AutoScaleMode = AutoScaleMode.Dpi;
-        ClientSize = new Size(1000, 600);
+        ClientSize = new Size(1100, 600);
         Controls.Add(lvFiles);
+        Controls.Add(parameters);
         Controls.Add(toolStrip);
         Controls.Add(statusStrip);
         Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);

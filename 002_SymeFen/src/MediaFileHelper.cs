@@ -78,7 +78,7 @@ public static class MediaFileHelper
         string fontFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Microsoft\\Windows\\Fonts");
         if (!Directory.Exists(fontFolder) || MediaFileHelper.GetFilesSafe(fontFolder, "*.*", SearchOption.TopDirectoryOnly).Length == 0)
         {
-            fontFolder = Path.Combine(Path.GetDirectoryName(Environment.SystemDirectory), "Fonts");
+            fontFolder = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
         }
         if (!Directory.Exists(fontFolder) || MediaFileHelper.GetFilesSafe(fontFolder, "*.*", SearchOption.TopDirectoryOnly).Length == 0)
         {

@@ -5,6 +5,11 @@ using System.Windows.Forms;
 /// </summary>
 public static class MessageHelper
 {
+    public static DialogResult ShowMessage(IWin32Window owner, string text)
+    {
+        return MessageHelper.ShowMessage(owner, text, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
+
     public static DialogResult ShowMessage(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
     {
         return MessageHelper.ShowMessage(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 /// <summary>
@@ -32,5 +34,33 @@ public static class NumberParser
     {
         double value;
         return text != null && double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+    }
+
+    /// <summary>
+    /// 取整为偶数（视频的宽高须为偶数）：mode 为 0 时向下取，否则向上取
+    /// </summary>
+    public static int Fix(double value, int mode)
+    {
+        int result = (int)value;
+        if (result % 2 != 0)
+        {
+            result += mode == 0 ? -1 : 1;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// 随机打乱列表
+    /// </summary>
+    public static void Shuffle<T>(List<T> list)
+    {
+        Random random = new Random(Guid.NewGuid().GetHashCode());
+        for (int i = list.Count - 1; i > 0; i--)
+        {
+            int j = random.Next(i + 1);
+            T item = list[i];
+            list[i] = list[j];
+            list[j] = item;
+        }
     }
 }

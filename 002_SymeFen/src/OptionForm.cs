@@ -136,9 +136,9 @@ public class OptionForm : BaseForm
 		tcOptions.SelectedIndex = 0;
 	}
 
-	protected override void ApplyTaskLayout()
+	protected override void OnPrepareLayout()
 	{
-		base.ApplyTaskLayout();
+		base.OnPrepareLayout();
 		// Lines the task-count box up with its label after the base layout has run.
 		DpiHelper.AlignToLabel(nudMaxTasks, lblMaxTaskCount, 0);
 	}

@@ -73,22 +73,22 @@ public class SelectCropForm : BaseForm
     // Apply and the position box stay off until a frame arrives. If ffmpeg is missing they are
     // never turned back on.
     this.btnApply.Enabled = this.cbPosition.Enabled = false;
-    string ffmpegPath = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffmpeg.exe");
+    string ffmpegPath = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffmpeg.exe");
     if (!File.Exists(ffmpegPath))
       return;
     // Expects a resolution of the form "WxH"; with no 'x' the index 1 access throws.
     string[] resolution = this.mediaFile.GetResolution().Split('x');
-    int sourceWidth = NumberParser.smethod_0(resolution[0], 0);
-    int sourceHeight = NumberParser.smethod_0(resolution[1], 0);
+    int sourceWidth = NumberParser.ParseInt(resolution[0], 0);
+    int sourceHeight = NumberParser.ParseInt(resolution[1], 0);
     int width = sourceWidth;
     int height = sourceHeight;
-    if (sourceWidth > DpiHelper.smethod_5() || sourceHeight > DpiHelper.smethod_6())
+    if (sourceWidth > DpiHelper.GetScreenWidth() || sourceHeight > DpiHelper.GetScreenHeight())
     {
       // Compares the source aspect with the limit's aspect to decide which side limits. Example:
       // 3840x2160 (1.78) against a 1.6 limit is bound by width.
-      if ((double) sourceWidth * 1.0 / (double) sourceHeight >= DpiHelper.smethod_8())
+      if ((double) sourceWidth * 1.0 / (double) sourceHeight >= DpiHelper.GetScreenRatio())
       {
-        width = Math.Min(sourceWidth, DpiHelper.smethod_5());
+        width = Math.Min(sourceWidth, DpiHelper.GetScreenWidth());
         // Height follows from the width to keep the aspect; the int cast truncates, so scaleFactor
         // is derived from the limiting side only.
         height = (int) ((double) width * 1.0 * (double) sourceHeight / (double) sourceWidth);
@@ -96,7 +96,7 @@ public class SelectCropForm : BaseForm
       }
       else
       {
-        height = Math.Min(sourceHeight, DpiHelper.smethod_6());
+        height = Math.Min(sourceHeight, DpiHelper.GetScreenHeight());
         width = (int) ((double) height * 1.0 * (double) sourceWidth / (double) sourceHeight);
         this.scaleFactor = (double) sourceHeight * 1.0 / (double) height;
       }
@@ -108,7 +108,7 @@ public class SelectCropForm : BaseForm
       this.lblWaiting.Left = (this.imgScreenshot.Width - this.lblWaiting.Width) / 2;
       this.lblWaiting.Top = (this.imgScreenshot.Height - this.lblWaiting.Height) / 2;
       this.Width = width + 6;
-      this.Height = height + DpiHelper.smethod_10(76);
+      this.Height = height + DpiHelper.Scale(76);
       // Owner must be set, which ShowDialog(owner) does; the position is clamped so the form never
       // starts above or left of 6 pixels.
       Form owner = this.Owner;
@@ -120,7 +120,7 @@ public class SelectCropForm : BaseForm
         this.Top = 6;
     }
     string sourcePath = this.mediaFile.GetSourcePath();
-    string imagePath = Path.Combine(AppSettings.smethod_9(), Path.GetFileNameWithoutExtension(sourcePath) + ".jpg");
+    string imagePath = Path.Combine(AppSettings.GetTempFolder(), Path.GetFileNameWithoutExtension(sourcePath) + ".jpg");
     // The output path is reused per source name, so the old frame is removed so a leftover file is
     // not shown if ffmpeg fails.
     if (File.Exists(imagePath))
@@ -129,8 +129,8 @@ public class SelectCropForm : BaseForm
     string arguments = string.Format("-hide_banner -y -ss {0} -i \"{1}\" -s {2}x{3} -f image2 \"{4}\"", (object) seconds, (object) sourcePath, (object) width, (object) height, (object) imagePath.Replace("%", "%%"));
     FfmpegProcess process = new FfmpegProcess(ffmpegPath, arguments, false, "");
     // Runs on the process thread, hence the Invoke in OnFrameCaptured.
-    process.method_4((EventHandler) ((sender, args) => this.OnFrameCaptured(imagePath, initialLoad)));
-    process.method_11();
+    process.AddExitedHandler((EventHandler) ((sender, args) => this.OnFrameCaptured(imagePath, initialLoad)));
+    process.Start();
   }
 
   private void OnFrameCaptured(string imagePath, bool initialLoad)
@@ -174,7 +174,7 @@ public class SelectCropForm : BaseForm
   /// </summary>
   private void SaveCrop()
   {
-    SymeFen.Crop crop = AppSettings.smethod_121();
+    SymeFen.Crop crop = AppSettings.GetCrop();
     int left1 = this.cropBox.Left;
     int top = this.cropBox.Top;
     int left2 = this.imgScreenshot.Width - left1 - this.cropBox.Width;
@@ -197,7 +197,7 @@ public class SelectCropForm : BaseForm
   /// </summary>
   private void LoadCrop()
   {
-    SymeFen.Crop crop = AppSettings.smethod_121();
+    SymeFen.Crop crop = AppSettings.GetCrop();
     int num1 = (int) ((double) crop.Left / this.scaleFactor);
     int num2 = (int) ((double) crop.Top / this.scaleFactor);
     this.cropBox.SetBounds(num1, num2, (int) ((double) this.imgScreenshot.Width - (double) num1 - (double) crop.Right / this.scaleFactor), (int) ((double) this.imgScreenshot.Height - (double) num2 - (double) crop.Bottom / this.scaleFactor));
@@ -245,10 +245,10 @@ public class SelectCropForm : BaseForm
       case 6:
         string[] strArray = this.mediaFile.GetResolution().Split('x');
         // Height over width of the source, in the same form as the presets.
-        num1 = NumberParser.smethod_2(strArray[1], 0.0) / NumberParser.smethod_2(strArray[0], 0.0);
+        num1 = NumberParser.ParseDouble(strArray[1], 0.0) / NumberParser.ParseDouble(strArray[0], 0.0);
         break;
     }
-    this.cropBox.method_5(num1);
+    this.cropBox.SetRadius(num1);
   }
 
   private void cbPosition_KeyPress(object sender, KeyPressEventArgs e)
@@ -264,7 +264,7 @@ public class SelectCropForm : BaseForm
     if (this.mediaFile == null)
       return;
     // Empty or unreadable text falls back to second 1.
-    int seconds = NumberParser.smethod_0(this.cbPosition.Text, 1);
+    int seconds = NumberParser.ParseInt(this.cbPosition.Text, 1);
     int num = (int) MediaFileHelper.ParseIsoDuration(this.mediaFile.GetDuration());
     // Kept below the duration so ffmpeg has a frame to grab; assigning Text fires this handler
     // again with the clamped value.
@@ -327,7 +327,7 @@ public class SelectCropForm : BaseForm
     this.cropBox.ForeColor = Color.OrangeRed;
     this.cropBox.Location = new Point(553, 12);
     this.cropBox.Name = "cropBox";
-    this.cropBox.method_5(0.0);
+    this.cropBox.SetRadius(0.0);
     this.cropBox.Size = new Size(75, 23);
     this.cropBox.TabIndex = 4;
     this.cropBox.Text = "+";
@@ -357,7 +357,7 @@ public class SelectCropForm : BaseForm
     this.btnCancel.Text = "取消";
     this.btnCancel.UseVisualStyleBackColor = true;
     this.lblCropInfo.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-    this.lblCropInfo.method_1(false);
+    this.lblCropInfo.EnableDpiScaling(false);
     this.lblCropInfo.Location = new Point(12, 370);
     this.lblCropInfo.Name = "lblCropInfo";
     this.lblCropInfo.Size = new Size(247, 28);

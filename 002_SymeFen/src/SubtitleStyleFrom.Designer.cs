@@ -376,7 +376,7 @@ partial class SubtitleStyleFrom
         this.cbFontName.ItemHeight = 16;
         this.cbFontName.Location = new System.Drawing.Point(71, 38);
         this.cbFontName.Name = "cbFontName";
-        this.cbFontName.SetShowFont(true);
+        this.cbFontName.SetPreviewFonts(true);
         this.cbFontName.Size = new System.Drawing.Size(72, 22);
         this.cbFontName.TabIndex = 5;
         // 

@@ -25,61 +25,61 @@ public class TextForm : BaseForm
         this.cbBackStyle = new System.Windows.Forms.ComboBox();
         this.cbDirection = new System.Windows.Forms.ComboBox();
         this.cbPosition = new System.Windows.Forms.ComboBox();
-        this.nudLineSpace = new SymeFen.WheelNumericUpDown();
-        this.lblLineSpace = new SymeFen.TextLabel();
-        this.lblBackAlpha = new SymeFen.TextLabel();
-        this.nudBackAlpha = new SymeFen.WheelNumericUpDown();
-        this.lblBackStyle = new SymeFen.TextLabel();
-        this.nudShadowSize = new SymeFen.WheelNumericUpDown();
-        this.lblShadowSize = new SymeFen.TextLabel();
-        this.nudBorderSize = new SymeFen.WheelNumericUpDown();
-        this.lblBorderSize = new SymeFen.TextLabel();
-        this.nudInterval = new SymeFen.WheelNumericUpDown();
-        this.cbBackColor = new SymeFen.ColorComboBox();
-        this.cbBackground = new SymeFen.DpiCheckBox();
-        this.nudDuration = new SymeFen.WheelNumericUpDown();
-        this.lblDuration = new SymeFen.TextLabel();
-        this.nudDelayStart = new SymeFen.WheelNumericUpDown();
-        this.lblInterval = new SymeFen.TextLabel();
-        this.cbDelayShow = new SymeFen.DpiCheckBox();
-        this.nudOffsetY = new SymeFen.WheelNumericUpDown();
-        this.lblOffsetY = new SymeFen.TextLabel();
-        this.nudSpeed = new SymeFen.WheelNumericUpDown();
-        this.lblSpeed = new SymeFen.TextLabel();
-        this.cbScroll = new SymeFen.DpiCheckBox();
-        this.cbBorderColor = new SymeFen.ColorComboBox();
-        this.cbBorder = new SymeFen.DpiCheckBox();
-        this.cbShadowColor = new SymeFen.ColorComboBox();
-        this.cbShadow = new SymeFen.DpiCheckBox();
-        this.nudOffsetX = new SymeFen.WheelNumericUpDown();
-        this.lblOffsetX = new SymeFen.TextLabel();
-        this.lblPosition = new SymeFen.TextLabel();
-        this.cbForeColor = new SymeFen.ColorComboBox();
-        this.cbFore = new SymeFen.DpiCheckBox();
-        this.nudFontSize = new SymeFen.WheelNumericUpDown();
-        this.lblFontSize = new SymeFen.TextLabel();
-        this.cbFontName = new SymeFen.FontComboBox();
-        this.cbFont = new SymeFen.DpiCheckBox();
-        this.txtContent = new SymeFen.NumericTextBox();
-        this.lblRFPreview = new SymeFen.TextLabel();
+        this.nudLineSpace = new WheelNumericUpDown();
+        this.lblLineSpace = new TextLabel();
+        this.lblBackAlpha = new TextLabel();
+        this.nudBackAlpha = new WheelNumericUpDown();
+        this.lblBackStyle = new TextLabel();
+        this.nudShadowSize = new WheelNumericUpDown();
+        this.lblShadowSize = new TextLabel();
+        this.nudBorderSize = new WheelNumericUpDown();
+        this.lblBorderSize = new TextLabel();
+        this.nudInterval = new WheelNumericUpDown();
+        this.cbBackColor = new ColorComboBox();
+        this.cbBackground = new DpiCheckBox();
+        this.nudDuration = new WheelNumericUpDown();
+        this.lblDuration = new TextLabel();
+        this.nudDelayStart = new WheelNumericUpDown();
+        this.lblInterval = new TextLabel();
+        this.cbDelayShow = new DpiCheckBox();
+        this.nudOffsetY = new WheelNumericUpDown();
+        this.lblOffsetY = new TextLabel();
+        this.nudSpeed = new WheelNumericUpDown();
+        this.lblSpeed = new TextLabel();
+        this.cbScroll = new DpiCheckBox();
+        this.cbBorderColor = new ColorComboBox();
+        this.cbBorder = new DpiCheckBox();
+        this.cbShadowColor = new ColorComboBox();
+        this.cbShadow = new DpiCheckBox();
+        this.nudOffsetX = new WheelNumericUpDown();
+        this.lblOffsetX = new TextLabel();
+        this.lblPosition = new TextLabel();
+        this.cbForeColor = new ColorComboBox();
+        this.cbFore = new DpiCheckBox();
+        this.nudFontSize = new WheelNumericUpDown();
+        this.lblFontSize = new TextLabel();
+        this.cbFontName = new FontComboBox();
+        this.cbFont = new DpiCheckBox();
+        this.txtContent = new NumericTextBox();
+        this.lblRFPreview = new TextLabel();
         this.txtBrokenChars = new System.Windows.Forms.TextBox();
-        this.lblBrokenChars = new SymeFen.TextLabel();
-        this.cbBrokenTitle = new SymeFen.DpiCheckBox();
-        this.rbTextMode = new SymeFen.DpiRadioButton();
-        this.rbTitleMode = new SymeFen.DpiRadioButton();
-        this.cbIncludeChars = new SymeFen.DpiCheckBox();
+        this.lblBrokenChars = new TextLabel();
+        this.cbBrokenTitle = new DpiCheckBox();
+        this.rbTextMode = new DpiRadioButton();
+        this.rbTitleMode = new DpiRadioButton();
+        this.cbIncludeChars = new DpiCheckBox();
         this.toolTip = new System.Windows.Forms.ToolTip(this.components);
         this.imgLineShowTips = new System.Windows.Forms.PictureBox();
         this.imgXY = new System.Windows.Forms.PictureBox();
         this.imgFontSize = new System.Windows.Forms.PictureBox();
         this.imgAroundText = new System.Windows.Forms.PictureBox();
-        this.lblDeleteChars = new SymeFen.TextLabel();
-        this.lblAlpha = new SymeFen.TextLabel();
-        this.nudAlpha = new SymeFen.WheelNumericUpDown();
-        this.cbLineShow = new SymeFen.DpiCheckBox();
-        this.cbDelayLoop = new SymeFen.DpiCheckBox();
+        this.lblDeleteChars = new TextLabel();
+        this.lblAlpha = new TextLabel();
+        this.nudAlpha = new WheelNumericUpDown();
+        this.cbLineShow = new DpiCheckBox();
+        this.cbDelayLoop = new DpiCheckBox();
         this.txtDeleteChars = new System.Windows.Forms.TextBox();
-        this.cbAroundText = new SymeFen.DpiCheckBox();
+        this.cbAroundText = new DpiCheckBox();
         this.cbDeletePosition = new System.Windows.Forms.ComboBox();
         ((System.ComponentModel.ISupportInitialize)(this.nudLineSpace)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.nudBackAlpha)).BeginInit();
@@ -333,7 +333,7 @@ public class TextForm : BaseForm
         this.cbBackColor.ItemHeight = 16;
         this.cbBackColor.Location = new System.Drawing.Point(71, 215);
         this.cbBackColor.Name = "cbBackColor";
-        this.cbBackColor.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+        this.cbBackColor.SetSelectedColor(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
         this.cbBackColor.Size = new System.Drawing.Size(72, 22);
         this.cbBackColor.TabIndex = 25;
         // 
@@ -510,7 +510,7 @@ public class TextForm : BaseForm
         this.cbBorderColor.ItemHeight = 16;
         this.cbBorderColor.Location = new System.Drawing.Point(358, 189);
         this.cbBorderColor.Name = "cbBorderColor";
-        this.cbBorderColor.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+        this.cbBorderColor.SetSelectedColor(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
         this.cbBorderColor.Size = new System.Drawing.Size(72, 22);
         this.cbBorderColor.TabIndex = 22;
         // 
@@ -533,7 +533,7 @@ public class TextForm : BaseForm
         this.cbShadowColor.ItemHeight = 16;
         this.cbShadowColor.Location = new System.Drawing.Point(71, 189);
         this.cbShadowColor.Name = "cbShadowColor";
-        this.cbShadowColor.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+        this.cbShadowColor.SetSelectedColor(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
         this.cbShadowColor.Size = new System.Drawing.Size(72, 22);
         this.cbShadowColor.TabIndex = 19;
         // 
@@ -591,7 +591,7 @@ public class TextForm : BaseForm
         this.cbForeColor.ItemHeight = 16;
         this.cbForeColor.Location = new System.Drawing.Point(358, 163);
         this.cbForeColor.Name = "cbForeColor";
-        this.cbForeColor.SelectedColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+        this.cbForeColor.SetSelectedColor(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
         this.cbForeColor.Size = new System.Drawing.Size(72, 22);
         this.cbForeColor.TabIndex = 16;
         // 
@@ -643,7 +643,7 @@ public class TextForm : BaseForm
         this.cbFontName.ItemHeight = 16;
         this.cbFontName.Location = new System.Drawing.Point(71, 163);
         this.cbFontName.Name = "cbFontName";
-        this.cbFontName.SetShadow(true);
+        this.cbFontName.SetPreviewFonts(true);
         this.cbFontName.Size = new System.Drawing.Size(72, 22);
         this.cbFontName.TabIndex = 13;
         // 
@@ -664,7 +664,7 @@ public class TextForm : BaseForm
         this.txtContent.Location = new System.Drawing.Point(31, 80);
         this.txtContent.Multiline = true;
         this.txtContent.Name = "txtContent";
-        this.txtContent.SetTips("请在此输入文本...");
+        this.txtContent.SetHint("请在此输入文本...");
         this.txtContent.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
         this.txtContent.Size = new System.Drawing.Size(520, 49);
         this.txtContent.TabIndex = 7;
@@ -751,7 +751,7 @@ public class TextForm : BaseForm
         // 
         // imgLineShowTips
         // 
-        this.imgLineShowTips.Image = global::SymeFen.ImageResources.GetHelp();
+        this.imgLineShowTips.Image = global::ImageResources.GetHelp();
         this.imgLineShowTips.Location = new System.Drawing.Point(543, 270);
         this.imgLineShowTips.Name = "imgLineShowTips";
         this.imgLineShowTips.Size = new System.Drawing.Size(16, 16);
@@ -762,7 +762,7 @@ public class TextForm : BaseForm
         // 
         // imgXY
         // 
-        this.imgXY.Image = global::SymeFen.ImageResources.GetHelp();
+        this.imgXY.Image = global::ImageResources.GetHelp();
         this.imgXY.Location = new System.Drawing.Point(413, 139);
         this.imgXY.Name = "imgXY";
         this.imgXY.Size = new System.Drawing.Size(16, 16);
@@ -773,7 +773,7 @@ public class TextForm : BaseForm
         // 
         // imgFontSize
         // 
-        this.imgFontSize.Image = global::SymeFen.ImageResources.GetHelp();
+        this.imgFontSize.Image = global::ImageResources.GetHelp();
         this.imgFontSize.Location = new System.Drawing.Point(270, 167);
         this.imgFontSize.Name = "imgFontSize";
         this.imgFontSize.Size = new System.Drawing.Size(16, 16);
@@ -784,7 +784,7 @@ public class TextForm : BaseForm
         // 
         // imgAroundText
         // 
-        this.imgAroundText.Image = global::SymeFen.ImageResources.GetHelp();
+        this.imgAroundText.Image = global::ImageResources.GetHelp();
         this.imgAroundText.Location = new System.Drawing.Point(543, 218);
         this.imgAroundText.Name = "imgAroundText";
         this.imgAroundText.Size = new System.Drawing.Size(16, 16);
@@ -1024,21 +1024,21 @@ public class TextForm : BaseForm
 		this.nudFontSize.WriteValue((decimal)((int)this.textSetting.Font.Size));
 		this.cbFore.Checked = this.textSetting.Foreground;
 		this.cbFore_CheckedChanged(this.cbFore, EventArgs.Empty);
-		this.cbForeColor.SelectedColor = Color.FromName(this.textSetting.ForeColor);
+		this.cbForeColor.SetSelectedColor(Color.FromName(this.textSetting.ForeColor));
 		this.nudAlpha.Text = this.textSetting.Alpha.ToString("f1");
 		this.cbShadow.Checked = this.textSetting.Shadow;
 		this.cbShadow_CheckedChanged(this.cbShadow, EventArgs.Empty);
-		this.cbShadowColor.SelectedColor = Color.FromName(this.textSetting.ShadowColor);
+		this.cbShadowColor.SetSelectedColor(Color.FromName(this.textSetting.ShadowColor));
 		this.nudShadowSize.WriteValue(this.textSetting.ShadowSize);
 		this.cbBackground.Checked = this.textSetting.Background;
 		this.cbBackground_CheckedChanged(this.cbBackground, EventArgs.Empty);
-		this.cbBackColor.SelectedColor = Color.FromName(this.textSetting.BackColor);
+		this.cbBackColor.SetSelectedColor(Color.FromName(this.textSetting.BackColor));
 		this.cbBackStyle.SelectedIndex = (int)this.textSetting.BackStyle;
 		this.nudBackAlpha.Text = this.textSetting.BackAlpha.ToString("f1");
 		this.cbAroundText.Checked = this.textSetting.AroundText;
 		this.cbBorder.Checked = this.textSetting.Border;
 		this.cbBorder_CheckedChanged(this.cbBorder, EventArgs.Empty);
-		this.cbBorderColor.SelectedColor = Color.FromName(this.textSetting.BorderColor);
+		this.cbBorderColor.SetSelectedColor(Color.FromName(this.textSetting.BorderColor));
 		this.nudBorderSize.WriteValue(this.textSetting.BorderSize);
 		this.cbScroll.Checked = this.textSetting.Scroll;
 		this.cbScroll_CheckedChanged(this.cbScroll, EventArgs.Empty);
@@ -1073,18 +1073,18 @@ public class TextForm : BaseForm
 		text.UseFont = this.cbFont.Checked;
 		text.Font = new Font(this.cbFontName.GetFontName(), (float)this.nudFontSize.ReadValue());
 		text.Foreground = this.cbFore.Checked;
-		text.ForeColor = this.cbForeColor.SelectedColor.Name;
-		text.Alpha = NumberParser.ToDouble(this.nudAlpha.Text, 0.0);
+		text.ForeColor = this.cbForeColor.GetSelectedColor().Name;
+		text.Alpha = NumberParser.ParseDouble(this.nudAlpha.Text, 0.0);
 		text.Shadow = this.cbShadow.Checked;
-		text.ShadowColor = this.cbShadowColor.SelectedColor.Name;
+		text.ShadowColor = this.cbShadowColor.GetSelectedColor().Name;
 		text.ShadowSize = (int)this.nudShadowSize.ReadValue();
 		text.Border = this.cbBorder.Checked;
-		text.BorderColor = this.cbBorderColor.SelectedColor.Name;
+		text.BorderColor = this.cbBorderColor.GetSelectedColor().Name;
 		text.BorderSize = (int)this.nudBorderSize.ReadValue();
 		text.Background = this.cbBackground.Checked;
-		text.BackColor = this.cbBackColor.SelectedColor.Name;
+		text.BackColor = this.cbBackColor.GetSelectedColor().Name;
 		text.BackStyle = (BackStyle)this.cbBackStyle.SelectedIndex;
-		text.BackAlpha = NumberParser.ToDouble(this.nudBackAlpha.Text, 0.0);
+		text.BackAlpha = NumberParser.ParseDouble(this.nudBackAlpha.Text, 0.0);
 		text.AroundText = this.cbAroundText.Checked;
 		text.Scroll = this.cbScroll.Checked;
 		text.Direction = (ScrollDirection)this.cbDirection.SelectedIndex;
@@ -1128,7 +1128,7 @@ public class TextForm : BaseForm
 		{
 			SymeFen.Text text = new SymeFen.Text();
 			this.FillText(text);
-			AppHost.GetInstance().RFPreview(text, false);
+			AppHost.GetMainForm().RFPreview(text, false);
 		}
 	}
 	private void btnOk_Click(object sender, EventArgs e)

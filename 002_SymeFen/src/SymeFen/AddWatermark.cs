@@ -59,19 +59,19 @@ namespace SymeFen
 
                     if (Directory.Exists(Folder))
                     {
-                        string filter = AppSettings.PictureFilter;
+                        string filter = AppSettings.ImageFileFilter;
                         foreach (string extension in filter.Split(';'))
                         {
                             list.AddRange(MediaFileHelper.GetFilesSafe(Folder, extension, SearchOption.TopDirectoryOnly));
                         }
                         // Subfolder search goes one level deep only, since each subfolder is
                         // scanned with TopDirectoryOnly.
-                        if (AppSettings.IsSearchSubFolder())
+                        if (AppSettings.GetLoadSubFolder())
                         {
                             string[] Folders = Directory.GetDirectories(Folder);
                             foreach (string _folder in Folders)
                             {
-                                filter = AppSettings.PictureFilter;
+                                filter = AppSettings.ImageFileFilter;
                                 foreach (string extension in filter.Split(';'))
                                 {
                                     list.AddRange(MediaFileHelper.GetFilesSafe(_folder, extension, SearchOption.TopDirectoryOnly));
@@ -170,9 +170,9 @@ namespace SymeFen
                     string y = OffsetY.ToString();
                     const int Pad = 2;
 
-                    // Only corner positions up to LeftBottom use offsets; Center and Random
-                    // replace the overlay expression below.
-                    if (Position <= WatermarkPosition.LeftBottom)
+                    // The four corner positions use offsets; Center and Random replace the
+                    // overlay expression below.
+                    if (Position <= WatermarkPosition.RightBottom)
                     {
                         if (Scroll)
                         {

@@ -66,7 +66,7 @@ namespace SymeFen
             this.Contrast = new Range(0.95, 1.05);
             this.Saturation = new Range(0.95, 1.05);
             this.Sharpen = new Range(0.95, 1.05);
-            this.Denoise = new Range(4, 4);
+            this.Denoise = new Range(4.0, 4.0);
         }
 
         /// <summary>

@@ -108,6 +108,15 @@ namespace SymeFen
         }
 
         /// <summary>
+        /// 时长 (s)：淡出效果的起点从视频时长中减去它
+        /// </summary>
+        public double Length
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
         /// 音效播放间隔
         /// </summary>
         public double Interval
@@ -172,7 +181,7 @@ namespace SymeFen
                         list.AddRange(MediaFileHelper.GetFilesSafe(Folder, p, SearchOption.TopDirectoryOnly));
                     }
 
-                    if (AppSettings.GetIncludeSubfolder())
+                    if (AppSettings.GetLoadSubFolder())
                     {
                         string[] folders = Directory.GetDirectories(Folder);
                         foreach (string f in folders)
@@ -188,7 +197,7 @@ namespace SymeFen
 
                     if (Random)
                     {
-                        NumberParser.RandomList(list);
+                        NumberParser.Shuffle(list);
                     }
 
                     bgmFiles = list.ToArray();
@@ -226,7 +235,7 @@ namespace SymeFen
                     {
                         index = 0;
                         List<string> list = new List<string>(bgmFiles);
-                        NumberParser.RandomList(list);
+                        NumberParser.Shuffle(list);
                         bgmFiles = list.ToArray();
                     }
 

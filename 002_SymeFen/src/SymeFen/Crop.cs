@@ -33,8 +33,8 @@ namespace SymeFen
             if (Enabled && !IsEmpty && !String.IsNullOrEmpty(resolution))
             {
                 string[] strResolution = resolution.Split('x');
-                int w = NumberParser.ToIntDef(strResolution[0], 0);
-                int h = NumberParser.ToIntDef(strResolution[1], 0);                
+                int w = NumberParser.ParseInt(strResolution[0], 0);
+                int h = NumberParser.ParseInt(strResolution[1], 0);                
                 w = w - Left - Right;
                 if (w < Wmin) w = Wmin;
                 h = h - Top - Bottom;
@@ -50,8 +50,8 @@ namespace SymeFen
             if (Enabled && !IsEmpty && data != null && data.ToString().Contains("x"))
             {
                 string[] strResolution = data.ToString().Split('x');
-                int w = NumberParser.ToIntDef(strResolution[0], 0);
-                int h = NumberParser.ToIntDef(strResolution[1], 0);                
+                int w = NumberParser.ParseInt(strResolution[0], 0);
+                int h = NumberParser.ParseInt(strResolution[1], 0);                
                 // Offsets are capped so at least 16x9 pixels remain to the right of and below the
                 // crop origin.
                 int left = Left > w - 16 ? w - 16 : Left;

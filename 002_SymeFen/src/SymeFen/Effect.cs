@@ -219,12 +219,12 @@ namespace SymeFen
             {
                 // data must carry the clip length whenever FadeOut is set; a null value throws
                 // here.
-                double totalSeconds = NumberParser.ConvertToSecond(data.ToString(), 0);
+                double totalSeconds = MediaFileHelper.ParseIsoDuration(data.ToString());
                 // With background music enabled, its length is taken off the total before the
                 // fade-out start is worked out.
-                if (AppSettings.GetBackgroundMusic().Enabled)
+                if (AppSettings.GetBGMusic().Enabled)
                 {
-                    totalSeconds -= AppSettings.GetBackgroundMusic().Length;
+                    totalSeconds -= AppSettings.GetBGMusic().Length;
                 }
                 // The fade starts FadeOutValue seconds before the end and is clamped at 0 for
                 // clips shorter than the fade. Example: 10s clip, 1.5s fade gives st=8.5.

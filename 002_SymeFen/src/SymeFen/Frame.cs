@@ -119,7 +119,7 @@ namespace SymeFen
 
                     // Only one level of subfolders is scanned, for PNG and GIF only, each
                     // top-level only.
-                    if (AppSettings.GetIncludeSubfolder())
+                    if (AppSettings.GetLoadSubFolder())
                     {
                         string[] folders = Directory.GetDirectories(Folder);
                         foreach (string f in folders)
@@ -133,7 +133,7 @@ namespace SymeFen
                 }
 
                 // Shuffled in place, so the returned order is random rather than alphabetical.
-                NumberParser.RandomList(list);
+                NumberParser.Shuffle(list);
 
                 return list.ToArray();
             }
@@ -193,8 +193,8 @@ namespace SymeFen
             if (Enabled && !IsEmpty && data != null && data.ToString().Contains("x"))
             {
                 string[] s = data.ToString().Split('x');
-                int width = NumberParser.StrToInt(s[0], 0);
-                int height = NumberParser.StrToInt(s[1], 0);
+                int width = NumberParser.ParseInt(s[0], 0);
+                int height = NumberParser.ParseInt(s[1], 0);
                 // Adds an alpha plane and scales it by one value drawn from AlphaValue, so the
                 // frame becomes semi-transparent.
                 string alphaString = Alpha ? string.Format(",format=yuva420p,colorchannelmixer=aa={0}", AlphaValue.Value) : string.Empty;

@@ -215,4 +215,127 @@ public enum CoverFormat
     Png,
 }
 
+/// <summary>
+/// 位置（与界面中 左上/右上/左下/右下/居中/随机 的顺序一致）
+/// </summary>
+public enum WatermarkPosition
+{
+    LeftTop,
+    RightTop,
+    LeftBottom,
+    RightBottom,
+    Center,
+    Random,
+}
+
+/// <summary>
+/// 字幕位置：底部/顶部
+/// </summary>
+public enum SubtitlePosition
+{
+    Bottom,
+    Top,
+}
+
+/// <summary>
+/// 文字位置：左上/上边/右上/左边/中间/右边/左下/下边/右下
+/// </summary>
+public enum TextPosition
+{
+    LeftTop,
+    Top,
+    RightTop,
+    Left,
+    Center,
+    Right,
+    LeftBottom,
+    Bottom,
+    RightBottom,
+}
+
+/// <summary>
+/// 滚动方向：向左/向右/向上/向下
+/// </summary>
+public enum ScrollDirection
+{
+    Horizontal,
+    ToRight,
+    ToTop,
+    ToBottom,
+}
+
+/// <summary>
+/// 图片视频分辨率：原图片/自定义/480p/720p/1080p
+/// </summary>
+public enum PictureResolutionKind
+{
+    Keep,
+    Default,
+    rt480p,
+    rt720p,
+    rt1080p,
+}
+
+/// <summary>
+/// 分屏方向：自动/上下/左右
+/// </summary>
+public enum PadDirection
+{
+    Auto,
+    TopBottom,
+    LeftRight,
+}
+
+/// <summary>
+/// 时长取法
+/// </summary>
+public enum LengthKind
+{
+    Longest,
+}
+
+/// <summary>
+/// 合并规则
+/// </summary>
+public enum ConcatRules
+{
+    Sequence,
+}
+
+/// <summary>
+/// 数量取法
+/// </summary>
+public enum NumberKind
+{
+    Most,
+}
+
+/// <summary>
+/// 背景色：自动识别/纯色
+/// </summary>
+public enum ColorKind
+{
+    AutoDetect,
+    SolidColor,
+}
+
+/// <summary>
+/// 边框：四周/上下/左右
+/// </summary>
+public enum BorderKind
+{
+    Around,
+    TopBottom,
+    LeftRight,
+}
+
+/// <summary>
+/// 码率：倍数/固定值
+/// </summary>
+public enum BitrateKind
+{
+    Multiple,
+    Solid,
+}
+
 #endregion 参数选择

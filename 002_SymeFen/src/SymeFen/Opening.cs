@@ -34,7 +34,7 @@ namespace SymeFen
                 {
                     list.AddRange(MediaFileHelper.GetFilesSafe(Folder, "*.mp4", SearchOption.TopDirectoryOnly));
                     list.AddRange(MediaFileHelper.GetFilesSafe(Folder, "*.m4v", SearchOption.TopDirectoryOnly));
-                    if (AppSettings.IsSearchSubFolder())
+                    if (AppSettings.GetLoadSubFolder())
                     {
                         string[] Folders = Directory.GetDirectories(Folder);
                         foreach (string _folder in Folders)

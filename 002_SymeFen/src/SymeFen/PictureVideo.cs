@@ -86,7 +86,7 @@ namespace SymeFen
                 }
 
                 // A kind whose name doesn't reduce to a number gives a height of 0.
-                return NumberParser.ToInt(ResolutionKind.ToString().Replace("rt", string.Empty).Replace("p", string.Empty), 0);
+                return NumberParser.ParseInt(ResolutionKind.ToString().Replace("rt", string.Empty).Replace("p", string.Empty), 0);
             }
         }
 

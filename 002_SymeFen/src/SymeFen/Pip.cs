@@ -40,7 +40,7 @@ namespace SymeFen
             {
                 // Normal mode is empty only when both margins are zero; other modes need a
                 // background file or a non-empty folder.
-                if (Kind == PipKind.Normal) return (VSpace == 0 && HSpace == 0);
+                if (Kind == PipKind.Video) return (VSpace == 0 && HSpace == 0);
                 else if (BGType == ResourceType.File) return base.IsEmpty;
                 else return (!Directory.Exists(Folder) || BGFiles.Length == 0);
             }
@@ -58,17 +58,17 @@ namespace SymeFen
 
                 if (Directory.Exists(Folder))
                 {
-                    string filter = AppSettings.PictureFilter;
+                    string filter = AppSettings.ImageFileFilter;
                     foreach (string extension in filter.Split(';'))
                     {
                         list.AddRange(MediaFileHelper.GetFilesSafe(Folder, extension, SearchOption.TopDirectoryOnly));
                     }
-                    if (AppSettings.IsSearchSubFolder())
+                    if (AppSettings.GetLoadSubFolder())
                     {
                         string[] Folders = Directory.GetDirectories(Folder);
                         foreach (string _folder in Folders)
                         {
-                            filter = AppSettings.PictureFilter;
+                            filter = AppSettings.ImageFileFilter;
                             foreach (string extension in filter.Split(';'))
                             {
                                 list.AddRange(MediaFileHelper.GetFilesSafe(_folder, extension, SearchOption.TopDirectoryOnly));
@@ -90,7 +90,7 @@ namespace SymeFen
 
             // A background whose base name matches the media file wins; otherwise one is picked at
             // random.
-            string mediaName = Path.GetFileNameWithoutExtension(MediaInfo.GetFileName());
+            string mediaName = Path.GetFileNameWithoutExtension(MediaInfo.GetSourcePath());
             foreach (var file in files)
             {
                 if (Path.GetFileNameWithoutExtension(file) == mediaName)
@@ -132,10 +132,10 @@ namespace SymeFen
             if (Enabled && !IsEmpty && !String.IsNullOrEmpty(resolution))
             {
                 string[] xRes = resolution.Split('x');
-                int w = NumberParser.ToIntDef(xRes[0], 0);
-                int h = NumberParser.ToIntDef(xRes[1], 0);
+                int w = NumberParser.ParseInt(xRes[0], 0);
+                int h = NumberParser.ParseInt(xRes[1], 0);
 
-                if (Kind == PipKind.Normal)
+                if (Kind == PipKind.Video)
                 {
                     w += HSpace * 2;
                     h += VSpace * 2;
@@ -156,8 +156,8 @@ namespace SymeFen
                     {
                         if (!UseBGSize && VideoPosition == WatermarkPosition.Center)
                         {
-                            int w1 = NumberParser.ToIntDef(xRes[0], 0);
-                            int h1 = NumberParser.ToIntDef(xRes[1], 0);
+                            int w1 = NumberParser.ParseInt(xRes[0], 0);
+                            int h1 = NumberParser.ParseInt(xRes[1], 0);
                             // The background is fit to the video height or width, keeping its
                             // aspect, e.g. 1920x1080 over a 640x480 video becomes 853x480, then
                             // Space is added on each side.
@@ -176,8 +176,8 @@ namespace SymeFen
                         }
                         else
                         {
-                            w = NumberParser.ToIntDef(xRes[0], 0);
-                            h = NumberParser.ToIntDef(xRes[1], 0);
+                            w = NumberParser.ParseInt(xRes[0], 0);
+                            h = NumberParser.ParseInt(xRes[1], 0);
                         }
                     }
                 }
@@ -192,13 +192,13 @@ namespace SymeFen
             if (Enabled && !IsEmpty && data != null && data.ToString().Contains("x"))
             {
                 string[] sourceRes = data.ToString().Split('x');
-                int sW = NumberParser.ToIntDef(sourceRes[0], 0);
-                int sH = NumberParser.ToIntDef(sourceRes[1], 0);
+                int sW = NumberParser.ParseInt(sourceRes[0], 0);
+                int sH = NumberParser.ParseInt(sourceRes[1], 0);
                 double persent = (double)sW / (double)sH;
 
                 // Must run before UpdateResolution, which reads the background size from
                 // bgFileName.
-                if (Kind != PipKind.Normal) bgFileName = GetBGFile();
+                if (Kind != PipKind.Video) bgFileName = GetBGFile();
 
                 string res = UpdateResolution(data.ToString());
                 string[] destRes = res.Split('x');
@@ -208,7 +208,7 @@ namespace SymeFen
                 // Blur radius is ten times BokehValue, so 0.5 gives boxblur=5*2:5.
                 string bokehString = !BGBokeh ? String.Empty : String.Format(",format=pix_fmts=yuv420p,boxblur={0}*2:{0}", BokehValue * 10);
 
-                if (Kind == PipKind.Normal)
+                if (Kind == PipKind.Video)
                 {
                     string fitOverlay = String.Empty;
                     if (HSpace < 0 || VSpace < 0)
@@ -225,7 +225,7 @@ namespace SymeFen
                     // stretching.
                     int w1 = (double)dW / (double)dH > persent ? sW : (int)(sH * dW / (double)dH);
                     int h1 = (double)dW / (double)dH > persent ? (int)(sW * dH / (double)dW) : sH;
-                    string crop = AppSettings.IsPipCrop() ? String.Format("crop=min(iw\\,{0}):min(ih\\,{1}),", NumberParser.Fix(w1, 0), NumberParser.Fix(h1, 0)) : String.Empty;
+                    string crop = AppSettings.GetBokehCut() ? String.Format("crop=min(iw\\,{0}):min(ih\\,{1}),", NumberParser.Fix(w1, 0), NumberParser.Fix(h1, 0)) : String.Empty;
 
                     // The background is at least 320x240; setsar=1:1 keeps overlay from rejecting
                     // mismatched aspect.
@@ -238,7 +238,7 @@ namespace SymeFen
                     string doEraseBG = string.Empty;
                     if (EraseBG)
                     {
-                        string color = ColorKind == ColorKind.AutoDetect ? GetBGColor(MediaInfo.GetFileName(), PixX, PixY) : BGColor;
+                        string color = ColorKind == ColorKind.AutoDetect ? GetBGColor(MediaInfo.GetSourcePath(), PixX, PixY) : BGColor;
                         if (!String.IsNullOrEmpty(color)) doEraseBG = String.Format(",chromakey={0}:{1}:{2}", color, Math.Max(0.01, Similarity), Blend);
                     }
                     string bgLoop = GetLoop(overlayPath);

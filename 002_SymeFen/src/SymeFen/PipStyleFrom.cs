@@ -16,7 +16,7 @@ namespace SymeFen
             InitializeComponent();
             // Settings are read at construction but pushed into the controls only in OnLoad, once
             // the handles and designer defaults exist.
-            currentPip = AppSettings.GetPipStyle();
+            currentPip = AppSettings.GetPip();
         }
 
         protected override void OnLoad(EventArgs e)
@@ -152,7 +152,7 @@ namespace SymeFen
             // Preview fills a fresh Pip, so the loaded settings are not changed until OK.
             Pip pip = new Pip();
             WriteValue(pip);
-            AppHost.GetInstance().PreviewPip(pip, false);
+            AppHost.GetMainForm().PreviewPip(pip, false);
         }
 
         private void btnOk_Click(object sender, EventArgs e)

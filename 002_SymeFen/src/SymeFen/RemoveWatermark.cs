@@ -55,8 +55,8 @@ namespace SymeFen
             if (Kind != WatermarkKind.None && data != null && data.ToString().Contains("x"))
             {
                 var resolutions = data.ToString().Split('x');
-                var width = NumberParser.ToInt(resolutions[0], 0);
-                var height = NumberParser.ToInt(resolutions[1], 0);
+                var width = NumberParser.ParseInt(resolutions[0], 0);
+                var height = NumberParser.ParseInt(resolutions[1], 0);
 
                 if (Kind == WatermarkKind.OneArea || Kind == WatermarkKind.TwoArea)
                 {
@@ -88,16 +88,16 @@ namespace SymeFen
                             default: watermarkPos = WatermarkPosition.RightTop; break;
                         }
 
-                        var ryg = NumberParser.ToInt(IniFile.ReadString(fileName, "Watermark", "R", "720"), 0);
+                        var ryg = NumberParser.ParseInt(IniFile.ReadString(fileName, "Watermark", "R", "720"), 0);
 
                         // Preset coordinates are given for a reference height R and scaled to the
                         // video; at R=720 with a 1080 high video, an X of 300 becomes 450.
                         var ratio = height * 1.0 / ryg;
 
-                        var x = NumberParser.ToInt(IniFile.ReadString(fileName, "Watermark", "X", "300"), 0);
-                        var y = NumberParser.ToInt(IniFile.ReadString(fileName, "Watermark", "Y", "28"), 0);
-                        var w = NumberParser.ToInt(IniFile.ReadString(fileName, "Watermark", "W", "262"), 0);
-                        var h = NumberParser.ToInt(IniFile.ReadString(fileName, "Watermark", "H", "80"), 0);
+                        var x = NumberParser.ParseInt(IniFile.ReadString(fileName, "Watermark", "X", "300"), 0);
+                        var y = NumberParser.ParseInt(IniFile.ReadString(fileName, "Watermark", "Y", "28"), 0);
+                        var w = NumberParser.ParseInt(IniFile.ReadString(fileName, "Watermark", "W", "262"), 0);
+                        var h = NumberParser.ParseInt(IniFile.ReadString(fileName, "Watermark", "H", "80"), 0);
 
                         var area = new Rectangle((int)(x * ratio), (int)(y * ratio), (int)(w * ratio), (int)(h * ratio));
 

@@ -68,14 +68,14 @@ namespace SymeFen
             // starts meanwhile.
             this.cbPosition.Enabled = this.btnApply.Enabled = false;
 
-            string ffmpeg = Path.Combine(AppSettings.GetProductLocation(), @"ffmpeg\ffmpeg.exe");
+            string ffmpeg = Path.Combine(AppSettings.GetAppDirectory(), @"ffmpeg\ffmpeg.exe");
             if (!File.Exists(ffmpeg))
             {
                 return;
             }
 
             string[] sizes = mediaFile.GetResolution().Split('x');
-            int w = NumberParser.ToInt32(sizes[0], 0), h = NumberParser.ToInt32(sizes[1], 0);
+            int w = NumberParser.ParseInt(sizes[0], 0), h = NumberParser.ParseInt(sizes[1], 0);
             int nw = w, nh = h;
             int maxWidth = DpiHelper.GetScreenWidth() - 6, maxHeight = DpiHelper.GetScreenHeight() - 76 - 12;
             if (w > maxWidth || h > maxHeight)
@@ -107,7 +107,7 @@ namespace SymeFen
                 lblWaiting.Top = (imgScreenshot.Height - lblWaiting.Height) / 2;
 
                 this.Width = nw + 6;
-                this.Height = nh + DpiHelper.ScaleValue(76);
+                this.Height = nh + DpiHelper.Scale(76);
                 Form owner = this.Owner;
                 this.Left = owner.Left + (owner.Width - this.Width) / 2;
                 if (this.Left < 6)
@@ -122,7 +122,7 @@ namespace SymeFen
             }
 
             string sourceFile = this.mediaFile.GetSourcePath();
-            string targetFile = Path.Combine(AppSettings.GetTempLocation(), Path.GetFileNameWithoutExtension(sourceFile) + ".jpg");
+            string targetFile = Path.Combine(AppSettings.GetTempFolder(), Path.GetFileNameWithoutExtension(sourceFile) + ".jpg");
             // The old frame is removed first, so the File.Exists check in ShowPic only succeeds
             // when this run of ffmpeg wrote a new one.
             if (File.Exists(targetFile))
@@ -137,7 +137,7 @@ namespace SymeFen
             // The exit handler runs when ffmpeg finishes, so ShowPic must marshal onto the UI
             // thread.
             process.AddExitedHandler(delegate { this.ShowPic(targetFile, isFirst); });
-            process.Run();
+            process.Start();
         }
 
         void ShowPic(string targetFile, bool isFirst)
@@ -383,7 +383,7 @@ namespace SymeFen
             {
                 return;
             }
-            int pos = NumberParser.ToInt32(this.cbPosition.Text, 1);
+            int pos = NumberParser.ParseInt(this.cbPosition.Text, 1);
             int duration = (int)MediaFileHelper.ParseIsoDuration(this.mediaFile.GetDuration());
             // Keeps the capture second below the duration. Anything at or past it is clamped to
             // one second before the end.

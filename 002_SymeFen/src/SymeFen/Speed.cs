@@ -134,16 +134,16 @@ namespace SymeFen
                         this.Value = 1 / value;
                         param += string.Format("setpts={0}*PTS", (1 / value));
 
-                        if (MediaInfo != null && !string.IsNullOrEmpty(MediaInfo.GetAudioFormat().ToString()))
+                        if (MediaInfo != null && !string.IsNullOrEmpty(MediaInfo.GetAudioSummary().ToString()))
                         {
                             // Changing tone resamples by the speed factor, e.g. 44100 at 1.1
                             // becomes asetrate=48510, which already shifts speed and pitch.
-                            int sampleRate = ChangeTone ? (int)(MediaInfo.GetAudioSamplingRate() * value) : MediaInfo.GetAudioSamplingRate();
+                            int sampleRate = ChangeTone ? (int)(MediaInfo.GetSampleRate() * value) : MediaInfo.GetSampleRate();
                             if (ChangeTone)
                             {
                                 // After asetrate the remaining tempo change is value*rate/newRate,
                                 // about 1 apart from integer truncation.
-                                value = value * MediaInfo.GetAudioSamplingRate() / sampleRate;
+                                value = value * MediaInfo.GetSampleRate() / sampleRate;
                             }
                             if (value <= 2)
                             {

@@ -135,7 +135,7 @@ namespace SymeFen
                     // ffmpeg moves every timestamp by Delay seconds while copying the streams
                     // unchanged.
                     var margs = $"-itsoffset {Delay} -i \"{fileName}\" -c copy \"{destPath}\"";
-                    var ffpath = Path.Combine(AppSettings.GetApplicationFolder(), "ffmpeg\\ffmpeg.exe");
+                    var ffpath = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffmpeg.exe");
                     var info = MediaFileHelper.CreateHiddenProcessInfo(ffpath, margs, false);
                     using (var process = new Process())
                     {
@@ -165,7 +165,7 @@ namespace SymeFen
                 // The path is made relative to the application folder and written with forward
                 // slashes, and commas, quotes and colons are escaped for the filter syntax. Note
                 // that this escaping is specific to ffmpeg's filter quoting.
-                fileName = fileName.Replace(AppSettings.GetApplicationFolder(), string.Empty).Replace('\\', '/').Replace(",", "\\,").Replace("'", "\\'\\'\\'").Replace(":", "\\:");
+                fileName = fileName.Replace(AppSettings.GetAppDirectory(), string.Empty).Replace('\\', '/').Replace(",", "\\,").Replace("'", "\\'\\'\\'").Replace(":", "\\:");
 
                 if (Position == SubtitlePosition.Top)
                 {

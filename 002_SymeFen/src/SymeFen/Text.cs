@@ -16,6 +16,10 @@ namespace SymeFen
     public enum TextMode
     {
         /// <summary>
+        /// 标题：文字取自文件名
+        /// </summary>
+        Title,
+        /// <summary>
         /// 文本
         /// </summary>
         [Description("文本")]
@@ -500,7 +504,7 @@ namespace SymeFen
 
                     // Usable width is the frame width minus 32 pixels of margin, e.g. 1280 gives
                     // 1248.
-                    int maxWidth = NumberParser.ToInt(s[0].Split('x')[0], 0) - 32;
+                    int maxWidth = NumberParser.ParseInt(s[0].Split('x')[0], 0) - 32;
                     int stringWidth = 0;
                     string[] lines = GetLines();
                     List<string> list = new List<string>();
@@ -738,7 +742,7 @@ namespace SymeFen
                             string fontFile = MediaFileHelper.FindFontFileByFamily(font.Name);
                             // A font file found in the library is used relative to its folder;
                             // otherwise drawtext looks the font up by family name.
-                            string typeface = string.IsNullOrEmpty(fontFile) ? string.Format("font='{0}'", font.Name) : string.Format("fontfile='{0}//{1}'", Path.GetFileName(AppSettings.GetFontLibPath()), fontFile);
+                            string typeface = string.IsNullOrEmpty(fontFile) ? string.Format("font='{0}'", font.Name) : string.Format("fontfile='{0}//{1}'", Path.GetFileName(AppSettings.GetTempFolder()), fontFile);
                             string fontParam = string.Format(":{0}:fontsize={1}", typeface, font.Size);
 
                             param += string.Format("drawtext=text='{0}'{1}{2}{3}{4}{5}{6}{7}{8}", content, fontParam,
