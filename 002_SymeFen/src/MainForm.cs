@@ -234,12 +234,9 @@ public class MainForm : Form
             return;
         }
         Form form = new Form();
-        PictureBox picture = new PictureBox();
-        picture.Dock = DockStyle.Fill;
-        picture.SizeMode = PictureBoxSizeMode.Zoom;
-        picture.Image = MediaFileHelper.LoadImageFromFile(image);
-        form.Controls.Add(picture);
-        form.ClientSize = new Size(Math.Min(picture.Image.Width, 1280), Math.Min(picture.Image.Height, 720));
+        form.BackgroundImage = MediaFileHelper.LoadImageFromFile(image);
+        form.BackgroundImageLayout = ImageLayout.Zoom;
+        form.ClientSize = new Size(Math.Min(form.BackgroundImage.Width, 1280), Math.Min(form.BackgroundImage.Height, 720));
         form.StartPosition = FormStartPosition.CenterParent;
         form.Text = "预览";
         form.Show(this);
@@ -258,11 +255,11 @@ public class MainForm : Form
         {
             if (option is Trim)
             {
-                return string.Format("-hide_banner -y {0} -i \"{1}\" -frames:v 1 \"{2}\"", option.Build(source, true), source, image);
+                return string.Format("-hide_banner -y {0} -i \"{1}\" -frames:v 1 -update 1 \"{2}\"", option.Build(source, true), source, image);
             }
             string filter = option.Build(option is Effect ? mediaFile.GetDuration() : mediaFile.GetResolution(), true);
             double seconds = Math.Min(5, MediaFileHelper.ParseIsoDuration(mediaFile.GetDuration()) / 2);
-            return string.Format("-hide_banner -y -i \"{0}\"{1} -ss {2} -frames:v 1 \"{3}\"", source, filter.Length == 0 ? "" : " -vf \"" + filter + "\"", seconds, image);
+            return string.Format("-hide_banner -y -i \"{0}\"{1} -ss {2} -frames:v 1 -update 1 \"{3}\"", source, filter.Length == 0 ? "" : " -vf \"" + filter + "\"", seconds, image);
         }
         finally
         {

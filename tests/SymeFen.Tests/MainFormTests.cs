@@ -34,11 +34,12 @@ public class MainFormTests
             string folder = Path.GetDirectoryName(media.MakeClip("shots/a.mp4"));
             media.MakeClip("shots/inner/b.mp4");
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a video");
+            AppSettings.SetLoadSubFolder(false);
             form.AddFolder(folder);
             Assert.Equal(new[] { "a.mp4" }, Array.ConvertAll(form.GetItems(), item => Path.GetFileName(item.GetMediaFile().GetSourcePath())));
             Assert.Equal("shots", form.GetItems()[0].GetMediaFile().GetOutputPath());
 
-            media.Settings.Write("Options", "LoadSubFolder", "1");
+            AppSettings.SetLoadSubFolder(true);
             form.AddFolder(folder);
             Assert.Equal(3, form.GetItems().Length);
             Assert.Contains(form.GetItems(), item => Path.GetFileName(item.GetMediaFile().GetSourcePath()) == "b.mp4");
@@ -51,7 +52,7 @@ public class MainFormTests
         using (TestMedia media = new TestMedia())
         using (MainForm form = new MainForm())
         {
-            media.Settings.Write("Options", "ShowRemoveTip", "0");
+            AppSettings.SetShowRemoveTip(false);
             form.AddFiles(new[] { media.MakeClip("one.mp4"), media.MakeClip("two.mp4"), media.MakeClip("three.mp4") });
             form.RemoveItems(new[] { form.GetItems()[0] });
             EntryItem[] items = form.GetItems();

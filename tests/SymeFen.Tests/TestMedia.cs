@@ -12,13 +12,10 @@ public class TestMedia : IDisposable
 {
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "symefen-test-" + Guid.NewGuid().ToString("N"));
 
-    public readonly IniFile Settings;
-
     public TestMedia()
     {
         Directory.CreateDirectory(Folder);
-        Settings = new IniFile(Path.Combine(Folder, "settings.ini"));
-        AppSettings.SetIniFile(Settings);
+        AppSettings.SetIniFile(new IniFile(Path.Combine(Folder, "settings.ini")));
     }
 
     /// <summary>
@@ -30,6 +27,37 @@ public class TestMedia : IDisposable
         Directory.CreateDirectory(Path.GetDirectoryName(path));
         Run("ffmpeg", string.Format("-hide_banner -loglevel error -y -f lavfi -i testsrc=duration={0}:size={1}:rate=25 -f lavfi -i sine=frequency=440:duration={0} -c:v libx264 -pix_fmt yuv420p -c:a aac -shortest \"{2}\"", seconds, size, path));
         return path;
+    }
+
+    /// <summary>
+    /// Runs ffmpeg in the program's folder (filters name files relative to it) and returns its exit code.
+    /// </summary>
+    public static int Ffmpeg(string arguments)
+    {
+        using (Process process = Process.Start(new ProcessStartInfo("ffmpeg", "-hide_banner -loglevel error -y " + arguments) { UseShellExecute = false, WorkingDirectory = AppSettings.GetAppDirectory() }))
+        {
+            process.WaitForExit();
+            return process.ExitCode;
+        }
+    }
+
+    /// <summary>
+    /// One ffprobe entry of the first video stream or of the format, e.g. "stream=width" or "format=duration".
+    /// </summary>
+    public static string Probe(string path, string entry)
+    {
+        string select = entry.StartsWith("stream") ? "-select_streams v:0 " : "";
+        return Run("ffprobe", string.Format("-v error {0}-show_entries {1} -of default=nokey=1:noprint_wrappers=1 \"{2}\"", select, entry, path));
+    }
+
+    /// <summary>
+    /// A probed MediaFile, as the list holds it.
+    /// </summary>
+    public static MediaFile Probed(string path)
+    {
+        MediaFile mediaFile = new MediaFile(path);
+        WaitUntil(() => mediaFile.GetIsDone());
+        return mediaFile;
     }
 
     public static string Run(string program, string arguments)

@@ -12,7 +12,7 @@ namespace SymeFen
     /// </summary>
     public class OptionBase
     {
-        public const string DefaultFontName = "微软雅黑";
+        public const string DefaultFontName = "WenQuanYi Micro Hei";
 
         private bool enabled;
 

@@ -1,0 +1,85 @@
+using System.Drawing;
+using System.IO;
+using SymeFen;
+using Xunit;
+
+/// <summary>
+/// The filter fragments that the batch job uses, run through ffmpeg on a generated clip.
+/// </summary>
+public class OptionBuildTests
+{
+    private static string Frame(TestMedia media, string clip, string filter, string name)
+    {
+        string image = Path.Combine(media.Folder, name);
+        Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-i \"{0}\" -vf \"{1}\" -frames:v 1 \"{2}\"", clip, filter, image)));
+        return image;
+    }
+
+    [Fact]
+    public void CropTakesTheMarginsOffEachEdge()
+    {
+        using (TestMedia media = new TestMedia())
+        {
+            string clip = media.MakeClip("crop.mp4", 1, "320x240");
+            Crop crop = new Crop { Enabled = true, Top = 10, Bottom = 20, Left = 30, Right = 40 };
+            string image = Frame(media, clip, crop.Build("320x240"), "crop.png");
+            Assert.Equal("250x210", TestMedia.Probe(image, "stream=width") + "x" + TestMedia.Probe(image, "stream=height"));
+        }
+    }
+
+    [Fact]
+    public void WatermarkSitsInTheChosenCorner()
+    {
+        using (TestMedia media = new TestMedia())
+        {
+            string clip = media.MakeClip("wm.mp4", 1, "320x240");
+            string mark = Path.Combine(media.Folder, "mark.png");
+            Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i color=c=red:s=40x30 -frames:v 1 \"{0}\"", mark)));
+            foreach (WatermarkPosition position in new[] { WatermarkPosition.RightBottom, WatermarkPosition.LeftTop })
+            {
+                AddWatermark watermark = new AddWatermark { Enabled = true, FileName = mark, Position = position, OffsetX = 0, OffsetY = 0 };
+                watermark.MediaInfo = TestMedia.Probed(clip);
+                using (Bitmap frame = new Bitmap(Frame(media, clip, watermark.Build("320x240"), position + ".png")))
+                {
+                    bool bottomRight = position == WatermarkPosition.RightBottom;
+                    Assert.True(IsRed(frame.GetPixel(bottomRight ? 310 : 10, bottomRight ? 230 : 10)), position.ToString());
+                    Assert.False(IsRed(frame.GetPixel(bottomRight ? 10 : 310, bottomRight ? 10 : 230)), position.ToString());
+                }
+            }
+        }
+    }
+
+    private static bool IsRed(Color color)
+    {
+        return color.R > 200 && color.G < 60 && color.B < 60;
+    }
+
+    [Fact]
+    public void SpeedChangesTheDuration()
+    {
+        using (TestMedia media = new TestMedia())
+        {
+            string clip = media.MakeClip("speed.mp4", 2, "160x120");
+            Speed speed = new Speed { Enabled = true, Range = new SymeFen.Range(2.0, 2.0) };
+            string output = Path.Combine(media.Folder, "fast.mp4");
+            Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-i \"{0}\" -vf \"{1}\" -an \"{2}\"", clip, speed.Build(), output)));
+            Assert.InRange(double.Parse(TestMedia.Probe(output, "format=duration"), System.Globalization.CultureInfo.InvariantCulture), 0.9, 1.1);
+        }
+    }
+
+    [Fact]
+    public void AdjustBrightensThePicture()
+    {
+        using (TestMedia media = new TestMedia())
+        {
+            string clip = Path.Combine(media.Folder, "gray.mp4");
+            Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i color=c=gray:s=160x120:d=1 -pix_fmt yuv420p \"{0}\"", clip)));
+            Adjust adjust = new Adjust { Enabled = true, Brightness = new SymeFen.Range(0.3, 0.3) };
+            using (Bitmap plain = new Bitmap(Frame(media, clip, "null", "plain.png")))
+            using (Bitmap adjusted = new Bitmap(Frame(media, clip, adjust.Build(), "adjusted.png")))
+            {
+                Assert.True(adjusted.GetPixel(80, 60).GetBrightness() > plain.GetPixel(80, 60).GetBrightness() + 0.15);
+            }
+        }
+    }
+}
