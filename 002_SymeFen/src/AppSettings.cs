@@ -99,6 +99,10 @@ public static class AppSettings
     public static void WriteValue(string section, string key, string value)
     {
         GetIniFile().Write(section, key, value);
+        if (section == OptionsSection)
+        {
+            optionValues[key] = value;
+        }
     }
 
     /// <summary>
@@ -185,9 +189,7 @@ public static class AppSettings
 
     private static void WriteOption(string key, object value)
     {
-        string text = value is bool ? ((bool)value ? "1" : "0") : value is Enum ? ((int)value).ToString() : value.ToString();
-        optionValues[key] = text;
-        WriteValue(OptionsSection, key, text);
+        WriteValue(OptionsSection, key, value is bool ? ((bool)value ? "1" : "0") : value is Enum ? ((int)value).ToString() : value.ToString());
     }
     #endregion
 
@@ -231,6 +233,14 @@ public static class AppSettings
     #endregion
 
     #region 程序文件
+    /// <summary>
+    /// 产品名称（试用水印的文字）
+    /// </summary>
+    public static string GetProductName()
+    {
+        return "SymeFen";
+    }
+
     /// <summary>
     /// 产品标识
     /// </summary>

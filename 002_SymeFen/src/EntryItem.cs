@@ -16,6 +16,8 @@ public class EntryItem : ListViewItem, IEntry
 
     private MediaFile mediaFile;
     private TaskState state = TaskState.Idle;
+    private string stateText = string.Empty;
+    private bool running;
 
     public EntryItem(MediaFile mediaFile) : base(new string[] { "", "", "", "", "" })
     {
@@ -34,31 +36,49 @@ public class EntryItem : ListViewItem, IEntry
         return state;
     }
 
-    public bool IsChecked()
+    /// <summary>
+    /// 设置状态及状态列的文字
+    /// </summary>
+    public void SetState(TaskState value, string text)
     {
-        return Checked;
+        state = value;
+        stateText = text;
+        SubItems[3].Text = text;
+        ItemChangedHandler handler = ItemChanged;
+        if (handler != null)
+        {
+            handler(this, value);
+        }
     }
 
     /// <summary>
-    /// 源文件存在才能处理
+    /// 是否占用一个处理位（同时处理的数量不超过并行任务数量）
+    /// </summary>
+    public bool IsChecked()
+    {
+        return running;
+    }
+
+    /// <summary>
+    /// 勾选、源文件存在且未失败的才处理
     /// </summary>
     public bool IsEnabled()
     {
-        return File.Exists(mediaFile.GetSourcePath());
+        return Checked && state != TaskState.Failed && File.Exists(mediaFile.GetSourcePath());
     }
 
     public void Check()
     {
-        Checked = true;
+        running = true;
     }
 
     public void Uncheck()
     {
-        Checked = false;
+        running = false;
     }
 
     /// <summary>
-    /// 按媒体信息刷新各列；同时读取信息的进程数已满而未读取的，再次读取
+    /// 按媒体信息和状态刷新各列；同时读取信息的进程数已满而未读取的，再次读取
     /// </summary>
     public void RefreshState()
     {
@@ -68,6 +88,7 @@ public class EntryItem : ListViewItem, IEntry
         }
         SubItems[1].Text = Path.GetFileName(mediaFile.GetSourcePath());
         SubItems[2].Text = mediaFile.GetDuration();
+        SubItems[3].Text = stateText;
         SubItems[4].Text = mediaFile.GetResolution();
     }
 }

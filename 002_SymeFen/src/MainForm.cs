@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Media;
 using System.Windows.Forms;
 using SymeFen;
 
@@ -17,12 +18,17 @@ public class MainForm : Form
     private ToolStripButton btnAddFolder;
     private ToolStripButton btnRemove;
     private ToolStripButton btnClear;
+    private ToolStripButton btnStart;
+    private ToolStripButton btnStop;
+    private ToolStripStatusLabel lblLicense;
     private ToolStripDropDownButton btnSettings;
     private ToolStripMenuItem miOptions;
     private ToolStripMenuItem miSubtitleStyle;
     private ToolStripMenuItem miSaveParameters;
     private ToolStripMenuItem miLoadParameters;
     private Parameters parameters;
+    private Dictionary<EntryItem, VideoTask> tasks = new Dictionary<EntryItem, VideoTask>();
+    private bool batchRunning;
     private ReorderableListView lvFiles;
     private StatusStrip statusStrip;
     private ToolStripStatusLabel lblCount;
@@ -33,11 +39,13 @@ public class MainForm : Form
         // ffmpeg 的参数中有相对于程序目录的路径（字体、字幕）
         Directory.SetCurrentDirectory(AppSettings.GetAppDirectory());
         InitializeComponent();
+        UpdateLicenseLabel();
     }
 
     protected override void OnFormClosing(FormClosingEventArgs e)
     {
         base.OnFormClosing(e);
+        StopBatch();
         parameters.SaveAllControls();
         AppSettings.Save(true);
     }
@@ -189,6 +197,158 @@ public class MainForm : Form
     }
     #endregion
 
+    #region 批处理
+    /// <summary>
+    /// 开始：处理勾选的视频（“重新处理忽略已完成的任务”时跳过已完成的），同时处理的数量不超过并行任务数量
+    /// </summary>
+    public void StartBatch()
+    {
+        parameters.SaveAllControls();
+        if (parameters.HasNoActiveOptions())
+        {
+            MessageHelper.ShowWarning(this, "没有启用任何处理参数，请先在右侧设置要对视频做的处理。");
+            return;
+        }
+        bool queued = false;
+        foreach (EntryItem item in GetItems())
+        {
+            if (!item.Checked || tasks.ContainsKey(item) || !File.Exists(item.GetMediaFile().GetSourcePath())
+                || (AppSettings.GetIgnoreDealed() && item.GetState() == TaskState.Completed))
+            {
+                continue;
+            }
+            item.SetState(TaskState.Queued, "等待处理");
+            queued = true;
+        }
+        if (!queued && tasks.Count == 0)
+        {
+            MessageHelper.ShowWarning(this, "请勾选要处理的视频。");
+            return;
+        }
+        batchRunning = true;
+        Schedule();
+    }
+
+    /// <summary>
+    /// 停止：结束正在处理的视频，其余的保持等待
+    /// </summary>
+    public void StopBatch()
+    {
+        batchRunning = false;
+        foreach (VideoTask task in new List<VideoTask>(tasks.Values))
+        {
+            task.Stop();
+        }
+    }
+
+    // 占用处理位的视频开始处理
+    private void Schedule()
+    {
+        lvFiles.AdjustChecked(AppSettings.GetMaxTasks());
+        foreach (EntryItem item in GetItems())
+        {
+            if (item.IsChecked() && item.GetState() <= TaskState.Queued && !tasks.ContainsKey(item))
+            {
+                EntryItem entry = item;
+                VideoTask task = new VideoTask(item.GetMediaFile(), delegate (TaskState state, object data)
+                {
+                    BeginInvoke(new MethodInvoker(delegate { OnTaskStateChanged(entry, state, data); }));
+                });
+                tasks[item] = task;
+                item.SetState(TaskState.Started, "开始处理");
+                task.Start();
+            }
+        }
+        btnStop.Enabled = tasks.Count != 0;
+    }
+
+    private void OnTaskStateChanged(EntryItem item, TaskState state, object data)
+    {
+        if (!tasks.ContainsKey(item))
+        {
+            return;
+        }
+        switch (state)
+        {
+            case TaskState.Progressing:
+                item.SetState(state, string.Format("处理中 {0:F0}%", ((NamedValue)data).Value));
+                return;
+            case TaskState.Completed:
+                item.SetState(state, "处理完成");
+                LicenseManager.UpdateUsage();
+                UpdateLicenseLabel();
+                if (AppSettings.GetDeleteOriginalMedia())
+                {
+                    MediaFileHelper.DeleteFileWithRetry(item.GetMediaFile().GetSourcePath());
+                }
+                break;
+            case TaskState.Failed:
+                item.SetState(state, "处理失败：" + data);
+                break;
+            case TaskState.Stopped:
+                item.SetState(state, "已停止");
+                break;
+            default:
+                return;
+        }
+        tasks.Remove(item);
+        item.Uncheck();
+        if (batchRunning)
+        {
+            Schedule();
+        }
+        btnStop.Enabled = tasks.Count != 0;
+        if (batchRunning && tasks.Count == 0 && lvFiles.AreAllResolved())
+        {
+            batchRunning = false;
+            OnBatchCompleted();
+        }
+    }
+
+    // 全部完成：声音提示、打开输出文件夹、完成后的操作
+    private void OnBatchCompleted()
+    {
+        if (AppSettings.GetSoundTip())
+        {
+            new SoundPlayer(ImageResources.GetTaskCompleteSound()).Play();
+        }
+        if (AppSettings.GetOpenFolder())
+        {
+            parameters.OpenOutputFolder();
+        }
+        switch (AppSettings.GetTaskCompleteOperation())
+        {
+            case TaskCompleteOperation.Shutdown:
+                TaskOperationForm.ShowShutdownDialog(this, ShutdownAction.Shutdown);
+                break;
+            case TaskCompleteOperation.Sleep:
+                TaskOperationForm.SuspendSystem();
+                break;
+            case TaskCompleteOperation.QuitApp:
+                TaskOperationForm.ShowShutdownDialog(this, ShutdownAction.Exit);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// 显示注册状态与已处理的视频数
+    /// </summary>
+    public void UpdateLicenseLabel()
+    {
+        lblLicense.Text = LicenseManager.IsRegistered() ? "已注册" : string.Format("未注册版本：可处理{0}个视频，已处理{1}个", LicenseManager.GetVideoLimit(), LicenseManager.GetProcessedVideoCount());
+    }
+
+    private void btnStart_Click(object sender, EventArgs e)
+    {
+        StartBatch();
+    }
+
+    private void btnStop_Click(object sender, EventArgs e)
+    {
+        StopBatch();
+    }
+    #endregion
+
     #region 预览
     public void RunEffects(Effect effect, bool flag)
     {
@@ -321,6 +481,9 @@ public class MainForm : Form
         btnAddFolder = new ToolStripButton();
         btnRemove = new ToolStripButton();
         btnClear = new ToolStripButton();
+        btnStart = new ToolStripButton();
+        btnStop = new ToolStripButton();
+        lblLicense = new ToolStripStatusLabel();
         btnSettings = new ToolStripDropDownButton();
         miOptions = new ToolStripMenuItem();
         miSubtitleStyle = new ToolStripMenuItem();
@@ -333,7 +496,7 @@ public class MainForm : Form
         toolStrip.SuspendLayout();
         statusStrip.SuspendLayout();
         SuspendLayout();
-        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnSettings });
+        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnStart, btnStop, btnSettings });
         toolStrip.Name = "toolStrip";
         btnAddFiles.Name = "btnAddFiles";
         btnAddFiles.Text = "添加文件";
@@ -347,6 +510,13 @@ public class MainForm : Form
         btnClear.Name = "btnClear";
         btnClear.Text = "清空";
         btnClear.Click += new EventHandler(btnClear_Click);
+        btnStart.Name = "btnStart";
+        btnStart.Text = "开始";
+        btnStart.Click += new EventHandler(btnStart_Click);
+        btnStop.Enabled = false;
+        btnStop.Name = "btnStop";
+        btnStop.Text = "停止";
+        btnStop.Click += new EventHandler(btnStop_Click);
         btnSettings.DropDownItems.AddRange(new ToolStripItem[] { miOptions, miSubtitleStyle, miSaveParameters, miLoadParameters });
         btnSettings.Name = "btnSettings";
         btnSettings.Text = "设置";
@@ -377,10 +547,11 @@ public class MainForm : Form
         lvFiles.OwnerDraw = true;
         lvFiles.ReorderEnabled = true;
         lvFiles.View = View.Details;
-        statusStrip.Items.AddRange(new ToolStripItem[] { lblCount });
+        statusStrip.Items.AddRange(new ToolStripItem[] { lblCount, lblLicense });
         statusStrip.Name = "statusStrip";
         lblCount.Name = "lblCount";
         lblCount.Text = "共0个文件";
+        lblLicense.Name = "lblLicense";
         AutoScaleDimensions = new SizeF(96f, 96f);
         AutoScaleMode = AutoScaleMode.Dpi;
         ClientSize = new Size(1100, 600);

@@ -137,7 +137,7 @@ public class TaskOperationForm : BaseForm
 		this.Text = ((this.action == ShutdownAction.Exit) ? "退出程序" : "关闭计算机");
 		// Built here, not in the constructor, because the action is only assigned after
 		// construction, in ShowShutdownDialog.
-		this.messageFormat = ((this.action == ShutdownAction.Exit) ? (AppSettings.smethod_0() + "将在 {0} 秒后退出") : "您的计算机将在 {0} 秒后关闭");
+		this.messageFormat = ((this.action == ShutdownAction.Exit) ? (AppSettings.GetProductName() + "将在 {0} 秒后退出") : "您的计算机将在 {0} 秒后关闭");
 		this.lblInfo.Text = string.Format(this.messageFormat, CountdownSeconds - this.elapsedSeconds);
 		this.countdownTimer.Start();
 	}

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Globalization;
 
 /// <summary>
 /// Media made at test time with ffmpeg's lavfi sources, in a fresh temporary folder, and the
@@ -60,6 +61,11 @@ public class TestMedia : IDisposable
         return mediaFile;
     }
 
+    public static double Duration(string path)
+    {
+        return double.Parse(Probe(path, "format=duration"), CultureInfo.InvariantCulture);
+    }
+
     public static string Run(string program, string arguments)
     {
         using (Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -68,6 +74,14 @@ public class TestMedia : IDisposable
             process.WaitForExit();
             return output.Trim();
         }
+    }
+
+    /// <summary>
+    /// A private field, e.g. a control of a form or panel.
+    /// </summary>
+    public static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
     }
 
     /// <summary>

@@ -42,5 +42,19 @@ namespace SymeFen
             this.SolidValue = "3000";
             this.Range = new Range(1.05, 1.95);
         }
+
+        /// <summary>
+        /// 获取输出参数：倍率时为源视频码率（data 为源文件）乘以范围内的随机倍率，定值时为其值
+        /// </summary>
+        public override string Build(object data = null, bool preview = false)
+        {
+            string param = base.Build();
+            if (!Enabled)
+            {
+                return param;
+            }
+            int bitrate = Kind == BitrateKind.Solid ? NumberParser.ParseInt(SolidValue, 0) * 1000 : (int)(MediaFileHelper.GetVideoBitRate(data == null ? string.Empty : data.ToString()) * Range.Value);
+            return bitrate > 0 ? string.Format("-b:v {0}", bitrate) : param;
+        }
     }
 }

@@ -22,5 +22,18 @@ namespace SymeFen
             base.InitData();
             this.Range = new Range(24.0, 30.0);
         }
+
+        /// <summary>
+        /// 获取视频滤镜参数：帧率取范围内的随机值
+        /// </summary>
+        public override string Build(object data = null, bool preview = false)
+        {
+            string param = base.Build();
+            if (Enabled)
+            {
+                param += string.Format("fps={0}", Range.Value);
+            }
+            return param;
+        }
     }
 }

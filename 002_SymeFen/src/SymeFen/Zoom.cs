@@ -22,5 +22,19 @@ namespace SymeFen
             base.InitData();
             this.Range = new Range(0.01, 0.1);
         }
+
+        /// <summary>
+        /// 获取视频滤镜参数：画面在原大小与放大 (1+倍率) 之间周期缩放，保持原分辨率
+        /// </summary>
+        public override string Build(object data = null, bool preview = false)
+        {
+            string param = base.Build();
+            if (Enabled && data != null && data.ToString().Contains("x"))
+            {
+                string zoom = string.Format("(1+{0}*(0.5-0.5*cos(2*PI*t/4)))", Range.Value);
+                param += string.Format("scale=w='2*trunc(iw*{0}/2)':h='2*trunc(ih*{0}/2)':eval=frame,crop={1}", zoom, data.ToString().Replace('x', ':'));
+            }
+            return param;
+        }
     }
 }
