@@ -253,7 +253,7 @@ public class MainForm : Form
                 VideoTask task = new VideoTask(item.GetMediaFile(), delegate (TaskState state, object data)
                 {
                     BeginInvoke(new MethodInvoker(delegate { OnTaskStateChanged(entry, state, data); }));
-                });
+                }, this);
                 tasks[item] = task;
                 item.SetState(TaskState.Started, "开始处理");
                 task.Start();

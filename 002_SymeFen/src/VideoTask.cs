@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -10,20 +11,23 @@ using SymeFen;
 /// <summary>
 /// 批处理中一个视频的处理：由参数面板启用的各选项生成一条 ffmpeg 命令并运行，
 /// 裂变数量大于 1 时输出多份；分段变速、片头片尾在其后另行切分与合并。
-/// 状态与进度经回调报告（在工作线程上调用）。
+/// 状态与进度经回调报告（在工作线程上调用）。命令在界面线程上生成：各选项是共用的对象，
+/// 生成文字滤镜时还要在界面上测量文字。
 /// </summary>
 public class VideoTask
 {
     private MediaFile mediaFile;
     private Action<TaskState, object> callback;
+    private ISynchronizeInvoke invoker;
     private FfmpegProcess process;
     private bool stopped;
     private string lastOutput;
 
-    public VideoTask(MediaFile mediaFile, Action<TaskState, object> callback)
+    public VideoTask(MediaFile mediaFile, Action<TaskState, object> callback, ISynchronizeInvoke invoker)
     {
         this.mediaFile = mediaFile;
         this.callback = callback;
+        this.invoker = invoker;
     }
 
     public void Start()
@@ -95,8 +99,9 @@ public class VideoTask
             parts.Add(opening.GetBEFile());
         }
         string main = variable || parts.Count != 0 || (ending.Enabled && !ending.IsEmpty) ? GetTempFile(Path.GetExtension(output)) : output;
-        double duration;
-        string arguments = BuildArguments(mediaFile, main, out duration);
+        double duration = 0;
+        string arguments = null;
+        invoker.Invoke(new Action(delegate { arguments = BuildArguments(mediaFile, main, out duration); }), null);
         RunFfmpeg(arguments, duration, index, count);
         if (variable)
         {
@@ -165,6 +170,12 @@ public class VideoTask
         if (File.Exists(mediaFile.GetSubtitlePath()))
         {
             filters.Add(subtitle.Build(mediaFile.GetSubtitlePath()));
+        }
+        // 封面嵌入视频：开头若干帧显示封面图片（自动加载或生成的封面）
+        string cover = mediaFile.GetExternalSubtitlePath();
+        if (AppSettings.GetEmbedCover() && File.Exists(cover))
+        {
+            filters.Add(string.Format("movie={0},scale={1}[cover];[in][cover]overlay=enable='lt(n\\,{2})'", MediaFileHelper.EscapeFilterPath(cover), resolution.Replace('x', ':'), AppSettings.GetCoverFrames()));
         }
         if (LicenseManager.NeedsTrialWatermark())
         {
