@@ -474,6 +474,123 @@ public static class AppSettings
     {
         return (Downloader)GetOption(typeof(Downloader));
     }
+
+    /// <summary>
+    /// 合并
+    /// </summary>
+    public static Concat GetConcat()
+    {
+        return (Concat)GetOption(typeof(Concat));
+    }
+
+    /// <summary>
+    /// 转场重组
+    /// </summary>
+    public static TransConcat GetTransConcat()
+    {
+        return (TransConcat)GetOption(typeof(TransConcat));
+    }
+
+    /// <summary>
+    /// 镜像重组
+    /// </summary>
+    public static FlipConcat GetFlipConcat()
+    {
+        return (FlipConcat)GetOption(typeof(FlipConcat));
+    }
+
+    /// <summary>
+    /// 去静音
+    /// </summary>
+    public static Silence GetDefaultSilence()
+    {
+        return (Silence)GetOption(typeof(Silence));
+    }
+
+    /// <summary>
+    /// 补帧
+    /// </summary>
+    public static FillFrame GetFillFrame()
+    {
+        return (FillFrame)GetOption(typeof(FillFrame));
+    }
+
+    /// <summary>
+    /// 分割
+    /// </summary>
+    public static Split GetSplitSettings()
+    {
+        return (Split)GetOption(typeof(Split));
+    }
+
+    /// <summary>
+    /// 进度条
+    /// </summary>
+    public static GuideBar GetGuideBar()
+    {
+        return (GuideBar)GetOption(typeof(GuideBar));
+    }
+
+    /// <summary>
+    /// 封面截图
+    /// </summary>
+    public static Cover smethod_105()
+    {
+        return (Cover)GetOption(typeof(Cover));
+    }
+
+    /// <summary>
+    /// 导出动图
+    /// </summary>
+    public static Gif smethod_113()
+    {
+        return (Gif)GetOption(typeof(Gif));
+    }
+
+    /// <summary>
+    /// 图片转视频
+    /// </summary>
+    public static PictureVideo smethod_116()
+    {
+        return (PictureVideo)GetOption(typeof(PictureVideo));
+    }
+
+    /// <summary>
+    /// 抽取音频的格式
+    /// </summary>
+    public static AudioFormat GetAudioFormat()
+    {
+        return (AudioFormat)ReadOption("AudioFormat", (int)AudioFormat.Default);
+    }
+
+    public static void SetAudioFormat(AudioFormat value)
+    {
+        WriteOption("AudioFormat", value);
+    }
+
+    /// <summary>
+    /// 抽取音频的码率，空为默认
+    /// </summary>
+    public static string GetAudioBitrate()
+    {
+        return ReadOption("AudioBitrate", string.Empty);
+    }
+
+    public static void SetAudioBitrate(string value)
+    {
+        WriteOption("AudioBitrate", value);
+    }
+
+    /// <summary>
+    /// 转场效果：显示名称 → ffmpeg xfade 转场名（xfades 文件夹中同名 gif 为其预览）
+    /// </summary>
+    public static Dictionary<string, string> dictionary_0 = new Dictionary<string, string>
+    {
+        { "淡入淡出", "fade" }, { "黑场过渡", "fadeblack" }, { "白场过渡", "fadewhite" }, { "溶解", "dissolve" },
+        { "向左擦除", "wipeleft" }, { "向右擦除", "wiperight" }, { "向上擦除", "wipeup" }, { "向下擦除", "wipedown" },
+        { "向左滑动", "slideleft" }, { "向右滑动", "slideright" }, { "向上滑动", "slideup" }, { "向下滑动", "slidedown" },
+        { "圆形展开", "circleopen" }, { "圆形收缩", "circleclose" }, { "径向", "radial" }, { "像素化", "pixelize" },
+    };
     #endregion
 
     #region 选项

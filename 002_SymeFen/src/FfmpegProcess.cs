@@ -65,6 +65,37 @@ public class FfmpegProcess : IDisposable
         }
     }
 
+    /// <summary>
+    /// 运行到结束，按输出中的 time= 报告进度百分比（duration 为预计时长，秒）；
+    /// 成功返回 null，失败返回输出的最后一行（错误信息）
+    /// </summary>
+    public string RunToEnd(double duration, Action<double> progress)
+    {
+        AddOutputHandler(delegate (object sender, DataReceivedEventArgs e)
+        {
+            string time = MediaFileHelper.GetRegexGroupValue(e.Data, "time=([\\d:.]+)", "");
+            if (time.Length != 0 && duration > 0)
+            {
+                progress(Math.Min(100, MediaFileHelper.ParseIsoDuration(time) * 100 / duration));
+            }
+        });
+        int exitCode = -1;
+        ManualResetEvent exited = new ManualResetEvent(false);
+        AddExitedHandler(delegate (object sender, EventArgs e)
+        {
+            exitCode = ((Process)sender).ExitCode;
+            exited.Set();
+        });
+        Start();
+        exited.WaitOne();
+        if (exitCode == 0)
+        {
+            return null;
+        }
+        string[] lines = GetOutput().Trim().Split('\n');
+        return lines[lines.Length - 1].Trim();
+    }
+
     public void Kill()
     {
         try

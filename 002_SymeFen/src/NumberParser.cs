@@ -28,6 +28,14 @@ public static class NumberParser
     }
 
     /// <summary>
+    /// 百分比文字，如 45.5%
+    /// </summary>
+    public static string FormatPercent(double value)
+    {
+        return string.Format(CultureInfo.InvariantCulture, "{0:F1}%", value);
+    }
+
+    /// <summary>
     /// 是否为数字
     /// </summary>
     public static bool smethod_6(string text)

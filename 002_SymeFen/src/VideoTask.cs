@@ -116,7 +116,7 @@ public class VideoTask
         }
         if (parts.Count > 1)
         {
-            RunFfmpeg(BuildJoinArguments(parts.ToArray(), output), MediaFileHelper.GetDurationSeconds(main, 0), index, count);
+            RunFfmpeg(AudioExtractor.BuildJoinArguments(parts.ToArray(), output, string.Empty), MediaFileHelper.GetDurationSeconds(main, 0), index, count);
         }
         else if (main != output)
         {
@@ -177,11 +177,7 @@ public class VideoTask
         {
             filters.Add(string.Format("movie={0},scale={1}[cover];[in][cover]overlay=enable='lt(n\\,{2})'", MediaFileHelper.EscapeFilterPath(cover), resolution.Replace('x', ':'), AppSettings.GetCoverFrames()));
         }
-        if (LicenseManager.NeedsTrialWatermark())
-        {
-            filters.Add(string.Format("drawtext=text='{0}':font='{1}':fontsize=h/16:fontcolor=white@0.7:borderw=2:bordercolor=black@0.5:x=w-tw-h/40:y=h-th-h/40",
-                AppSettings.GetProductName(), OptionBase.DefaultFontName));
-        }
+        filters.Add(GetTrialWatermark());
         string graph = JoinFilters(filters, "[0:v]", "[v]");
 
         // 音频：变速与抽帧的节拍调整，背景音为第二个输入
@@ -216,6 +212,19 @@ public class VideoTask
             graph += ";" + audio;
         }
         return string.Format("-hide_banner -y {0} -filter_complex \"{1}\" {2} {3} \"{4}\"", inputs, graph, map, GetCodecArguments(source), output);
+    }
+
+    /// <summary>
+    /// 超出试用数量时的试用水印：右下角的产品名称，否则为空
+    /// </summary>
+    public static string GetTrialWatermark()
+    {
+        if (!LicenseManager.NeedsTrialWatermark())
+        {
+            return string.Empty;
+        }
+        return string.Format("drawtext=text='{0}':font='{1}':fontsize=h/16:fontcolor=white@0.7:borderw=2:bordercolor=black@0.5:x=w-tw-h/40:y=h-th-h/40",
+            AppSettings.GetProductName(), OptionBase.DefaultFontName);
     }
 
     // 改变分辨率的选项之后的分辨率
@@ -278,35 +287,7 @@ public class VideoTask
     {
         string codec = AppSettings.GetH265Encode() ? "libx265" : "libx264";
         string bitrate = AppSettings.GetBitrate().Build(source);
-        return string.Format("-c:v {0} -preset veryfast -pix_fmt yuv420p {1} -c:a aac -b:a 128k", codec, bitrate);
-    }
-
-    /// <summary>
-    /// 依次合并多个视频：各段缩放到最后一个视频（主视频）的分辨率，没有音频的段补静音
-    /// </summary>
-    public static string BuildJoinArguments(string[] files, string output)
-    {
-        string size = MediaFileHelper.GetVideoResolution(files[files.Length - 1]).Replace('x', ':');
-        string inputs = string.Empty;
-        string graph = string.Empty;
-        string concat = string.Empty;
-        for (int i = 0; i < files.Length; i++)
-        {
-            inputs += string.Format("-i \"{0}\" ", files[i]);
-            string[] wh = size.Split(':');
-            graph += string.Format("[{0}:v]scale={1}:force_original_aspect_ratio=decrease,pad={2}:{3}:(ow-iw)/2:(oh-ih)/2,setsar=1,fps=25,format=yuv420p[v{0}];", i, size, wh[0], wh[1]);
-            if (MediaFileHelper.CountStreamsOfType(files[i], "audio") != 0)
-            {
-                graph += string.Format("[{0}:a]aresample=44100,aformat=sample_fmts=fltp:channel_layouts=stereo[a{0}];", i);
-            }
-            else
-            {
-                graph += string.Format(CultureInfo.InvariantCulture, "anullsrc=r=44100:cl=stereo,atrim=duration={1}[a{0}];", i, MediaFileHelper.GetDurationSeconds(files[i], 0.1));
-            }
-            concat += string.Format("[v{0}][a{0}]", i);
-        }
-        return string.Format("-hide_banner -y {0}-filter_complex \"{1}{2}concat=n={3}:v=1:a=1[v][a]\" -map \"[v]\" -map \"[a]\" -c:v libx264 -preset veryfast -pix_fmt yuv420p -c:a aac -b:a 128k \"{4}\"",
-            inputs, graph, concat, files.Length, output);
+        return AudioExtractor.EncodeArguments.Replace("libx264", codec) + (bitrate.Length == 0 ? string.Empty : " " + bitrate);
     }
 
     // 分段变速：每 Period 秒一段，各段取随机速度，随机重组时打乱顺序后合并
@@ -320,8 +301,8 @@ public class VideoTask
             double value = speed.ModifySpeedValue(speed.Range.Value);
             string piece = GetTempFile(".mp4");
             string tempo = value <= 2 ? string.Format(CultureInfo.InvariantCulture, "atempo={0}", value) : string.Format(CultureInfo.InvariantCulture, "atempo={0},atempo={0}", Math.Sqrt(value));
-            RunFfmpeg(string.Format(CultureInfo.InvariantCulture, "-hide_banner -y -ss {0} -t {1} -i \"{2}\" -vf setpts={3}*PTS {4} -c:v libx264 -preset veryfast -pix_fmt yuv420p -c:a aac -b:a 128k \"{5}\"",
-                start, speed.Period, input, 1 / value, hasAudio ? "-af " + tempo : "-an", piece), Math.Min(speed.Period, total - start) / value, index, count);
+            RunFfmpeg(string.Format(CultureInfo.InvariantCulture, "-hide_banner -y -ss {0} -t {1} -i \"{2}\" -vf setpts={3}*PTS {4} {5} \"{6}\"",
+                start, speed.Period, input, 1 / value, hasAudio ? "-af " + tempo : "-an", AudioExtractor.EncodeArguments, piece), Math.Min(speed.Period, total - start) / value, index, count);
             pieces.Add(piece);
         }
         if (speed.RandomMerge)
@@ -340,44 +321,24 @@ public class VideoTask
         return Path.Combine(AppSettings.GetTempFolder(), Guid.NewGuid().ToString("N") + extension);
     }
 
-    // 运行 ffmpeg 直到结束，按输出的 time= 报告进度；失败时抛出带错误信息的异常
+    // 运行 ffmpeg 直到结束，报告进度；失败时抛出带错误信息的异常
     private void RunFfmpeg(string arguments, double duration, int index, int count)
     {
         if (stopped)
         {
             throw new OperationCanceledException();
         }
-        ManualResetEvent exited = new ManualResetEvent(false);
-        int exitCode = -1;
-        FfmpegProcess ffmpeg = new FfmpegProcess(Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffmpeg.exe"), arguments, true, "");
-        ffmpeg.AddOutputHandler(delegate (object sender, DataReceivedEventArgs e)
-        {
-            string time = MediaFileHelper.GetRegexGroupValue(e.Data, "time=([\\d:.]+)", "");
-            if (time.Length != 0 && duration > 0)
-            {
-                double percent = Math.Min(100, MediaFileHelper.ParseIsoDuration(time) * 100 / duration);
-                callback(TaskState.Progressing, new NamedValue(string.Format("{0}/{1}", index + 1, count), (index * 100 + percent) / count));
-            }
-        });
-        ffmpeg.AddExitedHandler(delegate (object sender, EventArgs e)
-        {
-            exitCode = ((Process)sender).ExitCode;
-            exited.Set();
-        });
-        process = ffmpeg;
-        ffmpeg.Start();
-        exited.WaitOne();
+        process = new FfmpegProcess(Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffmpeg.exe"), arguments, true, "");
+        string error = process.RunToEnd(duration, percent => callback(TaskState.Progressing, new NamedValue(string.Format("{0}/{1}", index + 1, count), (index * 100 + percent) / count)));
         process = null;
         if (stopped)
         {
             throw new OperationCanceledException();
         }
-        if (exitCode != 0)
+        if (error != null)
         {
-            string[] lines = ffmpeg.GetOutput().Trim().Split('\n');
-            throw new Exception(lines[lines.Length - 1].Trim());
+            throw new Exception(error);
         }
-        ffmpeg.Dispose();
     }
     #endregion
 }

@@ -338,4 +338,41 @@ public enum BitrateKind
     Solid,
 }
 
+/// <summary>
+/// 封面截取方式：时间/帧/位置/随机
+/// </summary>
+public enum CoverType
+{
+    Time,
+    Frame,
+    Position,
+    Random,
+}
+
+/// <summary>
+/// 分割方式：平均/时长/随机时长/大小/场景/曲目时间/去头尾/截取
+/// </summary>
+public enum SplitType
+{
+    Count,
+    Period,
+    Range,
+    FileSize,
+    Scene,
+    TrackTime,
+    OpenEnd,
+    Trim,
+}
+
+/// <summary>
+/// 镜像方式：奇数段/偶数段/随机/全部
+/// </summary>
+public enum FlipKind
+{
+    Odd,
+    Even,
+    Random,
+    All,
+}
+
 #endregion 参数选择
