@@ -7,6 +7,8 @@ using System.Windows.Forms;
 
 public class ConcatForm : BaseForm
 {
+    private AudioExtractor audioExtractor;
+    private string outputFile;
     private string[] inputFiles;
     private IContainer components;
     private Label lblState;
@@ -148,7 +150,7 @@ public class ConcatForm : BaseForm
     {
         if (string.IsNullOrEmpty(this.txtOutput.Text.Trim()))
         {
-            MessageHelper.ShowWarning(this, "");
+            MessageHelper.ShowWarning(this, "请先设置合并后的输出文件。");
             this.txtOutput.Focus();
         }
         else
@@ -201,7 +203,7 @@ public class ConcatForm : BaseForm
 
     private void StartTask()
     {
-        this.audioExtractor = new AudioExtractor(this.inputFiles, this.outputFile, new AudioExtractor.JobCallback(this.OnJobCallback), false, false, false);
+        this.audioExtractor = new AudioExtractor(this.inputFiles, this.outputFile, new AudioExtractor.JobCallback(this.HandleJobCallback), false, false, false);
         this.audioExtractor.Start();
     }
 
@@ -249,7 +251,7 @@ public class ConcatForm : BaseForm
                 this.btnOpenFolder.Visible = true;
                 this.btnCancel.Tag = 1;
                 str2 = "关闭";
-                LicenseManager.NotifyTaskCompleted();
+                LicenseManager.UpdateUsage();
                 break;
 
             case TaskState.Failed:

@@ -109,7 +109,7 @@ public partial class CoverForm : BaseForm
             //尚未完成
             if ((int)btnCancel.Tag != 1)
             {
-                if (MessageHelper.smethod_8(this, "封面图片正在生成中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                if (MessageHelper.ShowMessage(this, "封面图片正在生成中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
                     cancelEventArgs_0.Cancel = true;
                 }
@@ -142,11 +142,11 @@ public partial class CoverForm : BaseForm
     }
     private void txtWidth_Leave(object sender, EventArgs e)
     {
-        double width = NumberParser.smethod_0(txtWidth.Text, 0);
-        if (width < AppSettings.int_0)
+        double width = NumberParser.ParseInt(txtWidth.Text, 0);
+        if (width < AppSettings.Screen_Width)
         {
             //按最小范围停止
-            txtWidth.Text = AppSettings.int_0.ToString();
+            txtWidth.Text = AppSettings.Screen_Width.ToString();
         }
         if (width > 7680)
         {
@@ -156,11 +156,11 @@ public partial class CoverForm : BaseForm
     }
     private void txtHeight_Leave(object sender, EventArgs e)
     {
-        double height = NumberParser.smethod_0(txtHeight.Text, 0);
-        if (height < AppSettings.int_1)
+        double height = NumberParser.ParseInt(txtHeight.Text, 0);
+        if (height < AppSettings.Screen_Height)
         {
             //按最小范围停止
-            txtHeight.Text = AppSettings.int_1.ToString();
+            txtHeight.Text = AppSettings.Screen_Height.ToString();
         }
         if (height > 4320)
         {
@@ -196,7 +196,7 @@ public partial class CoverForm : BaseForm
         string tempFile = videos[0].GetSourcePath();
 
         //删除已存在的预览文件
-        outputPath = Path.Combine(AppSettings.smethod_9(), Path.ChangeExtension(Path.GetFileName(tempFile), extension));
+        outputPath = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(tempFile), extension));
         if (File.Exists(outputPath))
         {
             MediaFileHelper.DeleteFileWithRetry(outputPath, true);
@@ -206,11 +206,11 @@ public partial class CoverForm : BaseForm
         string arguments = BuildArguments(videos[0]);
         if (MediaFileHelper.ConvertWithFfmpeg(arguments, outputPath, 9500))
         {
-            Process.Start(outputPath);
+            Process.Start("explorer", "\"" + outputPath + "\"");
         }
         else
         {
-            MessageHelper.smethod_11(this, "");
+            MessageHelper.ShowError(this, "封面图片生成失败，请检查截取参数。");
         }
 
         //恢复
@@ -219,7 +219,7 @@ public partial class CoverForm : BaseForm
     private void btnStart_Click(object sender, EventArgs e)
     {
         //窗口高调整
-        this.Height = pnlProgress.Top + pnlProgress.Height + DpiHelper.smethod_10(75);
+        this.Height = pnlProgress.Top + pnlProgress.Height + DpiHelper.Scale(75);
 
         //状态面板有效
         pnlSplit.Visible = btnStart.Visible = cbSourceFolder.Visible = cbAttachCover.Visible = cbEmbedTitle.Visible = lblCoverStyle.Visible = false;
@@ -277,8 +277,8 @@ public partial class CoverForm : BaseForm
         cover.Position = (int)nudPosition.ReadValue();
         cover.GetKeyFrame = cbGetKeyFrame.Checked;
         cover.CustomSize = cbCustomSize.Checked;
-        cover.Width = NumberParser.smethod_0(txtWidth.Text, 0);
-        cover.Height = NumberParser.smethod_0(txtHeight.Text, 0);
+        cover.Width = NumberParser.ParseInt(txtWidth.Text, 0);
+        cover.Height = NumberParser.ParseInt(txtHeight.Text, 0);
         cover.Format = cbCoverFormat.SelectedIndex == 0 ? SymeFen.CoverFormat.Jpg : SymeFen.CoverFormat.Png;
         cover.EmbedTitle = cbEmbedTitle.Checked;
         cover.SourceFolder = cbSourceFolder.Checked;
@@ -296,11 +296,11 @@ public partial class CoverForm : BaseForm
         //第一个视频时输出开始信息
         if (processIndex == 0)
         {
-            method_0("封面开始截取...");
+            SetStatus("封面开始截取...");
         }
 
         //ffmpeg路径
-        string ffmpeg = Path.Combine(AppSettings.smethod_7(), "ffmpeg\\ffmpeg.exe");
+        string ffmpeg = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffmpeg.exe");
 
         //文件后缀
         string extension = cbCoverFormat.SelectedIndex == (int)SymeFen.CoverFormat.Jpg ? ".jpg" : ".png";
@@ -312,13 +312,13 @@ public partial class CoverForm : BaseForm
 
         //输出到源视频文件夹或临时目录
         string tempFile = video.GetSourcePath();
-        string tempFolder = cbSourceFolder.Checked ? Path.GetDirectoryName(tempFile) : AppSettings.smethod_38();
+        string tempFolder = cbSourceFolder.Checked ? Path.GetDirectoryName(tempFile) : AppSettings.GetOutputFolder();
         this.outputPath = Path.Combine(tempFolder, Path.ChangeExtension(Path.GetFileName(tempFile), extension));
 
         //开始截取图片
         string arguments = BuildArguments(video);
         FfmpegProcess ffmpegProcess = new FfmpegProcess(ffmpeg, arguments, false, "");
-        ffmpegProcess.method_4(delegate (object sender, EventArgs e)
+        ffmpegProcess.AddExitedHandler(delegate (object sender, EventArgs e)
         {
             if (base.Visible && !base.Disposing && !base.IsDisposed)
             {
@@ -333,7 +333,7 @@ public partial class CoverForm : BaseForm
                 BeginInvoke(new MethodInvoker(this.CaptureNext));
             }
         });
-        ffmpegProcess.method_11();
+        ffmpegProcess.Start();
     }
 
     /// <summary>
@@ -350,7 +350,7 @@ public partial class CoverForm : BaseForm
         {
             //变更状态
             lblState.Text = "任务完成";
-            method_0(lblState.Text);
+            SetStatus(lblState.Text);
             progress.Value = 100;
             btnOpenFolder.Visible = true;
             btnOpenFolder.Focus();
@@ -388,10 +388,10 @@ public partial class CoverForm : BaseForm
         //按视频宽度拆分过长的行
         string[] lines = SplitLines(title);
         List<string> wrapped = new List<string>();
-        int maxWidth = NumberParser.smethod_0(resolution.Split('x')[0], 0) - 32;
+        int maxWidth = NumberParser.ParseInt(resolution.Split('x')[0], 0) - 32;
         foreach (string line in lines)
         {
-            if (DpiHelper.smethod_16(line, font) <= maxWidth)
+            if (DpiHelper.GetTextWidth(line, font) <= maxWidth)
             {
                 wrapped.Add(line);
                 continue;
@@ -400,7 +400,7 @@ public partial class CoverForm : BaseForm
             string current = string.Empty;
             for (int i = 0; i <= line.Length - 1; i++)
             {
-                int width = DpiHelper.smethod_16(current, font);
+                int width = DpiHelper.GetTextWidth(current, font);
                 current += line[i];
                 if (width >= maxWidth)
                 {
@@ -447,7 +447,7 @@ public partial class CoverForm : BaseForm
             }
 
             //垂直位置
-            int lineHeight = (int)(DpiHelper.smethod_17(text, font) * 0.7);
+            int lineHeight = (int)(DpiHelper.GetTextHeight(text, font) * 0.7);
             string y = string.Format("(main_h-({0}+2+{1})*{2})/2+{3}+({0}+2+{1})*{4}", lineHeight, cover.LineSpace, lines.Length, cover.OffsetY, i);
             if (textPosition.ToString().Contains("Top"))
             {
@@ -463,7 +463,7 @@ public partial class CoverForm : BaseForm
             string fontFile = cover.UseFont ? MediaFileHelper.FindFontFileByFamily(font.Name) : string.Empty;
 
             //字体
-            string fontName = string.IsNullOrEmpty(fontFile) ? string.Format("font='{0}'", font.Name) : string.Format("fontfile='{0}//{1}'", Path.GetFileName(AppSettings.smethod_9()), fontFile);
+            string fontName = string.IsNullOrEmpty(fontFile) ? string.Format("font='{0}'", font.Name) : string.Format("fontfile='{0}//{1}'", Path.GetFileName(AppSettings.GetTempFolder()), fontFile);
             string parameter = string.Format(":{0}:fontsize={1}", fontName, font.Size);
 
             filter += string.Format("drawtext=text='{0}'{1}{2}{3}{4}{5}{6},", text, parameter, color, alpha, shadow, border, location);
@@ -755,12 +755,12 @@ public partial class CoverForm : BaseForm
         // 
         // txtWidth
         // 
-        this.txtWidth.method_7(false);
+        this.txtWidth.SetAllowDecimal(false);
         this.txtWidth.Location = new Point(88, 123);
         this.txtWidth.MaxLength = 4;
         this.txtWidth.Name = "txtWidth";
-        this.txtWidth.method_3(true);
-        this.txtWidth.method_1(null);
+        this.txtWidth.SetRequired(true);
+        this.txtWidth.SetHint(null);
         this.txtWidth.Size = new Size(36, 22);
         this.txtWidth.TabIndex = 10;
         this.txtWidth.Text = "1280";
@@ -769,12 +769,12 @@ public partial class CoverForm : BaseForm
         // 
         // txtHeight
         // 
-        this.txtHeight.method_7(false);
+        this.txtHeight.SetAllowDecimal(false);
         this.txtHeight.Location = new Point(143, 123);
         this.txtHeight.MaxLength = 4;
         this.txtHeight.Name = "txtHeight";
-        this.txtHeight.method_3(true);
-        this.txtHeight.method_1(null);
+        this.txtHeight.SetRequired(true);
+        this.txtHeight.SetHint(null);
         this.txtHeight.Size = new Size(36, 22);
         this.txtHeight.TabIndex = 11;
         this.txtHeight.Text = "720";

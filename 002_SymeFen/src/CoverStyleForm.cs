@@ -112,7 +112,7 @@ public class CoverStyleForm : BaseForm
 		this.cbFore.Checked = this.cover.Foreground;
 		this.cbFore_CheckedChanged(this.cbFore, EventArgs.Empty);
 
-		this.cbForeColor.method_5(Color.FromName(this.cover.ForeColor));
+		this.cbForeColor.SetSelectedColor(Color.FromName(this.cover.ForeColor));
 		// Written as text rather than through WriteValue, so the value shows with one decimal
 		// place, e.g. 0.5 shows as "0.5" and 1 as "1.0".
 		this.nudAlpha.Text = this.cover.Alpha.ToString("f1");
@@ -120,14 +120,14 @@ public class CoverStyleForm : BaseForm
 		this.cbShadow.Checked = this.cover.Shadow;
 		this.cbShadow_CheckedChanged(this.cbShadow, EventArgs.Empty);
 
-		this.cbShadowColor.method_5(Color.FromName(this.cover.ShadowColor));
+		this.cbShadowColor.SetSelectedColor(Color.FromName(this.cover.ShadowColor));
 		this.nudShadowSize.WriteValue(this.cover.ShadowSize);
 
 		this.cbBorder.Checked = this.cover.Border;
 		this.cbBorder_CheckedChanged(this.cbBorder, EventArgs.Empty);
 
 		this.nudBorderSize.WriteValue(this.cover.BorderSize);
-		this.cbBorderColor.method_5(Color.FromName(this.cover.BorderColor));
+		this.cbBorderColor.SetSelectedColor(Color.FromName(this.cover.BorderColor));
 	}
 
 	private void SaveSettings()
@@ -144,21 +144,21 @@ public class CoverStyleForm : BaseForm
 		this.cover.UseFont = this.cbFont.Checked;
 		// A new Font is built from the chosen name and size even when the font checkbox is off, so
 		// the stored font always tracks the controls.
-		this.cover.Font = new Font(this.cbFontName.method_0(), (float)this.nudFontSize.ReadValue());
+		this.cover.Font = new Font(this.cbFontName.GetFontName(), (float)this.nudFontSize.ReadValue());
 
 		this.cover.Foreground = this.cbFore.Checked;
-		this.cover.ForeColor = this.cbForeColor.method_4().Name;
+		this.cover.ForeColor = this.cbForeColor.GetSelectedColor().Name;
 		// Falls back to 0.0 when the text does not parse, even though the spinner's own minimum is
 		// 0.1.
-		this.cover.Alpha = NumberParser.smethod_2(this.nudAlpha.Text, 0.0);
+		this.cover.Alpha = NumberParser.ParseDouble(this.nudAlpha.Text, 0.0);
 
 		this.cover.Shadow = this.cbShadow.Checked;
-		this.cover.ShadowColor = this.cbShadowColor.method_4().Name;
+		this.cover.ShadowColor = this.cbShadowColor.GetSelectedColor().Name;
 		this.cover.ShadowSize = (int)this.nudShadowSize.ReadValue();
 
 		this.cover.Border = this.cbBorder.Checked;
 		this.cover.BorderSize = (int)this.nudBorderSize.ReadValue();
-		this.cover.BorderColor = this.cbBorderColor.method_4().Name;
+		this.cover.BorderColor = this.cbBorderColor.GetSelectedColor().Name;
 
 		// Persisting happens only on OK; Cancel closes the dialog without touching the cover
 		// object.
@@ -202,15 +202,15 @@ public class CoverStyleForm : BaseForm
 		this.cbFore.Checked = false;
 		// Colours are stored and restored by name, so the reset goes through FromName with the
 		// known colour's name to match what LoadSettings produces.
-		this.cbForeColor.method_5(Color.FromName(Color.White.ToString()));
+		this.cbForeColor.SetSelectedColor(Color.FromName(Color.White.ToString()));
 		this.nudAlpha.WriteValue(1);
 
 		this.cbShadow.Checked = false;
-		this.cbShadowColor.method_5(Color.FromName(Color.Black.ToString()));
+		this.cbShadowColor.SetSelectedColor(Color.FromName(Color.Black.ToString()));
 		this.nudShadowSize.WriteValue(1);
 
 		this.cbBorder.Checked = false;
-		this.cbBorderColor.method_5(Color.FromName(Color.Black.ToString()));
+		this.cbBorderColor.SetSelectedColor(Color.FromName(Color.Black.ToString()));
 		this.nudBorderSize.WriteValue(1);
 	}
 
@@ -445,7 +445,7 @@ public class CoverStyleForm : BaseForm
 		this.cbBorderColor.Name = "cbBorderColor";
 		this.cbBorderColor.Size = new System.Drawing.Size(72, 22);
 		this.cbBorderColor.TabIndex = 17;
-		this.cbBorderColor.method_5(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
+		this.cbBorderColor.SetSelectedColor(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
 		// 
 		// cbBorder
 		// 
@@ -468,7 +468,7 @@ public class CoverStyleForm : BaseForm
 		this.cbShadowColor.Name = "cbShadowColor";
 		this.cbShadowColor.Size = new System.Drawing.Size(72, 22);
 		this.cbShadowColor.TabIndex = 14;
-		this.cbShadowColor.method_5(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
+		this.cbShadowColor.SetSelectedColor(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
 		// 
 		// cbShadow
 		// 
@@ -522,7 +522,7 @@ public class CoverStyleForm : BaseForm
 		this.cbForeColor.Name = "cbForeColor";
 		this.cbForeColor.Size = new System.Drawing.Size(72, 22);
 		this.cbForeColor.TabIndex = 11;
-		this.cbForeColor.method_5(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
+		this.cbForeColor.SetSelectedColor(System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0))))));
 		// 
 		// cbFore
 		// 
@@ -570,7 +570,7 @@ public class CoverStyleForm : BaseForm
 		this.cbFontName.Name = "cbFontName";
 		this.cbFontName.Size = new System.Drawing.Size(72, 22);
 		this.cbFontName.TabIndex = 8;
-		this.cbFontName.method_2(true);
+		this.cbFontName.SetPreviewFonts(true);
 		// 
 		// cbFont
 		// 

@@ -94,4 +94,12 @@ public static class DpiHelper
         Random random = new Random(Guid.NewGuid().GetHashCode());
         return Color.FromArgb(random.Next(256), random.Next(256), random.Next(256));
     }
+
+    /// <summary>
+    /// 屏幕 DPI 不是 96（界面已缩放）
+    /// </summary>
+    public static bool smethod_9()
+    {
+        return GetDpiScale() != 1f;
+    }
 }

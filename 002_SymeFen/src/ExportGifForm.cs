@@ -8,6 +8,9 @@ using SymeFen;
 
 public class ExportGifForm : BaseForm
 {
+	private AudioExtractor gclass17_0;
+	private string string_0;
+	private int int_0;
 	private MediaFile[] files;
 
 	private IContainer components;
@@ -125,7 +128,7 @@ public class ExportGifForm : BaseForm
 		{
 			if ((int)this.btnCancel.Tag != 1)
 			{
-				if (MessageHelper.smethod_8(this, "Gif文件正在生成中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+				if (MessageHelper.ShowMessage(this, "Gif文件正在生成中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 				{
 					e.Cancel = true;
 				}
@@ -140,7 +143,7 @@ public class ExportGifForm : BaseForm
 		// cancelling.
 		if (this.gclass17_0 != null)
 		{
-			this.gclass17_0.method_55(true);
+			this.gclass17_0.Stop(true);
 		}
 		this.SaveSettings();
 	}
@@ -169,7 +172,7 @@ public class ExportGifForm : BaseForm
 		{
 			textBox.Text = range.Start.ToString();
 		}
-		double num = NumberParser.smethod_2(textBox.Text, 0.0);
+		double num = NumberParser.ParseDouble(textBox.Text, 0.0);
 		if (num < range.Start)
 		{
 			textBox.Text = range.Start.ToString();
@@ -216,7 +219,7 @@ public class ExportGifForm : BaseForm
 
 	private void btnStart_Click(object sender, EventArgs e)
 	{
-		this.Height = DpiHelper.smethod_10(115);
+		this.Height = DpiHelper.Scale(115);
 		this.pnlOptions.Visible = false;
 		this.btnStart.Visible = false;
 		this.btnCancel.Visible = true;
@@ -231,9 +234,9 @@ public class ExportGifForm : BaseForm
 
 	private void btnOpenFolder_Click(object sender, EventArgs e)
 	{
-		if (Directory.Exists(AppSettings.smethod_38()))
+		if (Directory.Exists(AppSettings.GetOutputFolder()))
 		{
-			Process.Start("explorer", AppSettings.smethod_38());
+			Process.Start("explorer", AppSettings.GetOutputFolder());
 		}
 	}
 
@@ -247,8 +250,8 @@ public class ExportGifForm : BaseForm
 		SymeFen.Gif gif = AppSettings.smethod_113();
 		gif.CustomSize = this.cbResolution.Checked;
 		gif.Kind = (ResolutionKind)this.cbResoType.SelectedIndex;
-		gif.Width = NumberParser.smethod_0(this.txtWidth.Text, 0);
-		gif.Height = NumberParser.smethod_0(this.txtHeight.Text, 0);
+		gif.Width = NumberParser.ParseInt(this.txtWidth.Text, 0);
+		gif.Height = NumberParser.ParseInt(this.txtHeight.Text, 0);
 		gif.CustomLength = this.cbCustomLength.Checked;
 		gif.Start = (double)this.nudStart.ReadValue();
 		gif.Length = (double)this.nudLength.ReadValue();
@@ -268,14 +271,14 @@ public class ExportGifForm : BaseForm
 		string text = this.files[this.int_0].GetSourcePath();
 		base.Text = string.Format("生成Gif - {0}", text);
 		this.string_0 = MediaFileHelper.BuildOutputFilePath(this.files[this.int_0], false, ".gif");
-		this.method_0(string.Format("生成中... {0}", this.string_0));
+		this.SetStatus(string.Format("生成中... {0}", this.string_0));
 		// Any previous extractor is stopped before being replaced so two jobs never run at once.
 		if (this.gclass17_0 != null)
 		{
-			this.gclass17_0.method_55(true);
+			this.gclass17_0.Stop(true);
 		}
-		this.gclass17_0 = new AudioExtractor(text, this.string_0, new AudioExtractor.JobCallback(this.vmethod_0), "exportGif");
-		this.gclass17_0.method_51();
+		this.gclass17_0 = new AudioExtractor(text, this.string_0, new AudioExtractor.JobCallback(this.HandleJobCallback), "exportGif");
+		this.gclass17_0.Start();
 	}
 
 	/// <summary>
@@ -306,9 +309,9 @@ public class ExportGifForm : BaseForm
 			else
 			{
 				text = "任务完成";
-				this.method_0(text);
+				this.SetStatus(text);
 				num = 100.0;
-				this.method_1(100);
+				this.SetProgress(100);
 				this.progress.Value = 100;
 				this.btnOpenFolder.Visible = true;
 				this.btnOpenFolder.Focus();
@@ -325,7 +328,7 @@ public class ExportGifForm : BaseForm
 			else
 			{
 				text = string.Format("处理失败：{0}", data.ToString());
-				this.method_0(text);
+				this.SetStatus(text);
 				num = 0.0;
 				this.btnCancel.Tag = 1;
 				buttonText = "关闭";
@@ -346,7 +349,7 @@ public class ExportGifForm : BaseForm
 			{
 				NamedValue namedValue = (NamedValue)data;
 				num = this.GetOverallProgress(namedValue.Value);
-				text = string.Format("生成中({0}/{1})... {2}", this.int_0 + 1, this.files.Length, NumberParser.smethod_10(num));
+				text = string.Format("生成中({0}/{1})... {2}", this.int_0 + 1, this.files.Length, NumberParser.FormatPercent(num));
 			}
 			else
 			{
@@ -355,7 +358,7 @@ public class ExportGifForm : BaseForm
 				num = this.GetOverallProgress(num);
 				text = this.lblState.Text;
 			}
-			this.method_1((int)num);
+			this.SetProgress((int)num);
 			break;
 		case TaskState.Idle:
 		case TaskState.Stopped:
@@ -557,22 +560,22 @@ public class ExportGifForm : BaseForm
 		this.cbResoType.Size = new System.Drawing.Size(73, 22);
 		this.cbResoType.TabIndex = 1;
 		this.cbResoType.SelectedIndexChanged += new EventHandler(this.cbResoType_SelectedIndexChanged);
-		this.txtWidth.method_7(false);
+		this.txtWidth.SetAllowDecimal(false);
 		this.txtWidth.Location = new System.Drawing.Point(194, 1);
 		this.txtWidth.MaxLength = 4;
 		this.txtWidth.Name = "txtWidth";
-		this.txtWidth.method_3(true);
-		this.txtWidth.method_1(null);
+		this.txtWidth.SetRequired(true);
+		this.txtWidth.SetHint(null);
 		this.txtWidth.Size = new System.Drawing.Size(36, 22);
 		this.txtWidth.TabIndex = 2;
 		this.txtWidth.Text = "1280";
 		this.txtWidth.Leave += new EventHandler(this.txtWidth_Leave);
-		this.txtHeight.method_7(false);
+		this.txtHeight.SetAllowDecimal(false);
 		this.txtHeight.Location = new System.Drawing.Point(249, 1);
 		this.txtHeight.MaxLength = 4;
 		this.txtHeight.Name = "txtHeight";
-		this.txtHeight.method_3(true);
-		this.txtHeight.method_1(null);
+		this.txtHeight.SetRequired(true);
+		this.txtHeight.SetHint(null);
 		this.txtHeight.Size = new System.Drawing.Size(36, 22);
 		this.txtHeight.TabIndex = 3;
 		this.txtHeight.Text = "720";

@@ -11,6 +11,9 @@ using System.Windows.Forms;
 /// </summary>
 public class ExtractVideoForm : BaseForm
 {
+  private AudioExtractor gclass17_0;
+  private string string_0;
+  private int int_0;
   private MediaFile[] mediaFiles;
   private IContainer components;
   private Label lblState;
@@ -50,7 +53,7 @@ public class ExtractVideoForm : BaseForm
   {
     base.OnClosing(e);
     // Asks only while a run is going: Start hidden and Tag still 0.
-    if (this.btnStart.Visible || (int) this.btnCancel.Tag == 1 || MessageHelper.smethod_8((Control) this, "视频文件正在提取中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+    if (this.btnStart.Visible || (int) this.btnCancel.Tag == 1 || MessageHelper.ShowMessage((Control) this, "视频文件正在提取中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
       return;
     e.Cancel = true;
   }
@@ -61,7 +64,7 @@ public class ExtractVideoForm : BaseForm
     // Stops any running job when the form closes.
     if (this.gclass17_0 == null)
       return;
-    this.gclass17_0.method_55(true);
+    this.gclass17_0.Stop(true);
   }
 
   private void btnStart_Click(object sender, EventArgs e)
@@ -76,9 +79,9 @@ public class ExtractVideoForm : BaseForm
 
   private void btnOpenFolder_Click(object sender, EventArgs e)
   {
-    if (!Directory.Exists(AppSettings.smethod_38()))
+    if (!Directory.Exists(AppSettings.GetOutputFolder()))
       return;
-    Process.Start("explorer", AppSettings.smethod_38());
+    Process.Start("explorer", AppSettings.GetOutputFolder());
   }
 
   private void btnCancel_Click(object sender, EventArgs e)
@@ -91,12 +94,12 @@ public class ExtractVideoForm : BaseForm
     string sourcePath = this.mediaFiles[this.int_0].GetSourcePath();
     this.Text = string.Format("视频提取 - {0}", (object) sourcePath);
     this.string_0 = MediaFileHelper.BuildOutputFilePath(this.mediaFiles[this.int_0], false, Path.GetExtension(sourcePath).Trim('.'));
-    this.method_0(string.Format("抽取中... {0}", (object) this.string_0));
+    this.SetStatus(string.Format("抽取中... {0}", (object) this.string_0));
     // Stops the previous job before the next one replaces it.
     if (this.gclass17_0 != null)
-      this.gclass17_0.method_55(true);
-    this.gclass17_0 = new AudioExtractor(sourcePath, this.string_0, new AudioExtractor.JobCallback(this.vmethod_0), "extractVideo");
-    this.gclass17_0.method_51();
+      this.gclass17_0.Stop(true);
+    this.gclass17_0 = new AudioExtractor(sourcePath, this.string_0, new AudioExtractor.JobCallback(this.HandleJobCallback), "extractVideo");
+    this.gclass17_0.Start();
   }
 
   /// <summary>
@@ -108,7 +111,7 @@ public class ExtractVideoForm : BaseForm
     return (double) this.int_0 * (100.0 / (double) this.mediaFiles.Length) + fileProgress / (double) this.mediaFiles.Length;
   }
 
-  protected override void HandleStateChanged(TaskState state, object data)
+  protected override void OnTaskStateChanged(TaskState state, object data)
   {
     string text = this.lblState.Text;
     string str = string.Empty;
@@ -134,7 +137,7 @@ public class ExtractVideoForm : BaseForm
         {
           NamedValue namedValue = (NamedValue) data;
           percent = this.GetOverallProgress(namedValue.Value);
-          text = string.Format("抽取中({0}/{1})... {2}", (object) (this.int_0 + 1), (object) this.mediaFiles.Length, (object) NumberParser.smethod_10(percent));
+          text = string.Format("抽取中({0}/{1})... {2}", (object) (this.int_0 + 1), (object) this.mediaFiles.Length, (object) NumberParser.FormatPercent(percent));
         }
         else
         {
@@ -142,7 +145,7 @@ public class ExtractVideoForm : BaseForm
           percent = this.GetOverallProgress(percent);
           text = this.lblState.Text;
         }
-        this.method_1((int) percent);
+        this.SetProgress((int) percent);
         break;
       case TaskState.Completed:
         // Moves to the next file; a failed file also moves on, so only the last file's failure is
@@ -154,9 +157,9 @@ public class ExtractVideoForm : BaseForm
           break;
         }
         text = "任务完成";
-        this.method_0(text);
+        this.SetStatus(text);
         percent = 100.0;
-        this.method_1(100);
+        this.SetProgress(100);
         this.progress.Value = 100;
         this.btnOpenFolder.Visible = true;
         this.btnOpenFolder.Focus();
@@ -171,7 +174,7 @@ public class ExtractVideoForm : BaseForm
           break;
         }
         text = string.Format("处理失败：{0}", (object) data.ToString());
-        this.method_0(text);
+        this.SetStatus(text);
         percent = 0.0;
         this.btnCancel.Tag = (object) 1;
         str = "关闭";

@@ -21,6 +21,14 @@ public class MainForm : Form
     private ToolStripButton btnStart;
     private ToolStripButton btnStop;
     private ToolStripStatusLabel lblLicense;
+    private ToolStripDropDownButton btnTools;
+    private ToolStripMenuItem miConcat;
+    private ToolStripMenuItem miSplit;
+    private ToolStripMenuItem miExtractAudio;
+    private ToolStripMenuItem miExtractVideo;
+    private ToolStripMenuItem miExportGif;
+    private ToolStripMenuItem miCover;
+    private ToolStripMenuItem miPictureVideo;
     private ToolStripDropDownButton btnSettings;
     private ToolStripMenuItem miOptions;
     private ToolStripMenuItem miSubtitleStyle;
@@ -428,6 +436,95 @@ public class MainForm : Form
     }
     #endregion
 
+    #region 工具
+    /// <summary>
+    /// 工具窗体处理的视频：勾选的，没有勾选时为全部
+    /// </summary>
+    private MediaFile[] GetToolMedia()
+    {
+        List<MediaFile> checkedFiles = new List<MediaFile>();
+        List<MediaFile> allFiles = new List<MediaFile>();
+        foreach (EntryItem item in GetItems())
+        {
+            allFiles.Add(item.GetMediaFile());
+            if (item.Checked)
+            {
+                checkedFiles.Add(item.GetMediaFile());
+            }
+        }
+        MediaFile[] files = (checkedFiles.Count != 0 ? checkedFiles : allFiles).ToArray();
+        if (files.Length == 0)
+        {
+            MessageHelper.ShowWarning(this, "请先添加视频文件。");
+        }
+        return files;
+    }
+
+    private string[] GetToolFiles()
+    {
+        return Array.ConvertAll(GetToolMedia(), m => m.GetSourcePath());
+    }
+
+    private void miConcat_Click(object sender, EventArgs e)
+    {
+        string[] files = GetToolFiles();
+        if (files.Length != 0)
+        {
+            ConcatForm.ShowConcatDialog(this, files, MediaFileHelper.GetUniqueFilePath(AppSettings.GetOutputFolder(), Path.GetFileNameWithoutExtension(files[0]) + "_合并", "mp4"));
+        }
+    }
+
+    private void miSplit_Click(object sender, EventArgs e)
+    {
+        string[] files = GetToolFiles();
+        if (files.Length != 0)
+        {
+            SplitForm.ShowSplitDialog(this, files);
+        }
+    }
+
+    private void miExtractAudio_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            SymeFen.ExtractAudioForm.ShowExtractDialog(this, files);
+        }
+    }
+
+    private void miExtractVideo_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            ExtractVideoForm.ShowExtractDialog(this, files);
+        }
+    }
+
+    private void miExportGif_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            ExportGifForm.ShowExportDialog(this, files);
+        }
+    }
+
+    private void miCover_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            CoverForm.ShowCoverDialog(this, files);
+        }
+    }
+
+    private void miPictureVideo_Click(object sender, EventArgs e)
+    {
+        PictureVideoForm.smethod_0(this);
+    }
+    #endregion
+
     #region 设置
     private void miOptions_Click(object sender, EventArgs e)
     {
@@ -484,6 +581,14 @@ public class MainForm : Form
         btnStart = new ToolStripButton();
         btnStop = new ToolStripButton();
         lblLicense = new ToolStripStatusLabel();
+        btnTools = new ToolStripDropDownButton();
+        miConcat = new ToolStripMenuItem();
+        miSplit = new ToolStripMenuItem();
+        miExtractAudio = new ToolStripMenuItem();
+        miExtractVideo = new ToolStripMenuItem();
+        miExportGif = new ToolStripMenuItem();
+        miCover = new ToolStripMenuItem();
+        miPictureVideo = new ToolStripMenuItem();
         btnSettings = new ToolStripDropDownButton();
         miOptions = new ToolStripMenuItem();
         miSubtitleStyle = new ToolStripMenuItem();
@@ -496,7 +601,7 @@ public class MainForm : Form
         toolStrip.SuspendLayout();
         statusStrip.SuspendLayout();
         SuspendLayout();
-        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnStart, btnStop, btnSettings });
+        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnStart, btnStop, btnTools, btnSettings });
         toolStrip.Name = "toolStrip";
         btnAddFiles.Name = "btnAddFiles";
         btnAddFiles.Text = "添加文件";
@@ -517,6 +622,30 @@ public class MainForm : Form
         btnStop.Name = "btnStop";
         btnStop.Text = "停止";
         btnStop.Click += new EventHandler(btnStop_Click);
+        btnTools.DropDownItems.AddRange(new ToolStripItem[] { miConcat, miSplit, miExtractAudio, miExtractVideo, miExportGif, miCover, miPictureVideo });
+        btnTools.Name = "btnTools";
+        btnTools.Text = "工具";
+        miConcat.Name = "miConcat";
+        miConcat.Text = "视频合并...";
+        miConcat.Click += new EventHandler(miConcat_Click);
+        miSplit.Name = "miSplit";
+        miSplit.Text = "视频分割...";
+        miSplit.Click += new EventHandler(miSplit_Click);
+        miExtractAudio.Name = "miExtractAudio";
+        miExtractAudio.Text = "抽取音频...";
+        miExtractAudio.Click += new EventHandler(miExtractAudio_Click);
+        miExtractVideo.Name = "miExtractVideo";
+        miExtractVideo.Text = "提取视频...";
+        miExtractVideo.Click += new EventHandler(miExtractVideo_Click);
+        miExportGif.Name = "miExportGif";
+        miExportGif.Text = "导出GIF...";
+        miExportGif.Click += new EventHandler(miExportGif_Click);
+        miCover.Name = "miCover";
+        miCover.Text = "封面截图...";
+        miCover.Click += new EventHandler(miCover_Click);
+        miPictureVideo.Name = "miPictureVideo";
+        miPictureVideo.Text = "图片转视频...";
+        miPictureVideo.Click += new EventHandler(miPictureVideo_Click);
         btnSettings.DropDownItems.AddRange(new ToolStripItem[] { miOptions, miSubtitleStyle, miSaveParameters, miLoadParameters });
         btnSettings.Name = "btnSettings";
         btnSettings.Text = "设置";

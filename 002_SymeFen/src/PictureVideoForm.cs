@@ -13,6 +13,9 @@ using SymeFen;
 
 public class PictureVideoForm : BaseForm
 {
+	private AudioExtractor gclass17_0;
+	private string string_0;
+	private int int_0;
 	private List<TextPair> pictureTasks;
 
 	private int taskCount;
@@ -164,7 +167,7 @@ public class PictureVideoForm : BaseForm
 	protected override void OnClosing(CancelEventArgs e)
 	{
 		base.OnClosing(e);
-		if (!this.btnStart.Visible && (int)this.btnCancel.Tag != 1 && MessageHelper.smethod_8(this, "媒体文件正在处理中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+		if (!this.btnStart.Visible && (int)this.btnCancel.Tag != 1 && MessageHelper.ShowMessage(this, "媒体文件正在处理中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 		{
 			e.Cancel = true;
 		}
@@ -175,7 +178,7 @@ public class PictureVideoForm : BaseForm
 		base.OnClosed(e);
 		if (this.gclass17_0 != null)
 		{
-			this.gclass17_0.method_55(true);
+			this.gclass17_0.Stop(true);
 		}
 		this.SaveSettings();
 	}
@@ -265,19 +268,19 @@ public class PictureVideoForm : BaseForm
 	{
 		if (!Directory.Exists(this.txtPictureFolder.Text))
 		{
-			MessageHelper.smethod_12(this, "请选择已经存在的文件夹。");
+			MessageHelper.ShowWarning(this, "请选择已经存在的文件夹。");
 			this.btnPictureFolder.Focus();
 		}
 		else if (!this.HasPictureFiles(this.txtPictureFolder.Text))
 		{
-			MessageHelper.smethod_12(this, string.Format("所选的文件夹中有没需要的图片文件({0})，请重新选择。", AppSettings.string_23));
+			MessageHelper.ShowWarning(this, string.Format("所选的文件夹中有没需要的图片文件({0})，请重新选择。", AppSettings.ImageFileFilter));
 			this.btnPictureFolder.Focus();
 		}
 		else
 		{
 			this.SaveSettings();
 			this.CollectPictureFiles();
-			this.Height = DpiHelper.smethod_10(115);
+			this.Height = DpiHelper.Scale(115);
 			Panel picturePanel = this.pnlPicture;
 			Button startButton = this.btnStart;
 			DpiCheckBox concatCheckBox = this.cbConcat;
@@ -301,9 +304,9 @@ public class PictureVideoForm : BaseForm
 
 	private void btnOpenFolder_Click(object sender, EventArgs e)
 	{
-		if (Directory.Exists(AppSettings.smethod_38()))
+		if (Directory.Exists(AppSettings.GetOutputFolder()))
 		{
-			Process.Start("explorer", AppSettings.smethod_38());
+			Process.Start("explorer", AppSettings.GetOutputFolder());
 		}
 	}
 
@@ -318,8 +321,8 @@ public class PictureVideoForm : BaseForm
 		current.PictureFolder = this.txtPictureFolder.Text;
 		current.SubFolder = this.cbSubFolder.Checked;
 		current.ResolutionKind = (PictureResolutionKind)this.cbResoType.SelectedIndex;
-		current.Width = NumberParser.smethod_0(this.txtWidth.Text, 0);
-		current.Height = NumberParser.smethod_0(this.txtHeight.Text, 0);
+		current.Width = NumberParser.ParseInt(this.txtWidth.Text, 0);
+		current.Height = NumberParser.ParseInt(this.txtHeight.Text, 0);
 		if (this.rbZoom.Checked)
 		{
 			current.FillMode = CropKind.Zoom;
@@ -360,7 +363,7 @@ public class PictureVideoForm : BaseForm
 			while (enumerator.MoveNext())
 			{
 				string file = enumerator.Current;
-				string outputFolder = AppSettings.smethod_38();
+				string outputFolder = AppSettings.GetOutputFolder();
 				if (!isRootFolder)
 				{
 					outputFolder = Path.Combine(outputFolder, Path.GetDirectoryName(file).Replace(this.txtPictureFolder.Text, string.Empty).Trim(new char[]
@@ -380,7 +383,7 @@ public class PictureVideoForm : BaseForm
 		}
 		if (this.cbConcat.Checked && this.cbRandom.Checked)
 		{
-			NumberParser.smethod_11<TextPair>(this.pictureTasks);
+			NumberParser.Shuffle<TextPair>(this.pictureTasks);
 		}
 	}
 
@@ -406,9 +409,9 @@ public class PictureVideoForm : BaseForm
 		TextPair task = this.pictureTasks[this.int_0];
 		string outputFolder = task.Second;
 		string fileName = Path.GetFileNameWithoutExtension(task.First);
-		string ext = AppSettings.string_20;
+		string ext = AppSettings.OutputExtension;
 		fileName = fileName + "." + ext;
-		if ((AppSettings.smethod_42() && !outputFolder.StartsWith(Path.GetDirectoryName(task.First))) || !Directory.Exists(outputFolder))
+		if ((AppSettings.GetOverwriteExisting() && !outputFolder.StartsWith(Path.GetDirectoryName(task.First))) || !Directory.Exists(outputFolder))
 		{
 			this.string_0 = Path.Combine(outputFolder, Path.ChangeExtension(fileName, ext));
 		}
@@ -416,13 +419,13 @@ public class PictureVideoForm : BaseForm
 		{
 			this.string_0 = MediaFileHelper.GetUniqueFilePath(outputFolder, Path.GetFileNameWithoutExtension(fileName), ext);
 		}
-		this.method_0(string.Format("生成中... {0}", this.string_0));
+		this.SetStatus(string.Format("生成中... {0}", this.string_0));
 		if (this.gclass17_0 != null)
 		{
-			this.gclass17_0.method_55(true);
+			this.gclass17_0.Stop(true);
 		}
-		this.gclass17_0 = new AudioExtractor(task.First, this.string_0, new AudioExtractor.JobCallback(this.vmethod_0));
-		this.gclass17_0.method_51();
+		this.gclass17_0 = new AudioExtractor(task.First, this.string_0, new AudioExtractor.JobCallback(this.HandleJobCallback));
+		this.gclass17_0.Start();
 	}
 
 	private void QueueConcat(string[] files)
@@ -439,7 +442,7 @@ public class PictureVideoForm : BaseForm
 		{
 			Thread.Sleep(500);
 			string outputFile = string.Empty;
-			string listPath = Path.Combine(AppSettings.smethod_38(), string.Format("concat_{0}.txt", this.int_0));
+			string listPath = Path.Combine(AppSettings.GetOutputFolder(), string.Format("concat_{0}.txt", this.int_0));
 			StreamWriter streamWriter = new StreamWriter(listPath);
 			try
 			{
@@ -459,14 +462,14 @@ public class PictureVideoForm : BaseForm
 					((IDisposable)streamWriter).Dispose();
 				}
 			}
-			string outputFolder = AppSettings.smethod_38();
+			string outputFolder = AppSettings.GetOutputFolder();
 			string joinedNames = outputFile;
 			char[] trimChars = new char[]
 			{
 				'+'
 			};
-			outputFile = MediaFileHelper.GetUniqueFilePath(outputFolder, joinedNames.Trim(trimChars), AppSettings.string_20);
-			this.method_0(string.Format("合成中... {0}", outputFile));
+			outputFile = MediaFileHelper.GetUniqueFilePath(outputFolder, joinedNames.Trim(trimChars), AppSettings.OutputExtension);
+			this.SetStatus(string.Format("合成中... {0}", outputFile));
 			string arguments = string.Format("-hide_banner -y -f concat -safe 0 -i \"{0}\" -c:v copy -strict -2 \"{1}\"", listPath, outputFile);
 			if (MediaFileHelper.ConvertWithFfmpeg(arguments, outputFile, 0))
 			{
@@ -485,7 +488,7 @@ public class PictureVideoForm : BaseForm
 		return (double)this.int_0 * step + currentProgress / (double)this.taskCount;
 	}
 
-	protected override void vmethod_2(TaskState state, object data)
+	protected override void OnTaskStateChanged(TaskState state, object data)
 	{
 		string stateText = string.Empty;
 		string buttonText = string.Empty;
@@ -505,9 +508,9 @@ public class PictureVideoForm : BaseForm
 			if (this.int_0 >= this.taskCount - 1)
 			{
 				stateText = "任务完成";
-				this.method_0(stateText);
+				this.SetStatus(stateText);
 				percent = 100.0;
-				this.method_1(100);
+				this.SetProgress(100);
 				this.progress.Value = 100;
 				this.btnOpenFolder.Visible = true;
 				this.btnOpenFolder.Focus();
@@ -529,7 +532,7 @@ public class PictureVideoForm : BaseForm
 				break;
 			}
 			stateText = string.Format("生成失败：{0}", data.ToString());
-			this.method_0(stateText);
+			this.SetStatus(stateText);
 			percent = 0.0;
 			this.btnCancel.Tag = 1;
 			buttonText = "关闭";
@@ -551,14 +554,14 @@ public class PictureVideoForm : BaseForm
 				percent = this.GetOverallProgress(value.Value);
 				int current = this.cbConcat.Checked ? ((int)Math.Ceiling((decimal)(this.int_0 + 1) / this.nudNumber.ReadValue())) : (this.int_0 + 1);
 				int total = this.cbConcat.Checked ? ((int)Math.Ceiling((decimal)this.taskCount / this.nudNumber.ReadValue())) : this.taskCount;
-				stateText = string.Format("生成中({0}/{1})... {2}", current, total, NumberParser.smethod_10(percent));
+				stateText = string.Format("生成中({0}/{1})... {2}", current, total, NumberParser.FormatPercent(percent));
 			}
 			else
 			{
 				percent = this.GetOverallProgress(percent);
 				stateText = this.lblState.Text;
 			}
-			this.method_1((int)percent);
+			this.SetProgress((int)percent);
 			break;
 		case TaskState.Idle:
 			stateText = string.Empty;
@@ -996,21 +999,21 @@ public class PictureVideoForm : BaseForm
 		this.cbResoType.Size = new System.Drawing.Size(60, 22);
 		this.cbResoType.TabIndex = 2;
 		this.cbResoType.SelectedIndexChanged += new EventHandler(this.cbResoType_SelectedIndexChanged);
-		this.txtWidth.method_7(false);
+		this.txtWidth.SetAllowDecimal(false);
 		this.txtWidth.Location = new Point(203, 48);
 		this.txtWidth.MaxLength = 4;
 		this.txtWidth.Name = "txtWidth";
-		this.txtWidth.method_3(true);
-		this.txtWidth.method_1(null);
+		this.txtWidth.SetRequired(true);
+		this.txtWidth.SetHint(null);
 		this.txtWidth.Size = new System.Drawing.Size(36, 22);
 		this.txtWidth.TabIndex = 3;
 		this.txtWidth.Text = "1280";
-		this.txtHeight.method_7(false);
+		this.txtHeight.SetAllowDecimal(false);
 		this.txtHeight.Location = new Point(258, 48);
 		this.txtHeight.MaxLength = 4;
 		this.txtHeight.Name = "txtHeight";
-		this.txtHeight.method_3(true);
-		this.txtHeight.method_1(null);
+		this.txtHeight.SetRequired(true);
+		this.txtHeight.SetHint(null);
 		this.txtHeight.Size = new System.Drawing.Size(36, 22);
 		this.txtHeight.TabIndex = 4;
 		this.txtHeight.Text = "720";
@@ -1097,17 +1100,17 @@ public class PictureVideoForm : BaseForm
 
 	private static bool IsNotPicture(string file)
 	{
-		return AppSettings.string_23.IndexOf(Path.GetExtension(file).ToLower()) == -1;
+		return AppSettings.ImageFileFilter.IndexOf(Path.GetExtension(file).ToLower()) == -1;
 	}
 
 	private static bool IsNotPictureInSubFolder(string file)
 	{
-		return AppSettings.string_23.IndexOf(Path.GetExtension(file).ToLower()) == -1;
+		return AppSettings.ImageFileFilter.IndexOf(Path.GetExtension(file).ToLower()) == -1;
 	}
 
 	private static bool IsNotPictureFile(string file)
 	{
-		return AppSettings.string_23.IndexOf(Path.GetExtension(file).ToLower()) == -1;
+		return AppSettings.ImageFileFilter.IndexOf(Path.GetExtension(file).ToLower()) == -1;
 	}
 
 	private sealed class ConcatWorker

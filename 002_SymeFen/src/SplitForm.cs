@@ -11,6 +11,9 @@ using System.Text;
 
 public class SplitForm : BaseForm
 {
+    private AudioExtractor extractor;
+    private string outputFilePath;
+    private int currentIndex;
     private IContainer components;
     private Label lblTotal;
     private ProgressBar pbTotal;
@@ -509,7 +512,6 @@ public class SplitForm : BaseForm
     public SplitForm()
     {
         this.InitializeComponent();
-        this.LoadSettings();
     }
 
     private void LoadSettings()
@@ -559,6 +561,8 @@ public class SplitForm : BaseForm
     protected override void OnLoad(EventArgs e)
     {
         base.OnLoad(e);
+        // Settings are read once the files are known: the track-time mode checks them for track lists.
+        this.LoadSettings();
         base.AcceptButton = this.btnStart;
         this.btnStart.Location = this.btnCancel.Location;
     }
@@ -580,7 +584,7 @@ public class SplitForm : BaseForm
         base.OnClosed(e);
         if (this.extractor != null)
         {
-            this.extractor.Cancel(true);
+            this.extractor.Stop(true);
         }
         this.SaveSettings();
     }
@@ -625,7 +629,7 @@ public class SplitForm : BaseForm
         }
         if (((sender == this.rbByTime) && this.rbByTime.Checked) && !this.HasAnyTrackFile())
         {
-            MessageHelper.ShowWarning(this, "");
+            MessageHelper.ShowWarning(this, "没有找到与视频同名的曲目时间文件（.txt），不能按曲目时间分割。");
             this.rbByTime.Checked = false;
             this.lastSplitMode.Checked = true;
         }
@@ -765,7 +769,7 @@ public class SplitForm : BaseForm
                     percent = (time * 100.0) / this.duration;
                     percent = Math.Max(percent, 0.0);
                     percent = Math.Min(percent, 100.0);
-                    this.RaiseTaskStateChanged(TaskState.Analyzing, new NamedValue(string.Empty, percent));
+                    this.HandleJobCallback(TaskState.Analyzing, new NamedValue(string.Empty, percent));
                 }
             }
         }
@@ -807,13 +811,13 @@ public class SplitForm : BaseForm
     private void SplitCurrentFile(bool reset = false)
     {
         string file = this.mediaFiles[this.currentIndex];
-        this.outputFolder = AppSettings.GetSplitOutputFolder();
+        this.outputFolder = AppSettings.GetOutputFolder();
         if (this.cbSeparateFolder.Enabled && this.cbSeparateFolder.Checked)
         {
             this.outputFolder = MediaFileHelper.GetUniqueFolderPath(this.outputFolder, Path.GetFileName(file));
         }
         this.Text = string.Format("视频分割 - {0}", file);
-        this.ReportStatus(string.Format("分割[{0}]...", file));
+        this.SetStatus(string.Format("分割[{0}]...", file));
         this.lblTotal.Text = string.Format("总进度... {0}/{1}", this.currentIndex + 1, this.mediaFiles.Length);
         this.duration = MediaFileHelper.GetDurationSeconds(file, 0.0);
         this.segmentIndex = 0;
@@ -916,14 +920,14 @@ public class SplitForm : BaseForm
             this.lblState.Text = "场景检测中...";
             base.UseWaitCursor = true;
             string args = string.Format("-hide_banner -i \"{0}\" -vf \"select='gt(scene\\,{1})',metadata=print\" -f null -", file, this.nudScene.ReadValue());
-            string path = Path.Combine(AppSettings.GetStartupFolder(), @"ffmpeg\ffmpeg.exe");
+            string path = Path.Combine(AppSettings.GetAppDirectory(), @"ffmpeg\ffmpeg.exe");
             if (this.sceneDetector != null)
             {
                 this.sceneDetector.Kill();
                 this.sceneDetector = null;
             }
             this.sceneDetector = new FfmpegProcess(path, args, true, "");
-            this.sceneDetector.AddDataReceivedHandler(new DataReceivedEventHandler(this.OnSceneOutput));
+            this.sceneDetector.AddOutputHandler(new DataReceivedEventHandler(this.OnSceneOutput));
             this.sceneDetector.AddExitedHandler(new EventHandler(this.OnSceneDetectionExited));
             this.sceneDetector.Start();
             return;
@@ -988,9 +992,9 @@ public class SplitForm : BaseForm
         {
             outputName = Path.GetFileNameWithoutExtension(file);
         }
-        string extension = (AppSettings.GetOutputCodecType() != OutPutCodecType.FollowInput) ? AppSettings.OutputExtension : Path.GetExtension(file).Trim(new char[] { '.' });
+        string extension = (AppSettings.GetOutputFormat() != OutputFormat.Keep) ? AppSettings.OutputExtension : Path.GetExtension(file).Trim(new char[] { '.' });
         outputName = string.Format("{0}.{1}", outputName, extension);
-        if ((AppSettings.GetOverwriteFiles() && !this.outputFolder.StartsWith(Path.GetDirectoryName(file))) || !Directory.Exists(this.outputFolder))
+        if ((AppSettings.GetOverwriteExisting() && !this.outputFolder.StartsWith(Path.GetDirectoryName(file))) || !Directory.Exists(this.outputFolder))
         {
             this.outputFilePath = Path.Combine(this.outputFolder, outputName);
         }
@@ -1053,7 +1057,7 @@ public class SplitForm : BaseForm
                     percent = this.GetOverallProgress(percent);
                     text = this.lblState.Text;
                 }
-                base.ReportProgress((int)percent);
+                base.SetProgress((int)percent);
                 break;
 
             case TaskState.Analyzing:
@@ -1085,16 +1089,16 @@ public class SplitForm : BaseForm
                     else
                     {
                         text = "任务完成";
-                        this.ReportStatus(text);
+                        this.SetStatus(text);
                         percent = 100.0;
-                        this.ReportProgress(100);
+                        this.SetProgress(100);
                         this.progress.Value = this.pbTotal.Value = 100;
                         this.btnOpenFolder.Visible = true;
                         this.btnOpenFolder.Focus();
                         this.btnCancel.Tag = 1;
                         buttonText = "关闭";
                     }
-                    LicenseManager.AddUsageCount();
+                    LicenseManager.UpdateUsage();
                 }
                 break;
 
@@ -1103,7 +1107,7 @@ public class SplitForm : BaseForm
                 if (this.currentIndex < (this.mediaFiles.Length - 1))
                 {
                     text = string.Format("处理失败：{0}", data.ToString());
-                    this.ReportStatus(text);
+                    this.SetStatus(text);
                     this.currentIndex++;
                     this.SplitCurrentFile(false);
                 }

@@ -12,6 +12,9 @@ namespace SymeFen
     /// </summary>
     public class ExtractAudioForm : BaseForm
     {
+        private AudioExtractor extractor;
+        private string outputFilePath;
+        private int currentFileIndex;
         MediaFile[] mediaFiles;
         MediaFile currentFile;
         /// <summary>
@@ -181,7 +184,7 @@ namespace SymeFen
             string outputFolder = AppSettings.GetOutputFolder();
             // Relative output places the file in a subfolder named by the media file, when it has
             // one.
-            if (AppSettings.UseRelativeOutputPath() && !string.IsNullOrEmpty(this.currentFile.GetOutputPath()))
+            if (AppSettings.GetSeparateFolder() && !string.IsNullOrEmpty(this.currentFile.GetOutputPath()))
             {
                 outputFolder = Path.Combine(outputFolder, this.currentFile.GetOutputPath());
             }
@@ -210,7 +213,7 @@ namespace SymeFen
             // The fixed name (which may overwrite) is used when overwriting is on and the output
             // folder does not start with the source path, or when the folder does not exist yet.
             // Otherwise a unique name is generated in the existing folder.
-            if ((AppSettings.OverwriteExisting() && !outputFolder.StartsWith(sourcePath)) || !Directory.Exists(outputFolder))
+            if ((AppSettings.GetOverwriteExisting() && !outputFolder.StartsWith(sourcePath)) || !Directory.Exists(outputFolder))
             {
                 this.outputFilePath = Path.Combine(outputFolder, Path.ChangeExtension(baseName, extension));
             }
@@ -218,7 +221,7 @@ namespace SymeFen
             {
                 this.outputFilePath = MediaFileHelper.GetUniqueFilePath(outputFolder, Path.GetFileNameWithoutExtension(baseName), extension);
             }
-            this.ShowStatus(string.Format("抽取中... {0}", this.outputFilePath));
+            this.SetStatus(string.Format("抽取中... {0}", this.outputFilePath));
             // Only one extractor runs at a time, so the previous one is stopped before it is
             // replaced.
             if (this.extractor != null)
@@ -294,7 +297,7 @@ namespace SymeFen
                     else
                     {
                         state = "任务完成";
-                        this.ShowStatus(state);
+                        this.SetStatus(state);
                         percent = 100.0;
                         this.SetProgress(100);
                         this.progress.Value = 100;
@@ -317,7 +320,7 @@ namespace SymeFen
                     else
                     {
                         state = string.Format("处理失败：{0}", data.ToString());
-                        this.ShowStatus(state);
+                        this.SetStatus(state);
                         percent = 0.0;
                         this.btnCancel.Tag = 1;
                         buttonText = "关闭";

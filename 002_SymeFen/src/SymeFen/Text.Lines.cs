@@ -7,7 +7,7 @@ namespace SymeFen
         /// <summary>
         /// 要显示的各行文字。文件名模式下先删除指定符号及其前（后）的内容，再按标点符号断行
         /// </summary>
-        private string[] GetLines()
+        internal string[] GetLines()
         {
             string text = Content ?? string.Empty;
             if (Mode != TextMode.Title)
