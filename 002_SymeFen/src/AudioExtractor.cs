@@ -133,6 +133,8 @@ public class AudioExtractor
         try
         {
             callback(TaskState.Started, null);
+            // 输出文件夹还不存在时输出路径以 \ 分隔，换成本系统的分隔符
+            output = output.Replace('\\', Path.DirectorySeparatorChar);
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(output)));
             switch (kind)
             {
@@ -314,13 +316,13 @@ public class AudioExtractor
             total += MediaFileHelper.GetDurationSeconds(file, 0);
         }
         Concat concat = AppSettings.GetConcat();
-        if (transition || (!flag && concat.TransEffect))
+        if ((transition && AppSettings.GetTransConcat().TransEffect) || (!flag && !transition && concat.TransEffect))
         {
             string names = transition ? AppSettings.GetTransConcat().TransValue : concat.TransValue;
             double duration = transition ? AppSettings.GetTransConcat().TransDuration : concat.TransDuration;
             RunFfmpeg(BuildTransitionArguments(names, duration, transition && AppSettings.GetTransConcat().RemoveAudio), total);
         }
-        else if (flag || (concat.Lossless && VideoTask.GetTrialWatermark().Length == 0))
+        else if (flag || (!transition && concat.Lossless && VideoTask.GetTrialWatermark().Length == 0))
         {
             string list = Path.Combine(AppSettings.GetTempFolder(), Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllLines(list, Array.ConvertAll(inputs, f => string.Format("file '{0}'", Path.GetFullPath(f).Replace("'", "'\\''"))));
@@ -369,6 +371,8 @@ public class AudioExtractor
     private string BuildTransitionArguments(string names, double duration, bool removeAudio)
     {
         string[] transitions = (string.IsNullOrEmpty(names) ? "fade" : names).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+        // 转场设置窗口保存的是显示名称，换成 xfade 的转场名
+        transitions = Array.ConvertAll(transitions, t => AppSettings.dictionary_0.ContainsKey(t.Trim()) ? AppSettings.dictionary_0[t.Trim()] : t.Trim());
         string size = MediaFileHelper.GetVideoResolution(inputs[0]);
         string[] wh = size.Split('x');
         string sources = string.Empty;

@@ -24,6 +24,14 @@ public static class DpiHelper
     }
 
     /// <summary>
+    /// 屏幕 DPI 是否不为 96（窗体需按内容重新计算高度）
+    /// </summary>
+    public static bool smethod_9()
+    {
+        return GetDpiScale() != 1f;
+    }
+
+    /// <summary>
     /// 按屏幕 DPI 缩放控件的大小和位置
     /// </summary>
     public static void ScaleControl(Control control)

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 public class FillFrameForm : BaseForm
 {
 	private MediaFile[] mediaFiles;
+	private AudioExtractor audioExtractor; private string outputFilePath; private int currentIndex; // 任务、输出文件、当前文件序号
 
 	private IContainer components;
 
@@ -134,10 +135,10 @@ public class FillFrameForm : BaseForm
 		SaveSettings();
 		if (AppSettings.GetFillFrame().IsEmpty)
 		{
-			MessageHelper.ShowError(this, "");
+			MessageHelper.ShowError(this, "请选择已经存在的图片文件，或含有图片的文件夹。");
 			return;
 		}
-		Height = DpiHelper.ScaleValue(115);
+		Height = DpiHelper.Scale(115);
 		Panel panel = pnlSplit;
 		btnStart.Visible = false;
 		panel.Visible = false;
@@ -182,12 +183,12 @@ public class FillFrameForm : BaseForm
 		string text = mediaFiles[currentIndex].GetSourcePath();
 		base.Text = $"补帧 - {text}";
 		outputFilePath = MediaFileHelper.BuildOutputFilePath(mediaFiles[currentIndex], false, "");
-		SetStatusText($"处理中... {outputFilePath}");
+		SetStatus($"处理中... {outputFilePath}");
 		if (audioExtractor != null)
 		{
 			audioExtractor.Stop(true);
 		}
-		audioExtractor = new AudioExtractor(text, outputFilePath, OnJobCallback, "fillFrame");
+		audioExtractor = new AudioExtractor(text, outputFilePath, HandleJobCallback, "fillFrame");
 		audioExtractor.Start();
 	}
 
@@ -197,7 +198,7 @@ public class FillFrameForm : BaseForm
 		return ((double)currentIndex * num) + (fileProgress / (double)mediaFiles.Length);
 	}
 
-	protected override void OnJobStageChanged(TaskState state, object data)
+	protected override void OnTaskStateChanged(TaskState state, object data)
 	{
 		string text = string.Empty;
 		string text2 = string.Empty;
@@ -208,9 +209,9 @@ public class FillFrameForm : BaseForm
 			if (currentIndex >= mediaFiles.Length - 1)
 			{
 				text = "任务完成";
-				SetStatusText(text);
+				SetStatus(text);
 				num = 100.0;
-				ReportProgress(100);
+				SetProgress(100);
 				progress.Value = 100;
 				btnOpenFolder.Visible = true;
 				btnOpenFolder.Focus();
@@ -229,7 +230,7 @@ public class FillFrameForm : BaseForm
 				break;
 			}
 			text = $"处理失败：{data}";
-			SetStatusText(text);
+			SetStatus(text);
 			num = 0.0;
 			btnCancel.Tag = 1;
 			text2 = "关闭";
@@ -255,7 +256,7 @@ public class FillFrameForm : BaseForm
 				num = GetOverallProgress(num);
 				text = lblState.Text;
 			}
-			ReportProgress((int)num);
+			SetProgress((int)num);
 			break;
 		case TaskState.Idle:
 			text = string.Empty;

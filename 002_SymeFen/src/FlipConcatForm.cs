@@ -40,6 +40,7 @@ public class FlipConcatForm : BaseForm
     private MediaFile[] mediaFiles; // 要处理的媒体
 
     private FfmpegProcess ffmpegProcess = null;
+    private AudioExtractor extractor; private string outputFile; private int mediaIndex; // 任务、输出文件、当前媒体序号
 
     private int sceneCount; // 当前媒体的场景数量
     private int sceneIndex = 0; // 当前场景索引
@@ -434,7 +435,7 @@ public class FlipConcatForm : BaseForm
         {
             if ((int)btnCancel.Tag == 0) // 还没有完成任务
             {
-                var dlgRslt = MessageHelper.Show(this, "媒体文件正在处理中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                var dlgRslt = MessageHelper.ShowMessage(this, "媒体文件正在处理中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dlgRslt != System.Windows.Forms.DialogResult.Yes)
                 {
                     e.Cancel = true;
@@ -508,7 +509,7 @@ public class FlipConcatForm : BaseForm
     private void LoadCurrentMedia(bool resume = false)
     {
         var mediaFile = mediaFiles[mediaIndex].GetSourcePath();
-        SetCaption(string.Format("镜像重组[{0}]...", mediaFile));
+        SetStatus(string.Format("镜像重组[{0}]...", mediaFile));
         lblTotal.Text = string.Format("总进度... {0}/{1}", mediaIndex + 1, mediaFiles.Length);
         // Overall progress counts the current file as done, so the first of 4 files shows 25%.
         pbTotal.Value = (mediaIndex + 1) * 100 / mediaFiles.Length;
@@ -577,7 +578,7 @@ public class FlipConcatForm : BaseForm
                     // parsed duration or come before a duration is known.
                     num = Math.Max(num, 0.0);
                     num = Math.Min(num, 100.0);
-                    PostTaskStatus(TaskState.SceneDetecting, new NamedValue(string.Empty, num));
+                    HandleJobCallback(TaskState.SceneDetecting, new NamedValue(string.Empty, num));
                 }
                 return;
             }
@@ -589,7 +590,7 @@ public class FlipConcatForm : BaseForm
         double num = 0.0;
         var mediaFile = mediaFiles[mediaIndex].GetSourcePath();
         string fileName = Path.GetFileNameWithoutExtension(mediaFile);
-        this.sceneCacheDir = Path.Combine(AppSettings.GetTempDirectory(), Guid.NewGuid().ToString()); // 场景化缓存目录
+        this.sceneCacheDir = Path.Combine(AppSettings.GetTempFolder(), Guid.NewGuid().ToString()); // 场景化缓存目录
         Directory.CreateDirectory(this.sceneCacheDir);
         // Each selected frame is parsed from the metadata=print lines, and pts_time marks where a
         // new scene starts.
@@ -646,7 +647,7 @@ public class FlipConcatForm : BaseForm
         var outputPath = scene.Label;
         var startTime = scene.Minimum;
         var sceneDuration = scene.Maximum;
-        this.extractor = new AudioExtractor(mediaFile, outputPath, startTime, sceneDuration, new AudioExtractor.JobCallback(OnJobStatus), this.sceneIndex, false);
+        this.extractor = new AudioExtractor(mediaFile, outputPath, startTime, sceneDuration, new AudioExtractor.JobCallback(HandleJobCallback), this.sceneIndex, false);
         this.extractor.Start();
     }
     private void ConcatScenes()
@@ -679,13 +680,12 @@ public class FlipConcatForm : BaseForm
                 NumberParser.Shuffle<string>(list);
             }
             // 开始连接场景文件
-            this.extractor = new AudioExtractor(list.ToArray(), this.outputFile, new AudioExtractor.JobCallback(OnJobStatus), true, false, false);
+            this.extractor = new AudioExtractor(list.ToArray(), this.outputFile, new AudioExtractor.JobCallback(HandleJobCallback), true, false, false);
             this.extractor.Start();
         }
         else
         {
-            this.outputFile = list[0];
-            MergeWithAudio();
+            HandleJobCallback(TaskState.Failed, "没有可连接的场景片段"); // 所有场景片段都为空，此文件按失败跳过
         }
     }
     /// <summary>
@@ -703,7 +703,7 @@ public class FlipConcatForm : BaseForm
         var mixMediaFile = outputFile; // 这个变量换了含义
         string outputPath = MediaFileHelper.BuildOutputFilePath(this.mediaFiles[mediaIndex], false, "");
         this.outputFile = outputPath;
-        this.extractor = new AudioExtractor(mediaFile, mixMediaFile, outputPath, new AudioExtractor.JobCallback(OnJobStatus), true);
+        this.extractor = new AudioExtractor(mediaFile, mixMediaFile, outputPath, new AudioExtractor.JobCallback(HandleJobCallback), true);
         this.extractor.Start();
     }
     /// <summary>
@@ -718,7 +718,7 @@ public class FlipConcatForm : BaseForm
         // 已完成场景进度 + 当前场景进度
         return sceneIndex * scene + sceneProgress / sceneCount;
     }
-    protected override void OnTaskStatusChanged(TaskState state, object data)
+    protected override void OnTaskStateChanged(TaskState state, object data)
     {
         this.UseWaitCursor = false;
         string text = string.Empty;
@@ -774,7 +774,7 @@ public class FlipConcatForm : BaseForm
                     num = GetSceneProgress(num);
                     text = this.lblState.Text;
                 }
-                SetTaskbarProgress((int)num);
+                SetProgress((int)num);
                 break;
             }
             case TaskState.SceneDetecting: // 场景化进度
@@ -825,9 +825,9 @@ public class FlipConcatForm : BaseForm
                     else
                     {
                         text = "任务完成";
-                        SetCaption(text);
+                        SetStatus(text);
                         num = 100.0;
-                        SetTaskbarProgress(100);
+                        SetProgress(100);
                         pbTotal.Value = progress.Value = 100;
                         btnOpenFolder.Visible = true;
                         btnOpenFolder.Focus();
@@ -847,7 +847,7 @@ public class FlipConcatForm : BaseForm
                 if (flag)
                 {
                     text = string.Format("处理失败：{0}", data.ToString());
-                    SetCaption(text);
+                    SetStatus(text);
                     this.mediaIndex++;
                     LoadCurrentMedia();
                 }

@@ -437,7 +437,7 @@ public class GuideBarForm : BaseForm
         base.OnClosing(e);
         // Confirm only while a run is active. Start is hidden once a run begins, and the Cancel
         // tag becomes 1 once the run has ended. Declining the prompt keeps the form open.
-        if ((!this.btnStart.Visible && ((int) this.btnCancel.Tag) != 1) && (MessageHelper.Show(this, "媒体文件正在处理中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes))
+        if ((!this.btnStart.Visible && ((int) this.btnCancel.Tag) != 1) && (MessageHelper.ShowMessage(this, "媒体文件正在处理中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes))
         {
             e.Cancel = true;
         }
@@ -478,7 +478,7 @@ public class GuideBarForm : BaseForm
         {
             this.extractor.Stop(true);
         }
-        this.extractor = new AudioExtractor(s, this.outputPath, new AudioExtractor.JobCallback(this.HandleJobEvent), "guideBar");
+        this.extractor = new AudioExtractor(s, this.outputPath, new AudioExtractor.JobCallback(this.HandleJobCallback), "guideBar");
         this.extractor.Start();
     }
 
@@ -592,6 +592,7 @@ public class GuideBarForm : BaseForm
     private ColorComboBox cbBackColor;
     private ColorComboBox cbFontColor;
     private MediaFile[] mediaFiles;
+    private AudioExtractor extractor; private string outputPath; private int currentIndex; // 任务、输出文件、当前文件序号
     private PictureBox imgScene;
     private TextLabel lblBackAlpha;
     private Label lblBackgroud;

@@ -26,6 +26,12 @@ public class MainForm : Form
     private ToolStripMenuItem miSubtitleStyle;
     private ToolStripMenuItem miSaveParameters;
     private ToolStripMenuItem miLoadParameters;
+    private ToolStripDropDownButton btnTools;
+    private ToolStripMenuItem miRemoveSilence;
+    private ToolStripMenuItem miFillFrame;
+    private ToolStripMenuItem miFlipConcat;
+    private ToolStripMenuItem miTransConcat;
+    private ToolStripMenuItem miGuideBar;
     private Parameters parameters;
     private Dictionary<EntryItem, VideoTask> tasks = new Dictionary<EntryItem, VideoTask>();
     private bool batchRunning;
@@ -464,6 +470,78 @@ public class MainForm : Form
     }
     #endregion
 
+    #region 工具
+    /// <summary>
+    /// 工具窗口处理的视频：勾选的项，没有勾选时为全部；列表为空时提示并返回 null
+    /// </summary>
+    private MediaFile[] GetToolMediaFiles()
+    {
+        List<MediaFile> checkedFiles = new List<MediaFile>();
+        List<MediaFile> allFiles = new List<MediaFile>();
+        foreach (EntryItem item in GetItems())
+        {
+            allFiles.Add(item.GetMediaFile());
+            if (item.Checked)
+            {
+                checkedFiles.Add(item.GetMediaFile());
+            }
+        }
+        if (allFiles.Count == 0)
+        {
+            MessageHelper.ShowWarning(this, "请先添加要处理的视频文件。");
+            return null;
+        }
+        return (checkedFiles.Count != 0 ? checkedFiles : allFiles).ToArray();
+    }
+
+    private void miRemoveSilence_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMediaFiles();
+        if (files != null)
+        {
+            RemoveSilenceForm.ShowDialog(this, files);
+        }
+    }
+
+    private void miFillFrame_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMediaFiles();
+        if (files != null)
+        {
+            FillFrameForm.ShowFillFrame(this, files);
+        }
+    }
+
+    private void miFlipConcat_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMediaFiles();
+        if (files != null)
+        {
+            FlipConcatForm.ConfigureAndShow(this, files);
+            UpdateLicenseLabel();
+        }
+    }
+
+    private void miTransConcat_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMediaFiles();
+        if (files != null)
+        {
+            TransConcatForm.ShowTransConcatDialog(this, files);
+            UpdateLicenseLabel();
+        }
+    }
+
+    private void miGuideBar_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMediaFiles();
+        if (files != null)
+        {
+            GuideBarForm.ShowGuideBar(this, files);
+        }
+    }
+    #endregion
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && components != null)
@@ -489,6 +567,12 @@ public class MainForm : Form
         miSubtitleStyle = new ToolStripMenuItem();
         miSaveParameters = new ToolStripMenuItem();
         miLoadParameters = new ToolStripMenuItem();
+        btnTools = new ToolStripDropDownButton();
+        miRemoveSilence = new ToolStripMenuItem();
+        miFillFrame = new ToolStripMenuItem();
+        miFlipConcat = new ToolStripMenuItem();
+        miTransConcat = new ToolStripMenuItem();
+        miGuideBar = new ToolStripMenuItem();
         parameters = new Parameters();
         lvFiles = new ReorderableListView();
         statusStrip = new StatusStrip();
@@ -496,7 +580,7 @@ public class MainForm : Form
         toolStrip.SuspendLayout();
         statusStrip.SuspendLayout();
         SuspendLayout();
-        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnStart, btnStop, btnSettings });
+        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnStart, btnStop, btnSettings, btnTools });
         toolStrip.Name = "toolStrip";
         btnAddFiles.Name = "btnAddFiles";
         btnAddFiles.Text = "添加文件";
@@ -532,6 +616,24 @@ public class MainForm : Form
         miLoadParameters.Name = "miLoadParameters";
         miLoadParameters.Text = "载入参数文件...";
         miLoadParameters.Click += new EventHandler(miLoadParameters_Click);
+        btnTools.DropDownItems.AddRange(new ToolStripItem[] { miRemoveSilence, miFillFrame, miFlipConcat, miTransConcat, miGuideBar });
+        btnTools.Name = "btnTools";
+        btnTools.Text = "工具";
+        miRemoveSilence.Name = "miRemoveSilence";
+        miRemoveSilence.Text = "静音片段去除...";
+        miRemoveSilence.Click += new EventHandler(miRemoveSilence_Click);
+        miFillFrame.Name = "miFillFrame";
+        miFillFrame.Text = "补帧...";
+        miFillFrame.Click += new EventHandler(miFillFrame_Click);
+        miFlipConcat.Name = "miFlipConcat";
+        miFlipConcat.Text = "镜像重组...";
+        miFlipConcat.Click += new EventHandler(miFlipConcat_Click);
+        miTransConcat.Name = "miTransConcat";
+        miTransConcat.Text = "转场重组...";
+        miTransConcat.Click += new EventHandler(miTransConcat_Click);
+        miGuideBar.Name = "miGuideBar";
+        miGuideBar.Text = "进度条...";
+        miGuideBar.Click += new EventHandler(miGuideBar_Click);
         parameters.Dock = DockStyle.Right;
         parameters.Name = "parameters";
         lvFiles.CheckBoxes = true;

@@ -24,4 +24,9 @@ public static class MessageHelper
     {
         MessageHelper.ShowMessage(owner, text, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
     }
+
+    public static void ShowError(IWin32Window owner, string text)
+    {
+        MessageHelper.ShowMessage(owner, text, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+    }
 }

@@ -35,6 +35,7 @@ public class RemoveSilenceForm : BaseForm
 
     private MediaFile[] mediaItems;
     private FfmpegProcess detectSilence;
+    private AudioExtractor m_ITask; private string outputFile; private int m_nMedIndex; // 任务、输出文件、当前媒体序号
     private int total;
     private int index;
     private double totalDur;
@@ -401,7 +402,7 @@ public class RemoveSilenceForm : BaseForm
             return;
         if ((int)btnCancel.Tag == 1)
             return;
-        if (MessageHelper.ShowMessageBox(
+        if (MessageHelper.ShowMessage(
             this, "媒体文件正在处理中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
         {
             return;
@@ -415,7 +416,7 @@ public class RemoveSilenceForm : BaseForm
         // Stops a running cut or join task so no external work continues after the dialog closes.
         if (m_ITask != null)
         {
-            m_ITask.StopTask(true);
+            m_ITask.Stop(true);
         }
         SaveOptions();
     }
@@ -424,7 +425,7 @@ public class RemoveSilenceForm : BaseForm
     private void btnStart_Click(object sender, EventArgs e)
     {
         // The dialog shrinks to fit the progress panel plus room for the buttons, scaled for DPI.
-        Height = pnlProgress.Top + pnlProgress.Height + DpiHelper.DpiZoom(75);
+        Height = pnlProgress.Top + pnlProgress.Height + DpiHelper.Scale(75);
 
         pnlOptions.Visible = btnStart.Visible = cbSaveParts.Visible = false;
         pnlProgress.Visible = btnCancel.Visible = true;
@@ -470,7 +471,7 @@ public class RemoveSilenceForm : BaseForm
         string path = mediaItems[m_nMedIndex].GetSourcePath();
 
         this.Text = string.Format("静音去除 - {0}", path);
-        StateCallback(string.Format("静音去除[{0}]...", path));
+        SetStatus(string.Format("静音去除[{0}]...", path));
         lblTotal.Text = string.Format("总进度... {0}/{1}", m_nMedIndex + 1, mediaItems.Length);
         // The overall bar starts each file at its share. Example: file 2 of 4 starts at 25.
         pbTotal.Value = m_nMedIndex * 100 / mediaItems.Length;
@@ -498,7 +499,7 @@ public class RemoveSilenceForm : BaseForm
             detectSilence = null;
         }
         detectSilence = new FfmpegProcess(ffmpeg, args, true, "");
-        detectSilence.OnExited += new EventHandler(DetectSilence_Exited);
+        detectSilence.AddExitedHandler(new EventHandler(DetectSilence_Exited));
         detectSilence.Start();
         #endregion
     }
@@ -508,7 +509,7 @@ public class RemoveSilenceForm : BaseForm
     /// </summary>
     private void DetectSilence_Exited(object sender, EventArgs e)
     {
-        string text = detectSilence.GetErrorData();
+        string text = detectSilence.GetOutput();
         // Checks that at least one silence_end/silence_duration pair was logged before anything is
         // cut. Otherwise the file is skipped through NextTask.
         string regFilter = @"(?is)silence_end:\s+(?<end>[^\s]+).*?silence_duration:\s+(?<duration>[^\s]+)";
@@ -553,9 +554,9 @@ public class RemoveSilenceForm : BaseForm
             {
                 var gp = match.Groups;
                 // End time specified at which silence start in another terms normal sound play start again
-                double endValue = NumberParser.ToDouble(gp["end"].Value, 0);
+                double endValue = NumberParser.ParseDouble(gp["end"].Value, 0);
                 // Length of the sound segment until the next silence starts
-                double length = NumberParser.ToDouble(gp["start"].Value, 0) - NumberParser.ToDouble(gp["end"].Value, 0);
+                double length = NumberParser.ParseDouble(gp["start"].Value, 0) - NumberParser.ParseDouble(gp["end"].Value, 0);
 
                 // Zero-length ranges are skipped. This happens when the file opens with silence,
                 // since the synthetic end 0 then meets a silence_start of 0.
@@ -637,8 +638,8 @@ public class RemoveSilenceForm : BaseForm
 
         // Extracts one range, built from the start and length above, into the part file named in
         // Label.
-        m_ITask = new AudioExtractor(mediaItems[m_nMedIndex].GetSourcePath(), slice.Label, slice.Minimum, slice.Maximum, new AudioExtractor.JobCallback(TaskCallback), true);
-        m_ITask.StartTask();
+        m_ITask = new AudioExtractor(mediaItems[m_nMedIndex].GetSourcePath(), slice.Label, slice.Minimum, slice.Maximum, new AudioExtractor.JobCallback(HandleJobCallback), true);
+        m_ITask.Start();
         #endregion
     }
 
@@ -664,8 +665,8 @@ public class RemoveSilenceForm : BaseForm
             }
         }
 
-        m_ITask = new AudioExtractor(sourceFiles.ToArray(), outputFile, new AudioExtractor.JobCallback(TaskCallback), true, false, false);
-        m_ITask.StartTask();
+        m_ITask = new AudioExtractor(sourceFiles.ToArray(), outputFile, new AudioExtractor.JobCallback(HandleJobCallback), true, false, false);
+        m_ITask.Start();
     }
 
     double CalculateCurrentProgress(double perPrg)
@@ -680,7 +681,7 @@ public class RemoveSilenceForm : BaseForm
     /// <summary>
     /// 处理回调
     /// </summary>
-    protected override void OnTaskStatusChanged(TaskState type, object context)
+    protected override void OnTaskStateChanged(TaskState type, object context)
     {
         #region 定义变量
         string state = string.Empty;
@@ -712,16 +713,16 @@ public class RemoveSilenceForm : BaseForm
                     var vdp = (NamedValue)context;      // 解码进度 
                     val1 = CalculateCurrentProgress(vdp.Value);
                     if (isResizeVideo)
-                        state = string.Format("处理中({0}/{1})... {2}", (this.index + 1), this.total, NumberParser.FormatNumber(val1));
+                        state = string.Format("处理中({0}/{1})... {2}", (this.index + 1), this.total, NumberParser.FormatPercent(val1));
                     else
-                        state = string.Format("合成中... {0}", NumberParser.FormatNumber(val1));
+                        state = string.Format("合成中... {0}", NumberParser.FormatPercent(val1));
                 }
                 else
                 {
                     val1 = CalculateCurrentProgress(val1);
                     state = this.lblState.Text;
                 }
-                SetTotalProgress((int)val1);
+                SetProgress((int)val1);
                 break;
 
             case TaskState.Completed:
@@ -750,10 +751,10 @@ public class RemoveSilenceForm : BaseForm
                 {
                     MediaFileHelper.DeleteDirectory(workPath);
                     state = "任务完成";
-                    StateCallback(state);
+                    SetStatus(state);
 
                     val1 = 100;
-                    SetTotalProgress(100);  // 主要进度条
+                    SetProgress(100);  // 主要进度条
                     pbTotal.Value = progress.Value = 100;
                     lblDuration.Visible = false;
 
@@ -773,14 +774,14 @@ public class RemoveSilenceForm : BaseForm
                 if (m_nMedIndex < mediaItems.Length - 1)
                 {
                     MediaFileHelper.DeleteDirectory(workPath);
-                    StateCallback(string.Format("[{0}] 处理失败：{1}", mediaItems[m_nMedIndex].GetSourcePath(), context.ToString()));
+                    SetStatus(string.Format("[{0}] 处理失败：{1}", mediaItems[m_nMedIndex].GetSourcePath(), context.ToString()));
                     m_nMedIndex++;
                     RunSilenceDetection();
                 }
                 else
                 {
                     state = string.Format("处理失败：{0}", context.ToString());
-                    StateCallback(state);
+                    SetStatus(state);
 
                     val1 = 0;
                     lblDuration.Visible = false;
@@ -830,12 +831,12 @@ public class RemoveSilenceForm : BaseForm
         // This shows "finished" if any file was processed, otherwise it reports that no matching
         // silence was found.
         this.lblState.Text = (this.lblState.Tag != null) ? "任务完成" : "未检测到符合条件的静音片段";
-        StateCallback(this.lblState.Text);
+        SetStatus(this.lblState.Text);
 
         UseWaitCursor = false;
         progress.Style = ProgressBarStyle.Blocks;
         pbTotal.Value = progress.Value = 100;
-        SetTotalProgress(100);
+        SetProgress(100);
         btnCancel.Tag = 1;
         btnCancel.Text = "关闭";
     }

@@ -49,6 +49,7 @@ public class TransConcatForm : BaseForm
 	private MediaFile[] mediaFiles;
 
 	private FfmpegProcess ffmpegProcess;
+	private AudioExtractor audioExtractor; private string outputPath; private int mediaIndex; // 任务、输出文件、当前媒体序号
 
 	private int segmentCount;
 
@@ -375,7 +376,7 @@ public class TransConcatForm : BaseForm
 			MediaFileHelper.OpenFolderAndSelect(outputPath);
 			return;
 		}
-		Process.Start(AppSettings.GetOutputDirectory());
+		Process.Start(AppSettings.GetOutputFolder());
 	}
 
 	private void SaveSettings()
@@ -392,7 +393,7 @@ public class TransConcatForm : BaseForm
 	private void DetectScenes(bool restart = false)
 	{
 		string text = mediaFiles[mediaIndex].GetSourcePath();
-		ShowStatus(string.Format("转场重组[{0}]...", text));
+		SetStatus(string.Format("转场重组[{0}]...", text));
 		lblTotal.Text = string.Format("总进度... {0}/{1}", mediaIndex + 1, mediaFiles.Length);
 		// Total progress counts the current file as done, so the first of 4 files shows 25%.
 		pbTotal.Value = (mediaIndex + 1) * 100 / mediaFiles.Length;
@@ -409,7 +410,7 @@ public class TransConcatForm : BaseForm
 		// Any previous detection process is stopped before starting a new one for the next file.
 		if (ffmpegProcess != null)
 		{
-			ffmpegProcess.Stop();
+			ffmpegProcess.Kill();
 			ffmpegProcess = null;
 		}
 		ffmpegProcess = new FfmpegProcess(ffmpegPath, arguments, true, "");
@@ -450,7 +451,7 @@ public class TransConcatForm : BaseForm
 					num = num2 * 100.0 / duration;
 					num = Math.Max(num, 0.0);
 					num = Math.Min(num, 100.0);
-					ReportTaskState(TaskState.Analyzing, new NamedValue(string.Empty, num));
+					HandleJobCallback(TaskState.Analyzing, new NamedValue(string.Empty, num));
 				}
 			}
 		}
@@ -461,7 +462,7 @@ public class TransConcatForm : BaseForm
 		string text = ffmpegProcess.GetOutput();
 		double num = 0.0;
 		string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(mediaFiles[mediaIndex].GetSourcePath());
-		segmentDirectory = Path.Combine(AppSettings.GetTempDirectory(), Guid.NewGuid().ToString());
+		segmentDirectory = Path.Combine(AppSettings.GetTempFolder(), Guid.NewGuid().ToString());
 		Directory.CreateDirectory(segmentDirectory);
 		// Each match gives the timestamp of one scene boundary in seconds; boundaries are read in
 		// output order, which is ascending.
@@ -501,7 +502,7 @@ public class TransConcatForm : BaseForm
 		// removed before moving to the next file or finishing.
 		if (segments.Count <= 1)
 		{
-			ShowStatus(string.Format("{0}：没有找到符合条件的视频片段，请减小场景分割阈值再试。", mediaFiles[mediaIndex].GetSourcePath()));
+			SetStatus(string.Format("{0}：没有找到符合条件的视频片段，请减小场景分割阈值再试。", mediaFiles[mediaIndex].GetSourcePath()));
 			MediaFileHelper.DeleteDirectory(segmentDirectory);
 			if (mediaIndex < mediaFiles.Length - 1)
 			{
@@ -509,7 +510,7 @@ public class TransConcatForm : BaseForm
 				DetectScenes(false);
 				return;
 			}
-			ReportTaskState(TaskState.Completed, null);
+			HandleJobCallback(TaskState.Completed, null);
 			return;
 		}
 		else
@@ -551,7 +552,7 @@ public class TransConcatForm : BaseForm
 		{
 			NumberParser.Shuffle<string>(list);
 		}
-		ReportTaskState(TaskState.Progressing, new NamedValue(string.Empty, 0.0));
+		HandleJobCallback(TaskState.Progressing, new NamedValue(string.Empty, 0.0));
 		audioExtractor = new AudioExtractor(list.ToArray(), outputPath, HandleJobCallback, false, false, true);
 		audioExtractor.Start();
 	}
@@ -599,7 +600,7 @@ public class TransConcatForm : BaseForm
 				}
 				text = lblState.Text;
 			}
-			ReportProgress((int)num);
+			SetProgress((int)num);
 			break;
 		case TaskState.Started:
 			if (segmentIndex == 0)
@@ -636,9 +637,9 @@ public class TransConcatForm : BaseForm
 				else
 				{
 					text = "任务完成";
-					ShowStatus(text);
+					SetStatus(text);
 					num = 100.0;
-					ReportProgress(100);
+					SetProgress(100);
 					pbTotal.Value = progress.Value = 100;
 					btnOpenFolder.Visible = true;
 					btnOpenFolder.Focus();
@@ -657,7 +658,7 @@ public class TransConcatForm : BaseForm
 			if (mediaIndex < mediaFiles.Length - 1)
 			{
 				text = string.Format("处理失败：{0}", data.ToString());
-				ShowStatus(text);
+				SetStatus(text);
 				mediaIndex++;
 				DetectScenes(false);
 			}

@@ -208,7 +208,7 @@ public class TransEffectForm : BaseForm
     {
         base.OnLoad(eventArgs_0);
 
-        if (DpiHelper.smethod_9()) { this.Height = clTransValue.Top + clTransValue.Height + btnReset.Height + DpiHelper.smethod_10(84); }
+        if (DpiHelper.smethod_9()) { this.Height = clTransValue.Top + clTransValue.Height + btnReset.Height + DpiHelper.Scale(84); }
         LoadSettings();
     }
 	private void LoadSettings()
@@ -218,8 +218,8 @@ public class TransEffectForm : BaseForm
 		{
 			this.clTransValue.Items.Add(current.Key);
 		}
-		Concat xconcat = AppSettings.smethod_106();
-		TransConcat xtransConcat = AppSettings.smethod_109();
+		Concat xconcat = AppSettings.GetConcat();
+		TransConcat xtransConcat = AppSettings.GetTransConcat();
 		string text = this.BGMConcatMode ? xconcat.TransValue : xtransConcat.TransValue;
 		if (!string.IsNullOrEmpty(text))
 		{
@@ -240,7 +240,7 @@ public class TransEffectForm : BaseForm
 	{
 		if (this.BGMConcatMode)
 		{
-			Concat xconcat = AppSettings.smethod_106();
+			Concat xconcat = AppSettings.GetConcat();
 			xconcat.TransValue = string.Empty;
 			foreach (object current in this.clTransValue.CheckedItems)
 			{
@@ -250,7 +250,7 @@ public class TransEffectForm : BaseForm
 			xconcat.Save();
 			return;
 		}
-		TransConcat xtransConcat = AppSettings.smethod_109();
+		TransConcat xtransConcat = AppSettings.GetTransConcat();
 		xtransConcat.TransValue = string.Empty;
 		foreach (object current2 in this.clTransValue.CheckedItems)
 		{
@@ -263,7 +263,7 @@ public class TransEffectForm : BaseForm
 	{
         if (this.clTransValue.CheckedItems.Count == 0)
         {
-            MessageHelper.smethod_12(this, "");
+            MessageHelper.ShowWarning(this, "请至少勾选一个转场效果。");
             return;
         }
         this.SaveSettings();
@@ -291,7 +291,7 @@ public class TransEffectForm : BaseForm
 	}
 	private void clTransValue_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		string text = Path.Combine(AppSettings.smethod_7() + "\\xfades", AppSettings.dictionary_0[this.clTransValue.SelectedItem.ToString()] + ".gif");
+		string text = Path.Combine(AppSettings.GetAppDirectory(), "xfades", AppSettings.dictionary_0[this.clTransValue.SelectedItem.ToString()] + ".gif");
 		this.imgTransEffect.Visible = File.Exists(text);
 		if (File.Exists(text))
 		{
