@@ -34,6 +34,11 @@ public class MainForm : Form
     private ToolStripMenuItem miSubtitleStyle;
     private ToolStripMenuItem miSaveParameters;
     private ToolStripMenuItem miLoadParameters;
+    private ToolStripMenuItem miRemoveSilence;
+    private ToolStripMenuItem miFillFrame;
+    private ToolStripMenuItem miFlipConcat;
+    private ToolStripMenuItem miTransConcat;
+    private ToolStripMenuItem miGuideBar;
     private Parameters parameters;
     private Dictionary<EntryItem, VideoTask> tasks = new Dictionary<EntryItem, VideoTask>();
     private bool batchRunning;
@@ -523,6 +528,53 @@ public class MainForm : Form
     {
         PictureVideoForm.smethod_0(this);
     }
+
+    private void miRemoveSilence_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            RemoveSilenceForm.ShowDialog(this, files);
+        }
+    }
+
+    private void miFillFrame_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            FillFrameForm.ShowFillFrame(this, files);
+        }
+    }
+
+    private void miFlipConcat_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            FlipConcatForm.ConfigureAndShow(this, files);
+            UpdateLicenseLabel();
+        }
+    }
+
+    private void miTransConcat_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            TransConcatForm.ShowTransConcatDialog(this, files);
+            UpdateLicenseLabel();
+        }
+    }
+
+    private void miGuideBar_Click(object sender, EventArgs e)
+    {
+        MediaFile[] files = GetToolMedia();
+        if (files.Length != 0)
+        {
+            GuideBarForm.ShowGuideBar(this, files);
+        }
+    }
     #endregion
 
     #region 设置
@@ -594,6 +646,11 @@ public class MainForm : Form
         miSubtitleStyle = new ToolStripMenuItem();
         miSaveParameters = new ToolStripMenuItem();
         miLoadParameters = new ToolStripMenuItem();
+        miRemoveSilence = new ToolStripMenuItem();
+        miFillFrame = new ToolStripMenuItem();
+        miFlipConcat = new ToolStripMenuItem();
+        miTransConcat = new ToolStripMenuItem();
+        miGuideBar = new ToolStripMenuItem();
         parameters = new Parameters();
         lvFiles = new ReorderableListView();
         statusStrip = new StatusStrip();
@@ -622,7 +679,7 @@ public class MainForm : Form
         btnStop.Name = "btnStop";
         btnStop.Text = "停止";
         btnStop.Click += new EventHandler(btnStop_Click);
-        btnTools.DropDownItems.AddRange(new ToolStripItem[] { miConcat, miSplit, miExtractAudio, miExtractVideo, miExportGif, miCover, miPictureVideo });
+        btnTools.DropDownItems.AddRange(new ToolStripItem[] { miConcat, miSplit, miExtractAudio, miExtractVideo, miExportGif, miCover, miPictureVideo, miRemoveSilence, miFillFrame, miFlipConcat, miTransConcat, miGuideBar });
         btnTools.Name = "btnTools";
         btnTools.Text = "工具";
         miConcat.Name = "miConcat";
@@ -661,6 +718,21 @@ public class MainForm : Form
         miLoadParameters.Name = "miLoadParameters";
         miLoadParameters.Text = "载入参数文件...";
         miLoadParameters.Click += new EventHandler(miLoadParameters_Click);
+        miRemoveSilence.Name = "miRemoveSilence";
+        miRemoveSilence.Text = "静音片段去除...";
+        miRemoveSilence.Click += new EventHandler(miRemoveSilence_Click);
+        miFillFrame.Name = "miFillFrame";
+        miFillFrame.Text = "补帧...";
+        miFillFrame.Click += new EventHandler(miFillFrame_Click);
+        miFlipConcat.Name = "miFlipConcat";
+        miFlipConcat.Text = "镜像重组...";
+        miFlipConcat.Click += new EventHandler(miFlipConcat_Click);
+        miTransConcat.Name = "miTransConcat";
+        miTransConcat.Text = "转场重组...";
+        miTransConcat.Click += new EventHandler(miTransConcat_Click);
+        miGuideBar.Name = "miGuideBar";
+        miGuideBar.Text = "进度条...";
+        miGuideBar.Click += new EventHandler(miGuideBar_Click);
         parameters.Dock = DockStyle.Right;
         parameters.Name = "parameters";
         lvFiles.CheckBoxes = true;

@@ -263,7 +263,7 @@ public class TransEffectForm : BaseForm
 	{
         if (this.clTransValue.CheckedItems.Count == 0)
         {
-            MessageHelper.ShowWarning(this, "");
+            MessageHelper.ShowWarning(this, "请至少勾选一个转场效果。");
             return;
         }
         this.SaveSettings();
@@ -291,7 +291,7 @@ public class TransEffectForm : BaseForm
 	}
 	private void clTransValue_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		string text = Path.Combine(AppSettings.GetAppDirectory() + "\\xfades", AppSettings.dictionary_0[this.clTransValue.SelectedItem.ToString()] + ".gif");
+		string text = Path.Combine(AppSettings.GetAppDirectory(), "xfades", AppSettings.dictionary_0[this.clTransValue.SelectedItem.ToString()] + ".gif");
 		this.imgTransEffect.Visible = File.Exists(text);
 		if (File.Exists(text))
 		{
