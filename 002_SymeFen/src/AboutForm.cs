@@ -132,7 +132,7 @@ public partial class AboutForm : BaseForm
 		}
 		else if (keyEventArgs_0.KeyCode == Keys.F9)
 		{
-            Process.Start(AppSettings.GetWorkDir());
+            Process.Start("explorer", "\"" + AppSettings.GetWorkDir() + "\"");
 		}
 	}
 
@@ -146,7 +146,7 @@ public partial class AboutForm : BaseForm
 
     private void lblHomepage_Click(object sender, EventArgs e)
     {
-        Process.Start(lblHomepage.Text);
+        Process.Start("explorer", lblHomepage.Text);
         UsageTracker.WriteLog(DataType.Feature, "About", "Homepage", null);
     }
 

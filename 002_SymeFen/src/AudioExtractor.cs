@@ -367,7 +367,7 @@ public class AudioExtractor
         return string.Format(CultureInfo.InvariantCulture, "anullsrc=r=44100:cl=stereo,atrim=duration={1}[a{0}];", i, MediaFileHelper.GetDurationSeconds(file, 0.1));
     }
 
-    // 加转场合并：相邻两段以所选转场（依次循环使用）过渡，音频交叉淡化
+    // 加转场合并：相邻两段以所选转场中随机的一个过渡，音频交叉淡化
     private string BuildTransitionArguments(string names, double duration, bool removeAudio)
     {
         string[] transitions = (string.IsNullOrEmpty(names) ? "fade" : names).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
@@ -394,7 +394,7 @@ public class AudioExtractor
             double previous = MediaFileHelper.GetDurationSeconds(inputs[i - 1], 0);
             double fade = Math.Max(0.1, Math.Min(duration, Math.Min(previous, MediaFileHelper.GetDurationSeconds(inputs[i], 0)) / 2));
             offset += previous - fade;
-            graph += string.Format(CultureInfo.InvariantCulture, "{0}[v{1}]xfade=transition={2}:duration={3}:offset={4}[x{1}];", video, i, transitions[(i - 1) % transitions.Length].Trim(), fade, offset);
+            graph += string.Format(CultureInfo.InvariantCulture, "{0}[v{1}]xfade=transition={2}:duration={3}:offset={4}[x{1}];", video, i, transitions[MediaFileHelper.GetRandomInt(transitions.Length)], fade, offset);
             video = string.Format("[x{0}]", i);
             if (!removeAudio)
             {

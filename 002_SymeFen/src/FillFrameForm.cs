@@ -156,7 +156,7 @@ public class FillFrameForm : BaseForm
 		}
 		else
 		{
-			Process.Start(AppSettings.GetOutputFolder());
+			Process.Start("explorer", "\"" + AppSettings.GetOutputFolder() + "\"");
 		}
 	}
 

@@ -55,7 +55,7 @@ public class GuideBarForm : BaseForm
         }
         else
         {
-            System.Diagnostics.Process.Start(AppSettings.GetOutputFolder());
+            System.Diagnostics.Process.Start("explorer", "\"" + AppSettings.GetOutputFolder() + "\"");
         }
     }
 

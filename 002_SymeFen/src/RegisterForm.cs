@@ -153,7 +153,7 @@ public partial class RegisterForm : BaseForm
     {
         if (!_subscribe) //首次注册
         {
-            Process.Start(AppSettings.GetFirstRegisterUrl());
+            Process.Start("explorer", AppSettings.GetFirstRegisterUrl());
         }
         else
         {

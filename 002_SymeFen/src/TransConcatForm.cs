@@ -376,7 +376,7 @@ public class TransConcatForm : BaseForm
 			MediaFileHelper.OpenFolderAndSelect(outputPath);
 			return;
 		}
-		Process.Start(AppSettings.GetOutputFolder());
+		Process.Start("explorer", "\"" + AppSettings.GetOutputFolder() + "\"");
 	}
 
 	private void SaveSettings()
