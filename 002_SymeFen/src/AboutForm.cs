@@ -30,8 +30,8 @@ public partial class AboutForm : BaseForm
 		InitializeComponent();
 
         lblProduct.Text = string.Format("{0} v{1}", AppSettings.GetProductName(), AppSettings.GetProductVersion());
-        lblCopyRight.Text = string.Format(Localization.LoadString("INF_CopyRight", "版权所有 © {0} DalraTra"), DateTime.Now.Year);
-		imgLogo.Image = DpiHelper.LoadImage();
+        lblCopyRight.Text = string.Format(Localization.GetString("INF_CopyRight", "版权所有 © {0} DalraTra"), DateTime.Now.Year);
+		imgLogo.Image = DpiHelper.GetApplicationIcon();
 
         ShowLicense();
 	}
@@ -44,22 +44,22 @@ public partial class AboutForm : BaseForm
         // constructor text. Missing or empty keys leave it unchanged.
         if (File.Exists(AppSettings.GetIniFilePath()))
         {
-            string author = IniFile.Read(AppSettings.GetIniFilePath(), "Agent", "Author", "");
+            string author = IniFile.ReadString(AppSettings.GetIniFilePath(), "Agent", "Author", "");
             if(!string.IsNullOrEmpty(author))
             {
                 lblAuthor.Text = author;
             }
-            string homepage = IniFile.Read(AppSettings.GetIniFilePath(), "Agent", "Homepage", "");
+            string homepage = IniFile.ReadString(AppSettings.GetIniFilePath(), "Agent", "Homepage", "");
             if(!string.IsNullOrEmpty(homepage))
             {
                 lblHomepage.Text = homepage;
             }
-            string qqgroup = IniFile.Read(AppSettings.GetIniFilePath(), "Agent", "QQGroup", "");
+            string qqgroup = IniFile.ReadString(AppSettings.GetIniFilePath(), "Agent", "QQGroup", "");
             if(!string.IsNullOrEmpty(qqgroup))
             {
                 lblQQGroup.Text = qqgroup;
             }
-            string copyright = IniFile.Read(AppSettings.GetIniFilePath(), "Agent", "CopyRight", "");
+            string copyright = IniFile.ReadString(AppSettings.GetIniFilePath(), "Agent", "CopyRight", "");
             if(!string.IsNullOrEmpty(copyright))
             {
                 lblCopyRight.Text = copyright;
@@ -83,7 +83,7 @@ public partial class AboutForm : BaseForm
     {
 		// A registered license with no custom ID hides every license line, including the
 		// unregister link.
-		if (LicenseManager.IsRegistered() && string.IsNullOrEmpty(LicenseManager.GetRegInfo().GetCustomID()))
+		if (LicenseManager.IsRegistered() && string.IsNullOrEmpty(LicenseManager.GetUserInfo().GetCustomID()))
 		{
 			lblTrialHint.Visible = lblRegInfo.Visible = lblUnregister.Visible = false;
 			return;
@@ -92,8 +92,8 @@ public partial class AboutForm : BaseForm
 		lblTrialHint.Visible = !LicenseManager.IsRegistered();
 		if (!LicenseManager.IsRegistered())
 		{
-            lblTrialHint.Text = string.Format(Localization.LoadString("INF_TrialHint2", "免费版本：\r\n您总共可以处理[{0}]个视频，\r\n您已处理了[{1}]个"),
-                LicenseManager.GetMaxUsageRunes().ToString(), LicenseManager.GetRuneCount());
+            lblTrialHint.Text = string.Format(Localization.GetString("INF_TrialHint2", "免费版本：\r\n您总共可以处理[{0}]个视频，\r\n您已处理了[{1}]个"),
+                LicenseManager.GetVideoLimit().ToString(), LicenseManager.GetProcessedVideoCount());
         }
 		lblRegInfo.Visible = lblUnregister.Visible = LicenseManager.IsRegistered();
 		if (LicenseManager.IsRegistered())
@@ -108,16 +108,16 @@ public partial class AboutForm : BaseForm
 			string sExpired;
 			// An expiry over 100 years after generation is shown as the permanent text rather than
 			// as a date.
-			if (LicenseManager.GetExpiredTime().Year - LicenseManager.GetGeneratedTime().Year > 100)
+			if (LicenseManager.GetDeadline().Year - LicenseManager.GetGeneratedTime().Year > 100)
 			{
-				sExpired = Localization.LoadString("INF_ForEver", "永久");
+				sExpired = Localization.GetString("INF_ForEver", "永久");
 			}
 			else
 			{
-				sExpired = LicenseManager.GetExpiredTime().ToLongDateString() + " " + LicenseManager.GetExpiredTime().ToLongTimeString();
+				sExpired = LicenseManager.GetDeadline().ToLongDateString() + " " + LicenseManager.GetDeadline().ToLongTimeString();
 			}
 
-			lblRegInfo.Text = string.Format(Localization.LoadString("INF_LicenseTo", "许可给：{0}\r\n有效期：{1}"), LicenseManager.GetRegInfo().GetCustomName(), sExpired);
+			lblRegInfo.Text = string.Format(Localization.GetString("INF_LicenseTo", "许可给：{0}\r\n有效期：{1}"), LicenseManager.GetUserInfo().GetCustomName(), sExpired);
 		}
 	}
 
@@ -132,7 +132,7 @@ public partial class AboutForm : BaseForm
 		}
 		else if (keyEventArgs_0.KeyCode == Keys.F9)
 		{
-            Process.Start("explorer", "\"" + AppSettings.GetWorkDir() + "\"");
+            Process.Start("explorer", "\"" + AppSettings.GetAppDirectory() + "\"");
 		}
 	}
 
@@ -164,7 +164,7 @@ public partial class AboutForm : BaseForm
         }
         else
         {
-            MessageHelper.ShowInfo(this, Localization.LoadString("INF_UnregisterFail", "注册信息解除失败，请联系DalraTra解除或稍后重试。"));
+            MessageHelper.ShowInfo(this, Localization.GetString("INF_UnregisterFail", "注册信息解除失败，请联系DalraTra解除或稍后重试。"));
         }
     }
 }

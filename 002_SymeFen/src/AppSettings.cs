@@ -242,6 +242,35 @@ public static class AppSettings
     }
 
     /// <summary>
+    /// 程序版本
+    /// </summary>
+    public static string GetProductVersion()
+    {
+        return Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
+    }
+
+    /// <summary>
+    /// 首次注册的购买页面（本机的支付替身页面）
+    /// </summary>
+    public static string GetFirstRegisterUrl()
+    {
+        return DesktopFeeCallbackURL;
+    }
+
+    /// <summary>
+    /// 支付页面：指向本机的支付替身页面（stubs/billing/pay.html，复制在程序目录的 billing 下）
+    /// </summary>
+    public static string DesktopFeeCallbackURL = new Uri(Path.Combine(GetAppDirectory(), "billing", "pay.html")).AbsoluteUri;
+
+    /// <summary>
+    /// 该文件存在时不显示购买菜单
+    /// </summary>
+    public static string GetSpecialEmailPath()
+    {
+        return Path.Combine(GetAppDirectory(), "special_email.txt");
+    }
+
+    /// <summary>
     /// 产品标识
     /// </summary>
     public static string smethod_2()

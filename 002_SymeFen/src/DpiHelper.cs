@@ -102,4 +102,12 @@ public static class DpiHelper
         Random random = new Random(Guid.NewGuid().GetHashCode());
         return Color.FromArgb(random.Next(256), random.Next(256), random.Next(256));
     }
+
+    /// <summary>
+    /// 程序图标
+    /// </summary>
+    public static Image GetApplicationIcon()
+    {
+        return ImageResources.GetAppLogo();
+    }
 }

@@ -42,7 +42,7 @@ public class FileDownloadForm : BaseForm
 		{
 			if ((int)btnCancel.Tag != 1)
 			{
-				if (MessageHelper.smethod_8(this, "组件下载中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				if (MessageHelper.ShowMessage(this, "组件下载中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
                     downloadHelper.CancelAsync();
 					return;

@@ -39,6 +39,10 @@ public class MainForm : Form
     private ToolStripMenuItem miFlipConcat;
     private ToolStripMenuItem miTransConcat;
     private ToolStripMenuItem miGuideBar;
+    private ToolStripDropDownButton btnHelp;
+    private ToolStripMenuItem miRegister;
+    private ToolStripMenuItem miUpdate;
+    private ToolStripMenuItem miAbout;
     private Parameters parameters;
     private Dictionary<EntryItem, VideoTask> tasks = new Dictionary<EntryItem, VideoTask>();
     private bool batchRunning;
@@ -53,6 +57,15 @@ public class MainForm : Form
         Directory.SetCurrentDirectory(AppSettings.GetAppDirectory());
         InitializeComponent();
         UpdateLicenseLabel();
+    }
+
+    protected override void OnShown(EventArgs e)
+    {
+        base.OnShown(e);
+        if (AppSettings.GetAutoUpdate())
+        {
+            MediaFileHelper.StartUpdater(Handle, 0);
+        }
     }
 
     protected override void OnFormClosing(FormClosingEventArgs e)
@@ -600,6 +613,22 @@ public class MainForm : Form
         }
     }
 
+    private void miRegister_Click(object sender, EventArgs e)
+    {
+        RegisterForm.ShowRegisterDialog(this);
+        UpdateLicenseLabel();
+    }
+
+    private void miUpdate_Click(object sender, EventArgs e)
+    {
+        MediaFileHelper.StartUpdater(Handle, 1);
+    }
+
+    private void miAbout_Click(object sender, EventArgs e)
+    {
+        AboutForm.ShowAbout(this);
+    }
+
     private void miLoadParameters_Click(object sender, EventArgs e)
     {
         using (OpenFileDialog dialog = new OpenFileDialog())
@@ -642,6 +671,10 @@ public class MainForm : Form
         miCover = new ToolStripMenuItem();
         miPictureVideo = new ToolStripMenuItem();
         btnSettings = new ToolStripDropDownButton();
+        btnHelp = new ToolStripDropDownButton();
+        miRegister = new ToolStripMenuItem();
+        miUpdate = new ToolStripMenuItem();
+        miAbout = new ToolStripMenuItem();
         miOptions = new ToolStripMenuItem();
         miSubtitleStyle = new ToolStripMenuItem();
         miSaveParameters = new ToolStripMenuItem();
@@ -658,7 +691,7 @@ public class MainForm : Form
         toolStrip.SuspendLayout();
         statusStrip.SuspendLayout();
         SuspendLayout();
-        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnStart, btnStop, btnTools, btnSettings });
+        toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFiles, btnAddFolder, btnRemove, btnClear, btnStart, btnStop, btnTools, btnSettings, btnHelp });
         toolStrip.Name = "toolStrip";
         btnAddFiles.Name = "btnAddFiles";
         btnAddFiles.Text = "添加文件";
@@ -733,6 +766,18 @@ public class MainForm : Form
         miGuideBar.Name = "miGuideBar";
         miGuideBar.Text = "进度条...";
         miGuideBar.Click += new EventHandler(miGuideBar_Click);
+        btnHelp.DropDownItems.AddRange(new ToolStripItem[] { miRegister, miUpdate, miAbout });
+        btnHelp.Name = "btnHelp";
+        btnHelp.Text = "帮助";
+        miRegister.Name = "miRegister";
+        miRegister.Text = "注册...";
+        miRegister.Click += new EventHandler(miRegister_Click);
+        miUpdate.Name = "miUpdate";
+        miUpdate.Text = "检查更新";
+        miUpdate.Click += new EventHandler(miUpdate_Click);
+        miAbout.Name = "miAbout";
+        miAbout.Text = "关于...";
+        miAbout.Click += new EventHandler(miAbout_Click);
         parameters.Dock = DockStyle.Right;
         parameters.Name = "parameters";
         lvFiles.CheckBoxes = true;

@@ -1101,7 +1101,7 @@ public static class MediaFileHelper
             {
                 if (requireWritable && !MediaFileHelper.IsFolderWritable(folderBrowserDialog.SelectedPath))
                 {
-                    MessageHelper.ShowWarning(owner, "");
+                    MessageHelper.ShowWarning(owner, "所选的文件夹不能写入文件，请选择其他文件夹。");
                     result = false;
                 }
                 else
@@ -1237,7 +1237,7 @@ public static class MediaFileHelper
         {
             if (mode != 0)
             {
-                MessageHelper.ShowWarning(AppHost.GetMainForm(), "");
+                MessageHelper.ShowWarning(AppHost.GetMainForm(), "无法连接网络，请检查网络连接后再检查更新。");
             }
             return;
         }

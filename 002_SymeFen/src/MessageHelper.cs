@@ -29,4 +29,17 @@ public static class MessageHelper
     {
         MessageHelper.ShowMessage(owner, text, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
+
+    public static void ShowInfo(IWin32Window owner, string text)
+    {
+        MessageHelper.ShowMessage(owner, text, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
+
+    /// <summary>
+    /// 显示授权内容
+    /// </summary>
+    public static void ShowRegCardInfo(string content)
+    {
+        MessageHelper.ShowMessage(AppHost.GetMainForm(), content, "授权信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
 }

@@ -3,12 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// 只能输入数字的文本框
+/// 带提示的文本框；设置了小数、负数或必填规则后只能输入数字
 /// </summary>
 [ToolboxBitmap(typeof(TextBox))]
 public class NumericTextBox : TextBox
 {
-    private bool allowDecimal;
+    private bool numeric;
+    private bool allowDecimal = true;
     private bool allowNegative;
     private bool required;
     private string lastValue = "0";
@@ -16,11 +17,13 @@ public class NumericTextBox : TextBox
 
     public void SetAllowDecimal(bool value)
     {
+        numeric = true;
         allowDecimal = value;
     }
 
     public void SetAllowNegative(bool value)
     {
+        numeric = true;
         allowNegative = value;
     }
 
@@ -29,6 +32,7 @@ public class NumericTextBox : TextBox
     /// </summary>
     public void SetRequired(bool value)
     {
+        numeric = true;
         required = value;
     }
 
@@ -43,6 +47,10 @@ public class NumericTextBox : TextBox
     protected override void OnKeyPress(KeyPressEventArgs e)
     {
         base.OnKeyPress(e);
+        if (!numeric)
+        {
+            return;
+        }
         char c = e.KeyChar;
         bool valid = char.IsDigit(c) || char.IsControl(c)
             || (allowDecimal && c == '.' && !Text.Contains("."))

@@ -47,7 +47,7 @@ public class PurchaseForm : BaseForm
 	{
 		using (PurchaseForm purchaseForm = new PurchaseForm())
 		{
-			purchaseForm.defaultEmail = ((!string.IsNullOrEmpty(email)) ? email : LicenseManager.smethod_0().method_2());
+			purchaseForm.defaultEmail = ((!string.IsNullOrEmpty(email)) ? email : LicenseManager.GetUserInfo().GetEmail());
 			purchaseForm.isRenewal = renew;
 			DialogResult dialogResult = purchaseForm.ShowDialog(owner);
 			// The query is built even when the user cancels, so callers must check the return
@@ -112,7 +112,7 @@ public class PurchaseForm : BaseForm
 
 	private string BuildOrderQuery()
 	{
-		LicenseManager.smethod_0();
+		LicenseManager.GetUserInfo();
 		var text = LicenseManager.smethod_34(this.txtEmail.Text, this.GetDurationCode());
 		var str = this.rbAlipay.Checked ? "alipay" : "wechat";
 		return string.Format("pid={0}&mail={1}&code={2}&dt={3}&num={4}&payment={5}", new object[]
@@ -198,7 +198,7 @@ public class PurchaseForm : BaseForm
 
 		text = string.Format("邮箱地址[{0}]已在使用中。" + Environment.NewLine + "再次使用将导致已有的注册信息被覆盖，确定使用此邮箱？", this.txtEmail.Text.Trim());
 
-		if (MessageHelper.smethod_10(this, text, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+		if (MessageHelper.ShowMessage(this, text, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
 		{
 			this.txtEmail.Focus();
 			return;
@@ -369,7 +369,7 @@ public class PurchaseForm : BaseForm
 		// txtEmail
 		this.txtEmail.Location = new System.Drawing.Point(146, 64);
 		this.txtEmail.Name = "txtEmail";
-		this.txtEmail.method_1("请输入注册E-mail，以生成注册码");
+		this.txtEmail.SetHint("请输入注册E-mail，以生成注册码");
 		this.txtEmail.Size = new System.Drawing.Size(236, 22);
 		this.txtEmail.TabIndex = 4;
 		this.txtEmail.TextChanged += new System.EventHandler(this.txtEmail_TextChanged);

@@ -68,7 +68,7 @@ partial class RegisterForm
         this.txtEmail.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
         this.txtEmail.Location = new System.Drawing.Point(128, 90);
         this.txtEmail.Name = "txtEmail";
-        this.txtEmail.SetPromptText("请输入注册E-mail");
+        this.txtEmail.SetHint("请输入注册E-mail");
         this.txtEmail.Size = new System.Drawing.Size(259, 22);
         this.txtEmail.TabIndex = 0;
         this.txtEmail.TextChanged += new System.EventHandler(this.txtRegCode_TextChanged);
@@ -124,7 +124,7 @@ partial class RegisterForm
         this.txtRegCode.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
         this.txtRegCode.Location = new System.Drawing.Point(128, 118);
         this.txtRegCode.Name = "txtRegCode";
-        this.txtRegCode.SetPromptText("请输入您的注册码");
+        this.txtRegCode.SetHint("请输入您的注册码");
         this.txtRegCode.Size = new System.Drawing.Size(259, 22);
         this.txtRegCode.TabIndex = 2;
         this.txtRegCode.TextChanged += new System.EventHandler(this.txtRegCode_TextChanged);

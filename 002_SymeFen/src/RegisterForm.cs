@@ -105,15 +105,15 @@ public partial class RegisterForm : BaseForm
         // entry reads as activation.
         if (_subscribe && _sentMail)
         {
-            info = string.Format("{0}被成功续订，感谢您的支持", AppSettings.GetAppFullName());
+            info = string.Format("{0}被成功续订，感谢您的支持", AppSettings.GetProductName());
         }
         else if (_subscribe)
         {
-            info = string.Format("{0}被成功激活，感谢您的支持", AppSettings.GetAppFullName());
+            info = string.Format("{0}被成功激活，感谢您的支持", AppSettings.GetProductName());
         }
         else
         {
-            info = string.Format("{0}被成功激活，感谢您的支持", AppSettings.GetAppFullName());
+            info = string.Format("{0}被成功激活，感谢您的支持", AppSettings.GetProductName());
         }
 
         if (_sentMail)

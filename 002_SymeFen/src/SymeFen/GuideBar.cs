@@ -145,12 +145,13 @@ namespace SymeFen
                         var textX = $":x={x + font.Size}:y={textY}+({height}-line_h)/2";
 
                         args += $"drawtext=text='{clipName}'{textArgs}{alphaArgs}{textX}";
-                        // If the loop stops early, the last filter keeps a trailing comma.
                         if (index < matches.Count - 1)
                         {
                             args += ",";
                         }
                     }
+                    // A loop stopped early leaves a trailing comma, which ffmpeg reads as an empty filter.
+                    args = args.TrimEnd(',');
                 }
             }
 

@@ -1,0 +1,8 @@
+using System.Net;
+
+/// <summary>
+/// 文件下载
+/// </summary>
+public class FileDownloader : WebClient
+{
+}
