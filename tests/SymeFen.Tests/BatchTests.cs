@@ -30,6 +30,7 @@ public class BatchTests : IDisposable
         AppSettings.SetIgnoreDealed(true);
         AppSettings.SetAddNumberIndex(false);
         AppSettings.SetShowRemoveTip(false);
+        AppSettings.WriteValue("License", "Processed", "0");
         AppSettings.WriteValue("Options", "FissionCount", "1");
         Check("cbCrop");
     }
