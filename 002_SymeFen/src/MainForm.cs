@@ -489,6 +489,7 @@ public class MainForm : Form
         if (files.Length != 0)
         {
             ConcatForm.ShowConcatDialog(this, files, MediaFileHelper.GetUniqueFilePath(AppSettings.GetOutputFolder(), Path.GetFileNameWithoutExtension(files[0]) + "_合并", "mp4"));
+            UpdateLicenseLabel();
         }
     }
 
@@ -498,6 +499,7 @@ public class MainForm : Form
         if (files.Length != 0)
         {
             SplitForm.ShowSplitDialog(this, files);
+            UpdateLicenseLabel();
         }
     }
 
