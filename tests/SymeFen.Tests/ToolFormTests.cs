@@ -39,10 +39,10 @@ public class ToolFormTests : IDisposable
     /// <summary>
     /// Shows the window as its entry point does (the media in its field), starts it and waits until it is done.
     /// </summary>
-    private string RunForm(BaseForm form, string field, string clip)
+    private string RunForm(BaseForm form, string field, params string[] clips)
     {
         BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-        form.GetType().GetField(field, flags).SetValue(form, new MediaFile[] { TestMedia.Probed(clip) });
+        form.GetType().GetField(field, flags).SetValue(form, Array.ConvertAll(clips, TestMedia.Probed));
         form.Show();
         form.GetType().GetMethod("btnStart_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
         Assert.True(TestMedia.WaitUntil(() => TestMedia.Field<Button>(form, "btnCancel").Tag.Equals(1), 120));
@@ -111,14 +111,8 @@ public class ToolFormTests : IDisposable
         AppSettings.GetTransConcat().MinLength = 1.5;
         AppSettings.GetTransConcat().TransDuration = 0.5;
         AppSettings.GetTransConcat().TransValue = "溶解,";
-        TransConcatForm form = new TransConcatForm();
-        form.GetType().GetField("mediaFiles", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, new MediaFile[] { TestMedia.Probed(single), TestMedia.Probed(MakeScenes()) });
-        form.Show();
-        form.GetType().GetMethod("btnStart_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        Assert.True(TestMedia.WaitUntil(() => TestMedia.Field<Button>(form, "btnCancel").Tag.Equals(1), 120));
-        form.Close();
         // Scenes of 1 s each: the first two merge (1.5 s minimum), the last stays; one 0.5 s transition joins them.
-        string result = Directory.GetFiles(output, "*.mp4").Single();
+        string result = RunForm(new TransConcatForm(), "mediaFiles", single, MakeScenes());
         Assert.StartsWith("scenes", Path.GetFileName(result));
         Assert.InRange(TestMedia.Duration(result), 2.35, 2.65);
     }
