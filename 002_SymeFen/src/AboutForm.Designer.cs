@@ -181,6 +181,7 @@ partial class AboutForm
         this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
         this.ClientSize = new System.Drawing.Size(390, 197);
+        this.KeyPreview = true;
         this.Controls.Add(this.lblUnregister);
         this.Controls.Add(this.lblRegInfo);
         this.Controls.Add(this.lblQQGroup);

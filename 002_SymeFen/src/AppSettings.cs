@@ -67,11 +67,13 @@ public static class AppSettings
     };
 
     /// <summary>
-    /// 设置保存到的配置文件
+    /// 设置保存到的配置文件，返回原来的配置文件
     /// </summary>
-    public static void SetIniFile(IniFile value)
+    public static IniFile SetIniFile(IniFile value)
     {
+        IniFile previous = GetIniFile();
         iniFile = value;
+        return previous;
     }
 
     private static IniFile GetIniFile()

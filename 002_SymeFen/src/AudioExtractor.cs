@@ -203,7 +203,8 @@ public class AudioExtractor
     private static string GetAudioCodec()
     {
         string bitrate = AppSettings.GetAudioBitrate();
-        bitrate = string.IsNullOrEmpty(bitrate) ? string.Empty : " -b:a " + bitrate;
+        // 默认：编码器自己的码率
+        bitrate = string.IsNullOrEmpty(bitrate) || bitrate == "默认" ? string.Empty : " -b:a " + bitrate;
         switch (AppSettings.GetAudioFormat())
         {
             case AudioFormat.Mp3:
@@ -316,7 +317,7 @@ public class AudioExtractor
             total += MediaFileHelper.GetDurationSeconds(file, 0);
         }
         Concat concat = AppSettings.GetConcat();
-        if ((transition && AppSettings.GetTransConcat().TransEffect) || (!flag && !transition && concat.TransEffect))
+        if ((transition && AppSettings.GetTransConcat().TransEffect) || (!flag && !transition && concat.TransEffect && !concat.Lossless))
         {
             string names = transition ? AppSettings.GetTransConcat().TransValue : concat.TransValue;
             double duration = transition ? AppSettings.GetTransConcat().TransDuration : concat.TransDuration;

@@ -448,10 +448,17 @@ public partial class Parameters : UserControl
     public void SaveParameterFile(string fileName)
     {
         // The ini target is switched first so that the collect and save steps that follow write to
-        // the chosen file.
-        AppSettings.SetIniFile(new IniFile(fileName));
-        SaveAllControls();
-        AppSettings.Save(true);
+        // the chosen file; the program's own settings file is put back afterwards.
+        IniFile current = AppSettings.SetIniFile(new IniFile(fileName));
+        try
+        {
+            SaveAllControls();
+            AppSettings.Save(true);
+        }
+        finally
+        {
+            AppSettings.SetIniFile(current);
+        }
     }
     #endregion
     #endregion

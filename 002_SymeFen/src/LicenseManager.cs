@@ -168,10 +168,10 @@ public static class LicenseManager
     }
 
     /// <summary>
-    /// 输出是否要加试用水印：未注册（或授权校验未通过）且已用完可处理的数量
+    /// 输出是否要加试用水印：未注册（或授权校验未通过）且已用完可处理的数量；started 为已开始、尚未计数的视频
     /// </summary>
-    public static bool NeedsTrialWatermark()
+    public static bool NeedsTrialWatermark(int started = 0)
     {
-        return (!IsRegistered() || EntryItem.LicenseFlag) && GetProcessedVideoCount() >= GetVideoLimit();
+        return (!IsRegistered() || EntryItem.LicenseFlag) && GetProcessedVideoCount() + started >= GetVideoLimit();
     }
 }

@@ -276,7 +276,7 @@ public class MainForm : Form
             if (item.IsChecked() && item.GetState() <= TaskState.Queued && !tasks.ContainsKey(item))
             {
                 EntryItem entry = item;
-                VideoTask task = new VideoTask(item.GetMediaFile(), delegate (TaskState state, object data)
+                VideoTask task = new VideoTask(item.GetMediaFile(), tasks.Count, delegate (TaskState state, object data)
                 {
                     BeginInvoke(new MethodInvoker(delegate { OnTaskStateChanged(entry, state, data); }));
                 }, this);
@@ -412,6 +412,7 @@ public class MainForm : Form
         }
         string image = Path.Combine(AppSettings.GetTempFolder(), "preview.png");
         UseWaitCursor = true;
+        File.Delete(image);
         bool done = MediaFileHelper.ConvertWithFfmpeg(GetPreviewArguments(option, mediaFile, image), image, 60000);
         UseWaitCursor = false;
         if (!done)
@@ -445,6 +446,11 @@ public class MainForm : Form
             }
             string filter = option.Build(option is Effect ? mediaFile.GetDuration() : mediaFile.GetResolution(), true);
             double seconds = Math.Min(5, MediaFileHelper.ParseIsoDuration(mediaFile.GetDuration()) / 2);
+            if (option is Speed && filter.Length != 0)
+            {
+                // The seek is made after the filter, on the sped-up timeline.
+                seconds *= ((Speed)option).Value;
+            }
             return string.Format("-hide_banner -y -i \"{0}\"{1} -ss {2} -frames:v 1 -update 1 \"{3}\"", source, filter.Length == 0 ? "" : " -vf \"" + filter + "\"", seconds, image);
         }
         finally
@@ -505,10 +511,15 @@ public class MainForm : Form
 
     private void miExtractAudio_Click(object sender, EventArgs e)
     {
-        MediaFile[] files = GetToolMedia();
+        MediaFile[] media = GetToolMedia();
+        MediaFile[] files = Array.FindAll(media, m => m.AudioStreams.Count != 0);
         if (files.Length != 0)
         {
             SymeFen.ExtractAudioForm.ShowExtractDialog(this, files);
+        }
+        else if (media.Length != 0)
+        {
+            MessageHelper.ShowWarning(this, "所选视频都没有音频，请先添加有音频的视频文件。");
         }
     }
 

@@ -526,7 +526,10 @@ public partial class Parameters : UserControl
 
     private void btnOutputFolder_Click(object sender, EventArgs e)
     {
-        MediaFileHelper.BrowseFolder(this, txtOutputFolder, "选择输出位置", true);
+        if (MediaFileHelper.BrowseFolder(this, txtOutputFolder, "选择输出位置", true))
+        {
+            AppSettings.SetOutputFolder(txtOutputFolder.Text);
+        }
     }
 
     // 文件夹模式选择文件夹，否则选择文件
@@ -549,6 +552,7 @@ public partial class Parameters : UserControl
     private void lblSetWatermark_Click(object sender, EventArgs e)
     {
         MediaFile mediaFile = GetCurrentMedia();
+        SaveAllControls();
         if (mediaFile != null && SelectWatermarkForm.ShowSelectDialog(this, mediaFile))
         {
             LoadWatermark(true);

@@ -22,10 +22,13 @@ public class VideoTask
     private FfmpegProcess process;
     private bool stopped;
     private string lastOutput;
+    // 先于本视频开始、尚未处理完的视频数
+    private int started;
 
-    public VideoTask(MediaFile mediaFile, Action<TaskState, object> callback, ISynchronizeInvoke invoker)
+    public VideoTask(MediaFile mediaFile, int started, Action<TaskState, object> callback, ISynchronizeInvoke invoker)
     {
         this.mediaFile = mediaFile;
+        this.started = started;
         this.callback = callback;
         this.invoker = invoker;
     }
@@ -101,7 +104,7 @@ public class VideoTask
         string main = variable || parts.Count != 0 || (ending.Enabled && !ending.IsEmpty) ? GetTempFile(Path.GetExtension(output)) : output;
         double duration = 0;
         string arguments = null;
-        invoker.Invoke(new Action(delegate { arguments = BuildArguments(mediaFile, main, out duration); }), null);
+        invoker.Invoke(new Action(delegate { arguments = BuildArguments(mediaFile, main, out duration, started); }), null);
         RunFfmpeg(arguments, duration, index, count);
         if (variable)
         {
@@ -126,9 +129,9 @@ public class VideoTask
 
     #region 命令
     /// <summary>
-    /// 由启用的选项生成处理一个视频的 ffmpeg 参数；duration 为预计的输出时长（秒）
+    /// 由启用的选项生成处理一个视频的 ffmpeg 参数；duration 为预计的输出时长（秒），started 见试用水印
     /// </summary>
-    public static string BuildArguments(MediaFile mediaFile, string output, out double duration)
+    public static string BuildArguments(MediaFile mediaFile, string output, out double duration, int started = 0)
     {
         string source = mediaFile.GetSourcePath();
         string resolution = mediaFile.GetResolution();
@@ -177,7 +180,7 @@ public class VideoTask
         {
             filters.Add(string.Format("movie={0},scale={1}[cover];[in][cover]overlay=enable='lt(n\\,{2})'", MediaFileHelper.EscapeFilterPath(cover), resolution.Replace('x', ':'), AppSettings.GetCoverFrames()));
         }
-        filters.Add(GetTrialWatermark());
+        filters.Add(GetTrialWatermark(started));
         string graph = JoinFilters(filters, "[0:v]", "[v]");
 
         // 音频：变速与抽帧的节拍调整，背景音为第二个输入
@@ -215,11 +218,11 @@ public class VideoTask
     }
 
     /// <summary>
-    /// 超出试用数量时的试用水印：右下角的产品名称，否则为空
+    /// 超出试用数量时的试用水印：右下角的产品名称，否则为空；started 为已开始、尚未计数的视频
     /// </summary>
-    public static string GetTrialWatermark()
+    public static string GetTrialWatermark(int started = 0)
     {
-        if (!LicenseManager.NeedsTrialWatermark())
+        if (!LicenseManager.NeedsTrialWatermark(started))
         {
             return string.Empty;
         }

@@ -215,24 +215,27 @@ public class BatchTests : IDisposable
     {
         Check("cbCrop", false);
         Check("cbAdjust");
-        string clip = Path.Combine(media.Folder, "gray.mp4");
-        Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i color=c=gray:s=320x240:d=1 -pix_fmt yuv420p \"{0}\"", clip)));
-        double before = CornerDifference(clip, "free.mp4");
-        AppSettings.WriteValue("License", "Processed", LicenseManager.GetVideoLimit().ToString());
-        double after = CornerDifference(clip, "trial.mp4");
-        Assert.Equal(0, before);
-        Assert.True(after > 0.05, after.ToString());
+        AppSettings.SetMaxTasks(3);
+        string[] clips = Enumerable.Range(0, 3).Select(i => Path.Combine(media.Folder, "gray" + i + ".mp4")).ToArray();
+        foreach (string clip in clips)
+        {
+            Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i color=c=gray:s=320x240:d=1 -pix_fmt yuv420p \"{0}\"", clip)));
+        }
+        // One video short of the limit, three at once: the two started after the first are past it.
+        AppSettings.WriteValue("License", "Processed", (LicenseManager.GetVideoLimit() - 1).ToString());
+        RunBatch(clips);
+        double[] differences = Outputs().Select(CornerDifference).OrderBy(d => d).ToArray();
+        Assert.Equal(3, differences.Length);
+        Assert.Equal(0, differences[0]);
+        Assert.True(differences[1] > 0.05, differences[1].ToString());
+        Assert.Equal(LicenseManager.GetVideoLimit() + 2, LicenseManager.GetProcessedVideoCount());
     }
 
     // The share of the bottom-right corner's pixels in the processed clip's frame that are not plain gray
-    private double CornerDifference(string clip, string name)
+    private double CornerDifference(string processed)
     {
-        string copy = Path.Combine(media.Folder, name);
-        File.Copy(clip, copy);
-        form.RemoveItems(form.GetItems());
-        RunBatch(copy);
-        string image = Path.Combine(media.Folder, name + ".png");
-        Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-i \"{0}\" -frames:v 1 \"{1}\"", Outputs().First(f => Path.GetFileName(f) == name), image)));
+        string image = processed + ".png";
+        Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-i \"{0}\" -frames:v 1 \"{1}\"", processed, image)));
         double difference = 0;
         using (System.Drawing.Bitmap frame = new System.Drawing.Bitmap(image))
         {

@@ -35,9 +35,13 @@ public class ParametersTests
             TestMedia.Field<ComboBox>(panel, "cbResoType").SelectedIndex = 4;
             TestMedia.Field<RadioButton>(panel, "rbCustom").Checked = true;
             string file = Path.Combine(media.Folder, "params.ini");
+            AppSettings.WriteValue("License", "Processed", "8");
             panel.SaveParameterFile(file);
 
-            AppSettings.SetIniFile(new IniFile(Path.Combine(media.Folder, "fresh.ini")));
+            // The program stays on its own settings file, with the trial count.
+            LicenseManager.UpdateUsage();
+            Assert.Equal(9, LicenseManager.GetProcessedVideoCount());
+            Assert.DoesNotContain("Processed", File.ReadAllText(file));
             Click(panel, "lblReset_Click");
             Assert.False(TestMedia.Field<CheckBox>(panel, "cbCrop").Checked);
             panel.LoadParameterFile(Path.Combine(media.Folder, "missing.ini"));
@@ -57,6 +61,18 @@ public class ParametersTests
             Assert.Equal(4, TestMedia.Field<ComboBox>(panel, "cbResoType").SelectedIndex);
             Assert.True(TestMedia.Field<RadioButton>(panel, "rbCustom").Checked);
             Assert.Equal(TrimType.OpenEnd, AppSettings.GetTrim().Type);
+        }
+    }
+
+    [Fact]
+    public void SubtitleStyleOpensOnFreshSettings()
+    {
+        using (TestMedia media = new TestMedia())
+        using (SubtitleStyleFrom form = new SubtitleStyleFrom())
+        {
+            AppSettings.GetSubtitleConfig().InitData();
+            form.Show();
+            Assert.Equal(Color.Black.ToArgb(), TestMedia.Field<ColorComboBox>(form, "cbForeColor").GetSelectedColor().ToArgb());
         }
     }
 

@@ -68,6 +68,8 @@ public class ToolTests : IDisposable
         ConcatForm form = Open(new ConcatForm(), "inputFiles", new[] { a, b });
         TestMedia.Field<CheckBox>(form, "cbLinkFileName").Checked = false;
         TestMedia.Field<TextBox>(form, "txtOutput").Text = Path.Combine(output, "lossless.mp4");
+        // The transition stays ticked but greyed out: it must not apply.
+        TestMedia.Field<CheckBox>(form, "cbTransEffect").Checked = true;
         TestMedia.Field<CheckBox>(form, "cbLossless").Checked = true;
         Assert.Equal("任务完成", Run(form));
         Assert.InRange(TestMedia.Duration(Path.Combine(output, "lossless.mp4")), 2.9, 3.2);
@@ -112,6 +114,13 @@ public class ToolTests : IDisposable
         Run(Open(new SymeFen.ExtractAudioForm(), "mediaFiles", clips));
         string audio = Outputs("x.*").Single();
         Assert.Equal("audio", TestMedia.Run("ffprobe", "-v error -show_entries stream=codec_type -of csv=p=0 \"" + audio + "\""));
+
+        // Mp3 at 默认 leaves the bitrate to the encoder.
+        SymeFen.ExtractAudioForm mp3 = Open(new SymeFen.ExtractAudioForm(), "mediaFiles", clips);
+        TestMedia.Field<RadioButton>(mp3, "rbMp3").Checked = true;
+        TestMedia.Field<ComboBox>(mp3, "cbBitrate").Text = "默认";
+        Run(mp3);
+        Assert.Equal("mp3", TestMedia.Run("ffprobe", "-v error -show_entries stream=codec_name -of csv=p=0 \"" + Outputs("x.mp3").Single() + "\""));
 
         Run(Open(new ExtractVideoForm(), "mediaFiles", clips));
         string video = Outputs("x.mp4").Single();

@@ -244,19 +244,16 @@ namespace SymeFen
         void InitWatermarkLoc()
         {
             RemoveWatermark wm = AppSettings.GetRemoveWatermark();
-            this.PlaceWatermark(wm, wm.Area1);
+            this.PlaceWatermark(wm, wm.Area1, this.watermark1);
             if (this.watermark2.Visible)
             {
-                this.PlaceWatermark(wm, wm.Area2);
+                this.PlaceWatermark(wm, wm.Area2, this.watermark2);
             }
         }
 
-        void PlaceWatermark(RemoveWatermark removeWatermark, Rectangle area)
+        void PlaceWatermark(RemoveWatermark removeWatermark, Rectangle area, CropBoxControl label)
         {
-            // The stored area is matched against Area1 to decide which box and which corner it
-            // belongs to.
-            var position = area == removeWatermark.Area1 ? removeWatermark.Position1 : removeWatermark.Position2;
-            CropBoxControl label = area == removeWatermark.Area1 ? this.watermark1 : this.watermark2;
+            var position = label == this.watermark1 ? removeWatermark.Position1 : removeWatermark.Position2;
             // This is the reverse of SaveWatermarkArea: it divides by ratio, truncating, then
             // measures from the stored corner again. Size is capped to the preview so that the
             // clamping below can keep the box inside it.
@@ -272,7 +269,11 @@ namespace SymeFen
             {
                 y = this.imgScreenshot.Height - y;
             }
-            label.SetBounds(x, y, width, height);
+            // A box with no stored area yet keeps its own place and size, so there is one to drag.
+            if (!area.IsEmpty)
+            {
+                label.SetBounds(x, y, width, height);
+            }
             // Keeps a restored box inside the preview even when it was saved for a larger or
             // differently sized video.
             if (label.Left < 0)

@@ -63,12 +63,16 @@ namespace SymeFen
             Offset = 0;
             Delay = 0;
             Fore = false;
+            ForeColor = Color.Black.Name;
             ForeAlpha = 1.0;
             Shadow = false;
+            ShadowColor = Color.Black.Name;
             ShadowSize = 1.0;
             Border = false;
+            BorderColor = Color.Black.Name;
             BorderSize = 1.0;
             Background = false;
+            BackColor = Color.Gray.Name;
             BackAlpha = 1.0;
         }
 

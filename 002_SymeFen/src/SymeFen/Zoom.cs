@@ -32,7 +32,9 @@ namespace SymeFen
             if (Enabled && data != null && data.ToString().Contains("x"))
             {
                 string zoom = string.Format("(1+{0}*(0.5-0.5*cos(2*PI*t/4)))", Range.Value);
-                param += string.Format("scale=w='2*trunc(iw*{0}/2)':h='2*trunc(ih*{0}/2)':eval=frame,crop={1}", zoom, data.ToString().Replace('x', ':'));
+                // crop's own iw/ih stay at the first frame's size, so the centre is worked out from the zoom.
+                string[] size = data.ToString().Split('x');
+                param += string.Format("scale=w='2*trunc(iw*{0}/2)':h='2*trunc(ih*{0}/2)':eval=frame,crop={1}:{2}:'trunc({1}*{0}/2)-{1}/2':'trunc({2}*{0}/2)-{2}/2'", zoom, size[0], size[1]);
             }
             return param;
         }
