@@ -131,7 +131,7 @@ public class VideoTask
     /// <summary>
     /// 由启用的选项生成处理一个视频的 ffmpeg 参数；duration 为预计的输出时长（秒），started 见试用水印
     /// </summary>
-    public static string BuildArguments(MediaFile mediaFile, string output, out double duration, int started = 0)
+    public static string BuildArguments(MediaFile mediaFile, string output, out double duration, int started)
     {
         string source = mediaFile.GetSourcePath();
         string resolution = mediaFile.GetResolution();
