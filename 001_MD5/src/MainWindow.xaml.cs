@@ -75,6 +75,10 @@ namespace 视频批量修改MD5
                     }
                 }
 
+                if (DcList != null)
+                {
+                    DcList = new List<DataClass>(DcList);
+                }
                 string[] FilesList = dlg.FileNames;
                 if (FilesList.Count() > 0)
                 {
@@ -213,7 +217,14 @@ namespace 视频批量修改MD5
         {
             // AppendAllLines writes "0" plus a line break to the end of the file, which changes
             // its bytes and so its MD5. Each run appends again, so the file keeps growing.
-            File.AppendAllLines(FileName, new string[] { "0" });
+            try
+            {
+                File.AppendAllLines(FileName, new string[] { "0" });
+            }
+            catch (Exception ex)
+            {
+                AddLog("修改文件失败," + ex.Message + "\r\n" + FileName + "\r\n");
+            }
         }
 
         private void InvokeProgressBar()
