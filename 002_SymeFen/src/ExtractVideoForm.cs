@@ -164,6 +164,7 @@ public class ExtractVideoForm : BaseForm
         this.btnOpenFolder.Visible = true;
         this.btnOpenFolder.Focus();
         this.btnCancel.Tag = (object) 1;
+        this.btnCancel.DialogResult = DialogResult.OK;
         str = "关闭";
         break;
       case TaskState.Failed:
