@@ -29,6 +29,7 @@ public class SelectCropForm : BaseForm
   private ComboBox cbScale;
   private TextLabel lblScale;
   private MediaFile mediaFile;
+  private int lastCaptureSeconds = -1;
 
   public SelectCropForm()
   {
@@ -68,6 +69,9 @@ public class SelectCropForm : BaseForm
   {
     if (this.mediaFile == null)
       return;
+    if (!initialLoad && seconds == this.lastCaptureSeconds)
+      return;
+    this.lastCaptureSeconds = seconds;
     if (initialLoad)
       this.cropBox.Visible = false;
     // Apply and the position box stay off until a frame arrives. If ffmpeg is missing they are
@@ -140,10 +144,12 @@ public class SelectCropForm : BaseForm
       return;
     this.Invoke((Delegate) new MethodInvoker(() =>
     {
-      // The bitmap is made from a stream closed right after, leaving the jpg unlocked so the next
+      // The bitmap is copied from a stream closed right after, leaving the jpg unlocked so the next
       // capture can delete it.
       FileStream fileStream = new FileStream(imagePath, FileMode.Open, FileAccess.Read);
-      Bitmap bitmap = new Bitmap((Stream) fileStream);
+      Bitmap loaded = new Bitmap((Stream) fileStream);
+      Bitmap bitmap = new Bitmap((Image) loaded);
+      loaded.Dispose();
       fileStream.Close();
       this.imgScreenshot.Image = (Image) bitmap;
       this.lblWaiting.Visible = false;
