@@ -284,11 +284,11 @@ namespace SymeFen
                     param += string.Format("[0:a]volume={0}[0a];"
                     + "[1:a]volume={1}{2}{3}{4}[1a];"
                     + "[0a][1a]amix=inputs=2:duration=first:dropout_transition=0,dynaudnorm[a]",
-                        Volume, bv, fade, loopPlay, delay);
+                        Volume, bv, loopPlay, fade, delay);
                 }
                 else
                 {
-                    param += string.Format("[1:a]volume={0}{1}{2}{3}[a]", bv, fade, loopPlay, delay);
+                    param += string.Format("[1:a]volume={0}{1}{2}{3}[a]", bv, loopPlay, fade, delay);
                 }
 
                 return param;
