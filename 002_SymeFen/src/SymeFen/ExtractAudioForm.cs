@@ -204,6 +204,10 @@ namespace SymeFen
                 else
                 {
                     suffix = streamInfo.Title;
+                    foreach (char c in Path.GetInvalidFileNameChars())
+                    {
+                        suffix = suffix.Replace(c, '_');
+                    }
                 }
                 baseName = string.Format(format, name, suffix);
             }
@@ -215,11 +219,11 @@ namespace SymeFen
             // Otherwise a unique name is generated in the existing folder.
             if ((AppSettings.GetOverwriteExisting() && !outputFolder.StartsWith(sourcePath)) || !Directory.Exists(outputFolder))
             {
-                this.outputFilePath = Path.Combine(outputFolder, Path.ChangeExtension(baseName, extension));
+                this.outputFilePath = Path.Combine(outputFolder, baseName + "." + extension);
             }
             else
             {
-                this.outputFilePath = MediaFileHelper.GetUniqueFilePath(outputFolder, Path.GetFileNameWithoutExtension(baseName), extension);
+                this.outputFilePath = MediaFileHelper.GetUniqueFilePath(outputFolder, baseName, extension);
             }
             this.SetStatus(string.Format("抽取中... {0}", this.outputFilePath));
             // Only one extractor runs at a time, so the previous one is stopped before it is
