@@ -66,9 +66,8 @@ namespace SymeFen
                     }
                     if (Kind == WatermarkKind.TwoArea && Area2 != System.Drawing.Rectangle.Empty)
                     {
-                        // The second area is joined with a comma; if the first area was empty,
-                        // this leaves a leading comma.
-                        args += $",{BuildWatermarkArgs(width, height, Area2, Position2)}";
+                        // The second area is joined with a comma when the first area was added.
+                        args += (Area1 != System.Drawing.Rectangle.Empty ? "," : "") + BuildWatermarkArgs(width, height, Area2, Position2);
                     }
                 }
                 else if (Kind == WatermarkKind.Custom)
@@ -105,11 +104,12 @@ namespace SymeFen
                     }
                 }
 
-                // The time window is attached only to the last delogo filter, so it is on screen
+                // The time window is attached to each delogo filter, so it is on screen
                 // for Length seconds starting at Start.
                 if (!string.IsNullOrEmpty(args) && Period && Length != 0)
                 {
-                    args += $":enable=between(t\\,{Start}\\,{Start}+{Length})";
+                    var enable = $":enable=between(t\\,{Start}\\,{Start}+{Length})";
+                    args = args.Replace(",delogo=", $"{enable},delogo=") + enable;
                 }
 
                 return args;
