@@ -575,9 +575,9 @@ namespace SymeFen
                     {
                         if (!Scroll || Direction == ScrollDirection.Horizontal || Direction == ScrollDirection.ToRight)
                         {
-                            // With delayed display only one line shows at a time, so the box is
-                            // sized for one line.
-                            int l = DelayShow ? 1 : lines.Length;
+                            // With delayed line-by-line display only one line shows at a time, so
+                            // the box is sized for one line.
+                            int l = DelayShow && LineShow ? 1 : lines.Length;
 
                             // Box height adds font size per line plus 6+LineSpace per gap, e.g. 3
                             // lines at 32 with LineSpace 0 give 96+12=108.
@@ -656,7 +656,7 @@ namespace SymeFen
                                     // Each line gets its own Duration slot after DelayStart plus
                                     // v*Interval, repeating every lines*(Interval+Duration)
                                     // seconds.
-                                    state = string.Format(":enable=between(t\\,floor(t/{0})*{0}+{1}*{2}+{3}\\,floor(t/{0})*{0}+({1}+1)*{2}+{3})", lines.Length * (Interval + Duration), v, Duration, DelayStart + value);
+                                    state = string.Format(":enable=between(t\\,{4}+floor(max(t-{4}\\,0)/{0})*{0}+{1}*{2}+{3}\\,{4}+floor(max(t-{4}\\,0)/{0})*{0}+({1}+1)*{2}+{3})", lines.Length * (Interval + Duration), v, Duration, value, DelayStart);
                                 }
                                 else
                                 {
