@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 
 namespace SymeFen
 {
@@ -60,7 +61,7 @@ namespace SymeFen
 
                 // Value keeps the final length for callers reading it after Build.
                 Value = length;
-                result += String.Format(String.Format("-ss {0} -t {1}", start, Value));
+                result += String.Format(String.Format(CultureInfo.InvariantCulture, "-ss {0} -t {1}", start, Value));
             }
             return result;
         }        
