@@ -338,6 +338,10 @@ public class TransConcatForm : BaseForm
 			// Stops any running extraction or join when the dialog closes.
 			audioExtractor.Stop(true);
 		}
+		if (ffmpegProcess != null)
+		{
+			ffmpegProcess.Kill();
+		}
 		SaveSettings();
 	}
 
@@ -459,6 +463,11 @@ public class TransConcatForm : BaseForm
 
 	private void OnDetectExited(object sender, EventArgs e)
 	{
+		// Detection can end after the form is closed; the controls are no longer usable then.
+		if (base.IsDisposed)
+		{
+			return;
+		}
 		string text = ffmpegProcess.GetOutput();
 		double num = 0.0;
 		string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(mediaFiles[mediaIndex].GetSourcePath());
