@@ -309,6 +309,7 @@ namespace SymeFen
                         this.btnOpenFolder.Focus();
                         // Marks the batch as ended so closing no longer asks for confirmation.
                         this.btnCancel.Tag = 1;
+                        this.btnCancel.DialogResult = DialogResult.OK;
                         buttonText = "关闭";
                     }
                     break;
