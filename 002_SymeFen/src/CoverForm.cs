@@ -511,7 +511,7 @@ public partial class CoverForm : BaseForm
             //截取位置
             else if (rbPosition.Checked)
             {
-                format = string.Format("-ss {0}", duration * (int)nudPosition.ReadValue() / 100);
+                format = string.Format(System.Globalization.CultureInfo.InvariantCulture, "-ss {0}", duration * (int)nudPosition.ReadValue() / 100);
             }
             //截取随机
             else

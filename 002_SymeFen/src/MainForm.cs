@@ -451,7 +451,7 @@ public class MainForm : Form
                 // The seek is made after the filter, on the sped-up timeline.
                 seconds *= ((Speed)option).Value;
             }
-            return string.Format("-hide_banner -y -i \"{0}\"{1} -ss {2} -frames:v 1 -update 1 \"{3}\"", source, filter.Length == 0 ? "" : " -vf \"" + filter + "\"", seconds, image);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "-hide_banner -y -i \"{0}\"{1} -ss {2} -frames:v 1 -update 1 \"{3}\"", source, filter.Length == 0 ? "" : " -vf \"" + filter + "\"", seconds, image);
         }
         finally
         {
