@@ -452,6 +452,10 @@ public class FlipConcatForm : BaseForm
         {
             this.extractor.Stop(true);
         }
+        if (this.ffmpegProcess != null)
+        {
+            this.ffmpegProcess.Kill();
+        }
         SaveSettings(); // 配置信息储存起来
     }
     /// <summary>
@@ -586,6 +590,11 @@ public class FlipConcatForm : BaseForm
     }
     private void OnFfmpegExited(object sender, EventArgs e)
     {
+        // Detection can end after the form is closed; the controls are no longer usable then.
+        if (this.IsDisposed)
+        {
+            return;
+        }
         string output = this.ffmpegProcess.GetOutput(); // 获取到输出的场景信息
         double num = 0.0;
         var mediaFile = mediaFiles[mediaIndex].GetSourcePath();

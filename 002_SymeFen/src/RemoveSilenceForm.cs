@@ -418,6 +418,10 @@ public class RemoveSilenceForm : BaseForm
         {
             m_ITask.Stop(true);
         }
+        if (detectSilence != null)
+        {
+            detectSilence.Kill();
+        }
         SaveOptions();
     }
     #endregion
@@ -509,6 +513,11 @@ public class RemoveSilenceForm : BaseForm
     /// </summary>
     private void DetectSilence_Exited(object sender, EventArgs e)
     {
+        // Detection can end after the form is closed; the controls are no longer usable then.
+        if (IsDisposed)
+        {
+            return;
+        }
         string text = detectSilence.GetOutput();
         // Checks that at least one silence_end/silence_duration pair was logged before anything is
         // cut. Otherwise the file is skipped through NextTask.

@@ -586,6 +586,10 @@ public class SplitForm : BaseForm
         {
             this.extractor.Stop(true);
         }
+        if (this.sceneDetector != null)
+        {
+            this.sceneDetector.Kill();
+        }
         this.SaveSettings();
     }
 
@@ -777,6 +781,11 @@ public class SplitForm : BaseForm
 
     private void OnSceneDetectionExited(object sender, EventArgs e)
     {
+        // Detection can end after the form is closed; the controls are no longer usable then.
+        if (this.IsDisposed)
+        {
+            return;
+        }
         string input = this.sceneDetector.GetOutput();
         double position = 0.0;
         string pattern = @"(?is)frame:(?<frame>\d+).*?pts:(?<pts>\d+).*?pts_time:(?<end>[^\s]+)";
