@@ -661,7 +661,9 @@ public static class MediaFileHelper
         try
         {
             FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-            Bitmap result = new Bitmap(fileStream);
+            Bitmap loaded = new Bitmap(fileStream);
+            Bitmap result = new Bitmap(loaded);
+            loaded.Dispose();
             fileStream.Close();
             return result;
         }

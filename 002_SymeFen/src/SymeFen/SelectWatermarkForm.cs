@@ -27,6 +27,7 @@ namespace SymeFen
             }
         }
         private double ratio = 1.0;
+        private int lastCapturePosition = -1;
         public SelectWatermarkForm()
         {
             InitializeComponent();
@@ -60,6 +61,11 @@ namespace SymeFen
             {
                 return;
             }
+            if (!isFirst && position == this.lastCapturePosition)
+            {
+                return;
+            }
+            this.lastCapturePosition = position;
             if (isFirst)
             {
                 this.watermark1.Visible = this.watermark2.Visible = false;
@@ -149,7 +155,9 @@ namespace SymeFen
                 this.Invoke(new MethodInvoker(delegate
                 {
                     FileStream fileStream = new FileStream(targetFile, FileMode.Open, FileAccess.Read);
-                    Bitmap bitmap = new Bitmap(fileStream);
+                    Bitmap loaded = new Bitmap(fileStream);
+                    Bitmap bitmap = new Bitmap(loaded);
+                    loaded.Dispose();
                     fileStream.Close();
 
                     imgScreenshot.Image = bitmap;
