@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using SymeFen;
@@ -81,5 +82,71 @@ public class OptionBuildTests
                 Assert.True(adjusted.GetPixel(80, 60).GetBrightness() > plain.GetPixel(80, 60).GetBrightness() + 0.15);
             }
         }
+    }
+    [Fact]
+    public void WatermarkRemovalCoversOnlyTheSetAreasWithinThePeriod()
+    {
+        using (TestMedia media = new TestMedia())
+        {
+            string clip = media.MakeClip("logo.mp4", 1, "320x240");
+            Rectangle first = new Rectangle(200, 40, 60, 60), second = new Rectangle(40, 40, 60, 60);
+            // Two areas with only the second one set
+            RemoveWatermark remove = new RemoveWatermark { Kind = WatermarkKind.TwoArea, Area2 = second };
+            using (Bitmap plain = new Bitmap(Frame(media, clip, "null", "plain.png")))
+            {
+                using (Bitmap cleaned = new Bitmap(Frame(media, clip, remove.Build("320x240"), "cleaned.png")))
+                {
+                    Assert.True(Difference(plain, cleaned, second) > 10);
+                }
+                // Both areas, from second 5 on: the clip's only second keeps both
+                remove.Area1 = first;
+                remove.Period = true;
+                remove.Start = 5;
+                using (Bitmap later = new Bitmap(Frame(media, clip, remove.Build("320x240"), "later.png")))
+                {
+                    Assert.True(Difference(plain, later, first) < 1);
+                    Assert.True(Difference(plain, later, second) < 1);
+                }
+            }
+        }
+    }
+
+    // The mean difference of the pixels' red, green and blue within the area
+    private static double Difference(Bitmap a, Bitmap b, Rectangle area)
+    {
+        double sum = 0;
+        for (int x = area.Left; x < area.Right; x++)
+        {
+            for (int y = area.Top; y < area.Bottom; y++)
+            {
+                Color p = a.GetPixel(x, y), q = b.GetPixel(x, y);
+                sum += Math.Abs(p.R - q.R) + Math.Abs(p.G - q.G) + Math.Abs(p.B - q.B);
+            }
+        }
+        return sum / (3 * area.Width * area.Height);
+    }
+
+    [Fact]
+    public void LoopedMusicFadesInOnceAndOutAtTheVideosEnd()
+    {
+        using (TestMedia media = new TestMedia())
+        {
+            string clip = media.MakeClip("long.mp4", 4, "160x120");
+            string music = Path.Combine(media.Folder, "music.wav");
+            Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i sine=frequency=660:duration=1 \"{0}\"", music)));
+            BGMusic bgm = new BGMusic { Enabled = true, Type = ResourceType.File, FileName = music, LoopPlay = true, Fade = true, FadeValue = 0.5 };
+            bgm.MediaInfo = TestMedia.Probed(clip);
+            bgm.GetBGMFile();
+            string mixed = Path.Combine(media.Folder, "mixed.wav");
+            Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-i \"{0}\" -i \"{1}\" -filter_complex \"{2}\" -map \"[a]\" -t 4 \"{3}\"", clip, music, bgm.Build(), mixed)));
+            Assert.True(Level(mixed, 1.1) > Level(mixed, 3.9) + 10);
+        }
+    }
+
+    // The RMS level in dB of the tenth of a second from start on
+    private static double Level(string audio, double start)
+    {
+        string stats = TestMedia.Run("ffmpeg", string.Format(System.Globalization.CultureInfo.InvariantCulture, "-v error -i \"{0}\" -af \"atrim=start={1}:duration=0.1,astats=metadata=1:reset=0,ametadata=print:key=lavfi.astats.Overall.RMS_level:file=-\" -f null -", audio, start));
+        return double.Parse(stats.Substring(stats.LastIndexOf('=') + 1), System.Globalization.CultureInfo.InvariantCulture);
     }
 }
