@@ -220,7 +220,7 @@ public static class AppSettings
     /// <summary>
     /// 批处理删除文件所用的目录
     /// </summary>
-    public static string smethod_8()
+    public static string GetBatchFolder()
     {
         return Path.GetTempPath();
     }
@@ -291,7 +291,7 @@ public static class AppSettings
     /// <summary>
     /// 升级程序
     /// </summary>
-    public static string smethod_12()
+    public static string GetUpdaterPath()
     {
         return Path.Combine(GetAppDirectory(), "Updater.exe");
     }
@@ -299,7 +299,7 @@ public static class AppSettings
     /// <summary>
     /// 升级完成后重新启动的程序
     /// </summary>
-    public static string smethod_16()
+    public static string GetRestartPath()
     {
         return typeof(AppSettings).Assembly.Location;
     }
@@ -565,7 +565,7 @@ public static class AppSettings
     /// <summary>
     /// 封面截图
     /// </summary>
-    public static Cover smethod_105()
+    public static Cover GetCover()
     {
         return (Cover)GetOption(typeof(Cover));
     }
@@ -573,7 +573,7 @@ public static class AppSettings
     /// <summary>
     /// 导出动图
     /// </summary>
-    public static Gif smethod_113()
+    public static Gif GetGif()
     {
         return (Gif)GetOption(typeof(Gif));
     }
@@ -581,7 +581,7 @@ public static class AppSettings
     /// <summary>
     /// 图片转视频
     /// </summary>
-    public static PictureVideo smethod_116()
+    public static PictureVideo GetPictureVideo()
     {
         return (PictureVideo)GetOption(typeof(PictureVideo));
     }
@@ -953,7 +953,7 @@ public static class AppSettings
     /// <summary>
     /// 裂变数量：每个视频输出的文件数
     /// </summary>
-    public static int smethod_88()
+    public static int GetFissionCount()
     {
         return ReadOption("FissionCount", 1);
     }
@@ -961,7 +961,7 @@ public static class AppSettings
     /// <summary>
     /// 分离的内置字幕流序号
     /// </summary>
-    public static int smethod_100()
+    public static int GetSubtitleIndex()
     {
         return ReadOption("SubtitleIndex", 0);
     }
@@ -969,7 +969,7 @@ public static class AppSettings
     /// <summary>
     /// 默认分辨率
     /// </summary>
-    public static KeyValuePair<string, string> smethod_135()
+    public static KeyValuePair<string, string> GetDefaultResolution()
     {
         return new KeyValuePair<string, string>("720P", "1280x720");
     }

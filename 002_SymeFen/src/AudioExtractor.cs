@@ -161,11 +161,11 @@ public class AudioExtractor
         }
         if (kind == "pictureVideo")
         {
-            return AppSettings.smethod_116().Duration;
+            return AppSettings.GetPictureVideo().Duration;
         }
-        if (kind == "exportGif" && AppSettings.smethod_113().CustomLength)
+        if (kind == "exportGif" && AppSettings.GetGif().CustomLength)
         {
-            return AppSettings.smethod_113().Length;
+            return AppSettings.GetGif().Length;
         }
         return MediaFileHelper.GetDurationSeconds(input, 0);
     }
@@ -221,7 +221,7 @@ public class AudioExtractor
     // 动图：自定义时段与大小，高质量时先生成调色板，循环播放（可设循环间隔）
     private string BuildGifArguments()
     {
-        Gif gif = AppSettings.smethod_113();
+        Gif gif = AppSettings.GetGif();
         string range = gif.CustomLength ? string.Format(CultureInfo.InvariantCulture, "-ss {0} -t {1} ", gif.Start, gif.Length) : string.Empty;
         string size = "iw:ih";
         if (gif.CustomSize)
@@ -245,7 +245,7 @@ public class AudioExtractor
     // 图片转视频：按图片视频的分辨率、填充方式、帧率、码率与时长，入场动画为由大到原大小的缩放
     private string BuildPictureArguments()
     {
-        PictureVideo settings = AppSettings.smethod_116();
+        PictureVideo settings = AppSettings.GetPictureVideo();
         string size = settings.ResolutionKind == PictureResolutionKind.Keep ? MediaFileHelper.GetVideoResolution(input) : settings.Resolution;
         string[] wh = size.Split('x');
         int width = NumberParser.Fix(NumberParser.ParseInt(wh[0], 1920), 0);

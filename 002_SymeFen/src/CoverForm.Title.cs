@@ -13,7 +13,7 @@ public partial class CoverForm : BaseForm
     /// </summary>
     private string[] SplitLines(string title)
     {
-        SymeFen.Cover cover = AppSettings.smethod_105();
+        SymeFen.Cover cover = AppSettings.GetCover();
         SymeFen.Text text = new SymeFen.Text { Mode = TextMode.Title, Content = title, BrokenTitle = cover.BrokenTitle, BrokenChars = cover.BrokenChars, IncludeChars = cover.IncludeChars, DeleteChars = string.Empty };
         return text.GetLines();
     }

@@ -40,7 +40,7 @@ public partial class CoverForm : BaseForm
         this.videos = videos;
 
         //读取截取规则
-        SymeFen.Cover cover = AppSettings.smethod_105();
+        SymeFen.Cover cover = AppSettings.GetCover();
         rbTime.Checked = cover.Type == SymeFen.CoverType.Time;
         rbFrames.Checked = cover.Type == SymeFen.CoverType.Frame;
         rbPosition.Checked = cover.Type == SymeFen.CoverType.Position;
@@ -183,7 +183,7 @@ public partial class CoverForm : BaseForm
     private void lblCoverStyle_Click(object sender, EventArgs e)
     {
         //封面文字样式设置
-        CoverStyleForm.EditCover(this, AppSettings.smethod_105());
+        CoverStyleForm.EditCover(this, AppSettings.GetCover());
     }
     private void lblPreview_Click(object sender, EventArgs e)
     {
@@ -255,7 +255,7 @@ public partial class CoverForm : BaseForm
     /// </summary>
     private void SaveSettings()
     {
-        SymeFen.Cover cover = AppSettings.smethod_105();
+        SymeFen.Cover cover = AppSettings.GetCover();
         if (rbTime.Checked)
         {
             cover.Type = SymeFen.CoverType.Time;
@@ -364,7 +364,7 @@ public partial class CoverForm : BaseForm
     private string BuildTextFilter(string title, string resolution)
     {
         //获取封面选项
-        SymeFen.Cover cover = AppSettings.smethod_105();
+        SymeFen.Cover cover = AppSettings.GetCover();
         Font font = cover.Font;
 
         //颜色、透明度、阴影和描边

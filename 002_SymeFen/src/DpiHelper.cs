@@ -26,7 +26,7 @@ public static class DpiHelper
     /// <summary>
     /// 屏幕 DPI 是否不为 96（窗体需按内容重新计算高度）
     /// </summary>
-    public static bool smethod_9()
+    public static bool IsScaled()
     {
         return GetDpiScale() != 1f;
     }

@@ -77,7 +77,7 @@ public class ExportGifForm : BaseForm
 		this.InitializeComponent();
 		// Saved width or height of 0 is replaced by 640x480 for display only; the stored value
 		// changes on the next SaveSettings.
-		SymeFen.Gif gif = AppSettings.smethod_113();
+		SymeFen.Gif gif = AppSettings.GetGif();
 		this.cbResolution.Checked = gif.CustomSize;
 		// Handlers are called directly because setting Checked to an unchanged value raises no
 		// CheckedChanged, so dependent controls would keep designer state.
@@ -247,7 +247,7 @@ public class ExportGifForm : BaseForm
 
 	private void SaveSettings()
 	{
-		SymeFen.Gif gif = AppSettings.smethod_113();
+		SymeFen.Gif gif = AppSettings.GetGif();
 		gif.CustomSize = this.cbResolution.Checked;
 		gif.Kind = (ResolutionKind)this.cbResoType.SelectedIndex;
 		gif.Width = NumberParser.ParseInt(this.txtWidth.Text, 0);

@@ -156,7 +156,7 @@ public class MainForm : Form
     /// <summary>
     /// 列表项数（输出文件名编号的位数按它补零）
     /// </summary>
-    public int method_1()
+    public int GetItemCount()
     {
         return lvFiles.Items.Count;
     }
@@ -164,7 +164,7 @@ public class MainForm : Form
     /// <summary>
     /// 源文件被删除后刷新列表
     /// </summary>
-    public void method_3()
+    public void RefreshList()
     {
         BeginInvoke(new MethodInvoker(lvFiles.Invalidate));
     }
@@ -552,7 +552,7 @@ public class MainForm : Form
 
     private void miPictureVideo_Click(object sender, EventArgs e)
     {
-        PictureVideoForm.smethod_0(this);
+        PictureVideoForm.ShowPictureVideoDialog(this);
     }
 
     private void miRemoveSilence_Click(object sender, EventArgs e)

@@ -392,11 +392,11 @@ public class MediaFile
         if (SubtitleStreams.Count != 0) { 
             // The configured track number is used directly as a subtitle-relative map index
             // ("s:N") and must be below the number of subtitle streams found.
-            if (AppSettings.smethod_100() < SubtitleStreams.Count)
+            if (AppSettings.GetSubtitleIndex() < SubtitleStreams.Count)
             {
                 //分离字幕存储目录
                 string text3 = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
-                string diandian = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map s:{1} \"{2}\"", GetSourcePath(), AppSettings.smethod_100(), text3);
+                string diandian = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map s:{1} \"{2}\"", GetSourcePath(), AppSettings.GetSubtitleIndex(), text3);
                 
                 // Output goes to a ".ass" file named after the source in the directory from
                 // GetTempFolder, overwritten by "-y"; on success the subtitle path is set and the
@@ -713,8 +713,8 @@ public class MediaFile
     private void ExtractSubtitlesWorker(object state)
     {
         //如果指定了字幕流索引值
-        if(AppSettings.smethod_100() != 0 && AppSettings.smethod_100() <= SubtitleStreams.Count - 1){
-            if (ExtractSubtitleTrack(AppSettings.smethod_100()))
+        if(AppSettings.GetSubtitleIndex() != 0 && AppSettings.GetSubtitleIndex() <= SubtitleStreams.Count - 1){
+            if (ExtractSubtitleTrack(AppSettings.GetSubtitleIndex()))
             {
                 return;
             }

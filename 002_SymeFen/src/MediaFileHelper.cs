@@ -180,7 +180,7 @@ public static class MediaFileHelper
         {
             return MediaFileHelper.GetRegexGroupValue(ffmpegOutput, "Video.*?,\\s+(\\d+x\\d+)", "");
         }
-        return AppSettings.smethod_135().Value;
+        return AppSettings.GetDefaultResolution().Value;
     }
 
     public static int GetVideoBitRate(string filePath)
@@ -320,7 +320,7 @@ public static class MediaFileHelper
             return 0.0;
         }
         duration = duration.Trim();
-        if (NumberParser.smethod_6(duration))
+        if (NumberParser.IsNumber(duration))
         {
             return NumberParser.ParseDouble(duration, 0.0);
         }
@@ -847,13 +847,13 @@ public static class MediaFileHelper
         fileName = Path.GetFileNameWithoutExtension(fileName);
         if (AppSettings.GetAddNumberIndex() && mediaFile != null)
         {
-            fileName = string.Format("{0:d" + AppHost.GetMainForm().method_1().ToString().Length + "}. {1}", mediaFile.GetPriority() + 1, fileName);
+            fileName = string.Format("{0:d" + AppHost.GetMainForm().GetItemCount().ToString().Length + "}. {1}", mediaFile.GetPriority() + 1, fileName);
         }
         while (string.Format("{0}\\{1}.{2}", outputFolder, fileName, outputExtension).Length >= MediaFileHelper.MaxPathLength)
         {
             fileName = fileName.Remove(fileName.Length - 1);
         }
-        if ((!AppSettings.GetOverwriteExisting() || (useSubfolder && AppSettings.smethod_88() != 1)) && Directory.Exists(outputFolder))
+        if ((!AppSettings.GetOverwriteExisting() || (useSubfolder && AppSettings.GetFissionCount() != 1)) && Directory.Exists(outputFolder))
         {
             string filePath = Path.Combine(outputFolder, string.Format("{0}.{1}", fileName, outputExtension));
             int index = 1;
@@ -1131,7 +1131,7 @@ public static class MediaFileHelper
         try
         {
             File.Delete(state.FilePath);
-            AppHost.GetMainForm().method_3();
+            AppHost.GetMainForm().RefreshList();
         }
         catch
         {
@@ -1157,7 +1157,7 @@ public static class MediaFileHelper
         }
         try
         {
-            string batchPath = Path.Combine(AppSettings.smethod_8(), string.Format("del_{0}.bat", Guid.NewGuid().ToString()));
+            string batchPath = Path.Combine(AppSettings.GetBatchFolder(), string.Format("del_{0}.bat", Guid.NewGuid().ToString()));
             string escapedPath = filePath.Replace("%", "%%");
             using (StreamWriter streamWriter = new StreamWriter(batchPath, false, Encoding.Default))
             {
@@ -1202,7 +1202,7 @@ public static class MediaFileHelper
         try
         {
             folder = folder.TrimEnd(new char[] { '\\' });
-            string batchPath = Path.Combine(AppSettings.smethod_8(), string.Format("remove_{0}.bat", Path.GetFileNameWithoutExtension(folder)));
+            string batchPath = Path.Combine(AppSettings.GetBatchFolder(), string.Format("remove_{0}.bat", Path.GetFileNameWithoutExtension(folder)));
             using (StreamWriter streamWriter = new StreamWriter(batchPath))
             {
                 folder = Encoding.Default.GetString(Encoding.ASCII.GetBytes(folder));
@@ -1231,7 +1231,7 @@ public static class MediaFileHelper
 
     public static void StartUpdater(IntPtr ownerHandle, int mode = 0)
     {
-        if (!File.Exists(AppSettings.smethod_12()))
+        if (!File.Exists(AppSettings.GetUpdaterPath()))
         {
             return;
         }
@@ -1247,11 +1247,11 @@ public static class MediaFileHelper
         {
             ownerHandle,
             AppSettings.smethod_2(),
-            AppSettings.smethod_16(),
+            AppSettings.GetRestartPath(),
             AppSettings.string_1,
             mode
         });
-        Process.Start(AppSettings.smethod_12(), arguments);
+        Process.Start(AppSettings.GetUpdaterPath(), arguments);
     }
 
     public static bool IsInternetConnected()

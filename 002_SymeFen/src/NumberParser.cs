@@ -38,7 +38,7 @@ public static class NumberParser
     /// <summary>
     /// 是否为数字
     /// </summary>
-    public static bool smethod_6(string text)
+    public static bool IsNumber(string text)
     {
         double value;
         return text != null && double.TryParse(text.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out value);

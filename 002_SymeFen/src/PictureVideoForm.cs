@@ -108,7 +108,7 @@ public class PictureVideoForm : BaseForm
 
 	private static Predicate<string> fileExcludeFilter;
 
-	public static bool smethod_0(IWin32Window owner)
+	public static bool ShowPictureVideoDialog(IWin32Window owner)
 	{
 		using (PictureVideoForm form = new PictureVideoForm())
 		{
@@ -121,7 +121,7 @@ public class PictureVideoForm : BaseForm
 	public PictureVideoForm()
 	{
 		this.InitializeComponent();
-		PictureVideo current = AppSettings.smethod_116();
+		PictureVideo current = AppSettings.GetPictureVideo();
 		this.txtPictureFolder.Text = current.PictureFolder;
 		this.cbSubFolder.Checked = current.SubFolder;
 		this.cbResoType.SelectedIndex = (int)current.ResolutionKind;
@@ -317,7 +317,7 @@ public class PictureVideoForm : BaseForm
 
 	private void SaveSettings()
 	{
-		PictureVideo current = AppSettings.smethod_116();
+		PictureVideo current = AppSettings.GetPictureVideo();
 		current.PictureFolder = this.txtPictureFolder.Text;
 		current.SubFolder = this.cbSubFolder.Checked;
 		current.ResolutionKind = (PictureResolutionKind)this.cbResoType.SelectedIndex;

@@ -208,7 +208,7 @@ public class TransEffectForm : BaseForm
     {
         base.OnLoad(eventArgs_0);
 
-        if (DpiHelper.smethod_9()) { this.Height = clTransValue.Top + clTransValue.Height + btnReset.Height + DpiHelper.Scale(84); }
+        if (DpiHelper.IsScaled()) { this.Height = clTransValue.Top + clTransValue.Height + btnReset.Height + DpiHelper.Scale(84); }
         LoadSettings();
     }
 	private void LoadSettings()

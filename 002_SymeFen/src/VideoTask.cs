@@ -72,7 +72,7 @@ public class VideoTask
                 mediaFile.ProbeMedia();
                 Thread.Sleep(50);
             }
-            int count = Math.Max(1, AppSettings.smethod_88());
+            int count = Math.Max(1, AppSettings.GetFissionCount());
             for (int i = 0; i < count && !stopped; i++)
             {
                 Directory.CreateDirectory(AppSettings.GetOutputFolder());

@@ -163,7 +163,7 @@ public class ToolTests : IDisposable
         Directory.CreateDirectory(pictures);
         Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i testsrc=s=320x240 -frames:v 1 \"{0}\"", Path.Combine(pictures, "p1.png"))));
         Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i smptebars=s=320x240 -frames:v 1 \"{0}\"", Path.Combine(pictures, "p2.png"))));
-        AppSettings.smethod_116().Duration = 2;
+        AppSettings.GetPictureVideo().Duration = 2;
         PictureVideoForm form = Open(new PictureVideoForm(), null, null);
         TestMedia.Field<TextBox>(form, "txtPictureFolder").Text = pictures;
         Run(form);
