@@ -36,9 +36,9 @@ public partial class AboutForm : BaseForm
         ShowLicense();
 	}
 
-    protected override void OnLoad(EventArgs eventArgs_0)
+    protected override void OnLoad(EventArgs e)
     {
-		base.OnLoad(eventArgs_0);
+		base.OnLoad(e);
 
         // Each non-empty value in the Agent section of the settings file replaces the designer or
         // constructor text. Missing or empty keys leave it unchanged.

@@ -48,7 +48,7 @@ public static class AppSettings
     /// <summary>
     /// 程序版本（升级程序参数）
     /// </summary>
-    public static string string_1 = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+    public static string FullVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
     #region 配置文件
     private static Dictionary<string, string> optionValues = new Dictionary<string, string>();
@@ -615,7 +615,7 @@ public static class AppSettings
     /// <summary>
     /// 转场效果：显示名称 → ffmpeg xfade 转场名（xfades 文件夹中同名 gif 为其预览）
     /// </summary>
-    public static Dictionary<string, string> dictionary_0 = new Dictionary<string, string>
+    public static Dictionary<string, string> TransitionNames = new Dictionary<string, string>
     {
         { "淡入淡出", "fade" }, { "黑场过渡", "fadeblack" }, { "白场过渡", "fadewhite" }, { "溶解", "dissolve" },
         { "向左擦除", "wipeleft" }, { "向右擦除", "wiperight" }, { "向上擦除", "wipeup" }, { "向下擦除", "wipedown" },

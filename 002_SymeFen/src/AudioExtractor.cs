@@ -373,7 +373,7 @@ public class AudioExtractor
     {
         string[] transitions = (string.IsNullOrEmpty(names) ? "fade" : names).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         // 转场设置窗口保存的是显示名称，换成 xfade 的转场名
-        transitions = Array.ConvertAll(transitions, t => AppSettings.dictionary_0.ContainsKey(t.Trim()) ? AppSettings.dictionary_0[t.Trim()] : t.Trim());
+        transitions = Array.ConvertAll(transitions, t => AppSettings.TransitionNames.ContainsKey(t.Trim()) ? AppSettings.TransitionNames[t.Trim()] : t.Trim());
         string size = MediaFileHelper.GetVideoResolution(inputs[0]);
         string[] wh = size.Split('x');
         string sources = string.Empty;

@@ -20,11 +20,11 @@ public partial class CoverForm : BaseForm
     /// <summary>
     /// 视频封面生成
     /// </summary>
-    public static bool ShowCoverDialog(IWin32Window iwin32Window_0, MediaFile[] videos)
+    public static bool ShowCoverDialog(IWin32Window owner, MediaFile[] videos)
     {
         using (CoverForm coverForm = new CoverForm(videos))
         {
-            return coverForm.ShowDialog(iwin32Window_0) == DialogResult.OK;
+            return coverForm.ShowDialog(owner) == DialogResult.OK;
         }
     }
     #endregion
@@ -86,9 +86,9 @@ public partial class CoverForm : BaseForm
     /// <summary>
     /// 窗口加载
     /// </summary>
-    protected override void OnLoad(EventArgs eventArgs_0)
+    protected override void OnLoad(EventArgs e)
     {
-        base.OnLoad(eventArgs_0);
+        base.OnLoad(e);
 
         //默认按钮
         AcceptButton = btnStart;
@@ -119,9 +119,9 @@ public partial class CoverForm : BaseForm
     /// <summary>
     /// 窗口关闭后
     /// </summary>
-    protected override void OnClosed(EventArgs eventArgs_0)
+    protected override void OnClosed(EventArgs e)
     {
-        base.OnClosed(eventArgs_0);
+        base.OnClosed(e);
 
         //保存设置
         SaveSettings();

@@ -8,9 +8,9 @@ using SymeFen;
 
 public class ExportGifForm : BaseForm
 {
-	private AudioExtractor gclass17_0;
-	private string string_0;
-	private int int_0;
+	private AudioExtractor extractor;
+	private string outputPath;
+	private int fileIndex;
 	private MediaFile[] files;
 
 	private IContainer components;
@@ -141,9 +141,9 @@ public class ExportGifForm : BaseForm
 		base.OnClosed(e);
 		// Stops any running extractor when the dialog closes, including after the user confirmed
 		// cancelling.
-		if (this.gclass17_0 != null)
+		if (this.extractor != null)
 		{
-			this.gclass17_0.Stop(true);
+			this.extractor.Stop(true);
 		}
 		this.SaveSettings();
 	}
@@ -263,32 +263,32 @@ public class ExportGifForm : BaseForm
 	}
 
 	/// <summary>
-	/// Converts files[int_0]; the index is advanced only by OnTaskStateChanged, so files must be
+	/// Converts files[fileIndex]; the index is advanced only by OnTaskStateChanged, so files must be
 	/// non-empty.
 	/// </summary>
 	private void StartNextExport()
 	{
-		string text = this.files[this.int_0].GetSourcePath();
+		string text = this.files[this.fileIndex].GetSourcePath();
 		base.Text = string.Format("生成Gif - {0}", text);
-		this.string_0 = MediaFileHelper.BuildOutputFilePath(this.files[this.int_0], false, ".gif");
-		this.SetStatus(string.Format("生成中... {0}", this.string_0));
+		this.outputPath = MediaFileHelper.BuildOutputFilePath(this.files[this.fileIndex], false, ".gif");
+		this.SetStatus(string.Format("生成中... {0}", this.outputPath));
 		// Any previous extractor is stopped before being replaced so two jobs never run at once.
-		if (this.gclass17_0 != null)
+		if (this.extractor != null)
 		{
-			this.gclass17_0.Stop(true);
+			this.extractor.Stop(true);
 		}
-		this.gclass17_0 = new AudioExtractor(text, this.string_0, new AudioExtractor.JobCallback(this.HandleJobCallback), "exportGif");
-		this.gclass17_0.Start();
+		this.extractor = new AudioExtractor(text, this.outputPath, new AudioExtractor.JobCallback(this.HandleJobCallback), "exportGif");
+		this.extractor.Start();
 	}
 
 	/// <summary>
-	/// Each file gets an equal share of 100, e.g. 4 files, second file (int_0 = 1) at 50% gives 25
+	/// Each file gets an equal share of 100, e.g. 4 files, second file (fileIndex = 1) at 50% gives 25
 	/// + 12.5 = 37.5.
 	/// </summary>
 	private double GetOverallProgress(double fileProgress)
 	{
 		double num = 100.0 / (double)this.files.Length;
-		return (double)this.int_0 * num + fileProgress / (double)this.files.Length;
+		return (double)this.fileIndex * num + fileProgress / (double)this.files.Length;
 	}
 
 	protected override void OnTaskStateChanged(TaskState state, object data)
@@ -301,9 +301,9 @@ public class ExportGifForm : BaseForm
 		case TaskState.Completed:
 			// A failed file is skipped like a completed one; the failure message appears only when
 			// it is the last file.
-			if (this.int_0 < this.files.Length - 1)
+			if (this.fileIndex < this.files.Length - 1)
 			{
-				this.int_0++;
+				this.fileIndex++;
 				this.StartNextExport();
 			}
 			else
@@ -320,9 +320,9 @@ public class ExportGifForm : BaseForm
 			}
 			break;
 		case TaskState.Failed:
-			if (this.int_0 < this.files.Length - 1)
+			if (this.fileIndex < this.files.Length - 1)
 			{
-				this.int_0++;
+				this.fileIndex++;
 				this.StartNextExport();
 			}
 			else
@@ -336,7 +336,7 @@ public class ExportGifForm : BaseForm
 			break;
 		case TaskState.Started:
 			// Started is reported for every file, but only the first resets the label and buttons.
-			if (this.int_0 == 0)
+			if (this.fileIndex == 0)
 			{
 				text = "开始生成...";
 				buttonText = "取消";
@@ -349,7 +349,7 @@ public class ExportGifForm : BaseForm
 			{
 				NamedValue namedValue = (NamedValue)data;
 				num = this.GetOverallProgress(namedValue.Value);
-				text = string.Format("生成中({0}/{1})... {2}", this.int_0 + 1, this.files.Length, NumberParser.FormatPercent(num));
+				text = string.Format("生成中({0}/{1})... {2}", this.fileIndex + 1, this.files.Length, NumberParser.FormatPercent(num));
 			}
 			else
 			{
@@ -365,7 +365,7 @@ public class ExportGifForm : BaseForm
 			break;
 		}
 		// An empty text leaves the label unchanged except on the first file.
-		if (this.int_0 == 0 || !string.IsNullOrEmpty(text))
+		if (this.fileIndex == 0 || !string.IsNullOrEmpty(text))
 		{
 			this.lblState.Text = text;
 		}

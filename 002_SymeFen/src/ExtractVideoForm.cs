@@ -11,9 +11,9 @@ using System.Windows.Forms;
 /// </summary>
 public class ExtractVideoForm : BaseForm
 {
-  private AudioExtractor gclass17_0;
-  private string string_0;
-  private int int_0;
+  private AudioExtractor extractor;
+  private string outputPath;
+  private int fileIndex;
   private MediaFile[] mediaFiles;
   private IContainer components;
   private Label lblState;
@@ -62,9 +62,9 @@ public class ExtractVideoForm : BaseForm
   {
     base.OnClosed(e);
     // Stops any running job when the form closes.
-    if (this.gclass17_0 == null)
+    if (this.extractor == null)
       return;
-    this.gclass17_0.Stop(true);
+    this.extractor.Stop(true);
   }
 
   private void btnStart_Click(object sender, EventArgs e)
@@ -91,15 +91,15 @@ public class ExtractVideoForm : BaseForm
 
   private void ExtractCurrentFile()
   {
-    string sourcePath = this.mediaFiles[this.int_0].GetSourcePath();
+    string sourcePath = this.mediaFiles[this.fileIndex].GetSourcePath();
     this.Text = string.Format("视频提取 - {0}", (object) sourcePath);
-    this.string_0 = MediaFileHelper.BuildOutputFilePath(this.mediaFiles[this.int_0], false, Path.GetExtension(sourcePath).Trim('.'));
-    this.SetStatus(string.Format("抽取中... {0}", (object) this.string_0));
+    this.outputPath = MediaFileHelper.BuildOutputFilePath(this.mediaFiles[this.fileIndex], false, Path.GetExtension(sourcePath).Trim('.'));
+    this.SetStatus(string.Format("抽取中... {0}", (object) this.outputPath));
     // Stops the previous job before the next one replaces it.
-    if (this.gclass17_0 != null)
-      this.gclass17_0.Stop(true);
-    this.gclass17_0 = new AudioExtractor(sourcePath, this.string_0, new AudioExtractor.JobCallback(this.HandleJobCallback), "extractVideo");
-    this.gclass17_0.Start();
+    if (this.extractor != null)
+      this.extractor.Stop(true);
+    this.extractor = new AudioExtractor(sourcePath, this.outputPath, new AudioExtractor.JobCallback(this.HandleJobCallback), "extractVideo");
+    this.extractor.Start();
   }
 
   /// <summary>
@@ -108,7 +108,7 @@ public class ExtractVideoForm : BaseForm
   /// </summary>
   private double GetOverallProgress(double fileProgress)
   {
-    return (double) this.int_0 * (100.0 / (double) this.mediaFiles.Length) + fileProgress / (double) this.mediaFiles.Length;
+    return (double) this.fileIndex * (100.0 / (double) this.mediaFiles.Length) + fileProgress / (double) this.mediaFiles.Length;
   }
 
   protected override void OnTaskStateChanged(TaskState state, object data)
@@ -121,7 +121,7 @@ public class ExtractVideoForm : BaseForm
       case TaskState.Idle:
         break;
       case TaskState.Started:
-        if (this.int_0 == 0)
+        if (this.fileIndex == 0)
         {
           text = "开始抽取...";
           str = "取消";
@@ -137,7 +137,7 @@ public class ExtractVideoForm : BaseForm
         {
           NamedValue namedValue = (NamedValue) data;
           percent = this.GetOverallProgress(namedValue.Value);
-          text = string.Format("抽取中({0}/{1})... {2}", (object) (this.int_0 + 1), (object) this.mediaFiles.Length, (object) NumberParser.FormatPercent(percent));
+          text = string.Format("抽取中({0}/{1})... {2}", (object) (this.fileIndex + 1), (object) this.mediaFiles.Length, (object) NumberParser.FormatPercent(percent));
         }
         else
         {
@@ -150,9 +150,9 @@ public class ExtractVideoForm : BaseForm
       case TaskState.Completed:
         // Moves to the next file; a failed file also moves on, so only the last file's failure is
         // reported.
-        if (this.int_0 < this.mediaFiles.Length - 1)
+        if (this.fileIndex < this.mediaFiles.Length - 1)
         {
-          ++this.int_0;
+          ++this.fileIndex;
           this.ExtractCurrentFile();
           break;
         }
@@ -168,9 +168,9 @@ public class ExtractVideoForm : BaseForm
         str = "关闭";
         break;
       case TaskState.Failed:
-        if (this.int_0 < this.mediaFiles.Length - 1)
+        if (this.fileIndex < this.mediaFiles.Length - 1)
         {
-          ++this.int_0;
+          ++this.fileIndex;
           this.ExtractCurrentFile();
           break;
         }
@@ -182,7 +182,7 @@ public class ExtractVideoForm : BaseForm
         break;
     }
     // Later files keep the old label when a state sets no text.
-    if (this.int_0 == 0 || !string.IsNullOrEmpty(text))
+    if (this.fileIndex == 0 || !string.IsNullOrEmpty(text))
       this.lblState.Text = text;
     if (!string.IsNullOrEmpty(str) && this.btnCancel.Text != str)
       this.btnCancel.Text = str;

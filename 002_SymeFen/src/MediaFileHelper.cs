@@ -1248,7 +1248,7 @@ public static class MediaFileHelper
             ownerHandle,
             AppSettings.smethod_2(),
             AppSettings.GetRestartPath(),
-            AppSettings.string_1,
+            AppSettings.FullVersion,
             mode
         });
         Process.Start(AppSettings.GetUpdaterPath(), arguments);

@@ -13,9 +13,9 @@ using SymeFen;
 
 public class PictureVideoForm : BaseForm
 {
-	private AudioExtractor gclass17_0;
-	private string string_0;
-	private int int_0;
+	private AudioExtractor extractor;
+	private string outputPath;
+	private int taskIndex;
 	private List<TextPair> pictureTasks;
 
 	private int taskCount;
@@ -176,9 +176,9 @@ public class PictureVideoForm : BaseForm
 	protected override void OnClosed(EventArgs e)
 	{
 		base.OnClosed(e);
-		if (this.gclass17_0 != null)
+		if (this.extractor != null)
 		{
-			this.gclass17_0.Stop(true);
+			this.extractor.Stop(true);
 		}
 		this.SaveSettings();
 	}
@@ -406,26 +406,26 @@ public class PictureVideoForm : BaseForm
 
 	private void StartNext()
 	{
-		TextPair task = this.pictureTasks[this.int_0];
+		TextPair task = this.pictureTasks[this.taskIndex];
 		string outputFolder = task.Second;
 		string fileName = Path.GetFileNameWithoutExtension(task.First);
 		string ext = AppSettings.OutputExtension;
 		fileName = fileName + "." + ext;
 		if ((AppSettings.GetOverwriteExisting() && !outputFolder.StartsWith(Path.GetDirectoryName(task.First))) || !Directory.Exists(outputFolder))
 		{
-			this.string_0 = Path.Combine(outputFolder, Path.ChangeExtension(fileName, ext));
+			this.outputPath = Path.Combine(outputFolder, Path.ChangeExtension(fileName, ext));
 		}
 		else
 		{
-			this.string_0 = MediaFileHelper.GetUniqueFilePath(outputFolder, Path.GetFileNameWithoutExtension(fileName), ext);
+			this.outputPath = MediaFileHelper.GetUniqueFilePath(outputFolder, Path.GetFileNameWithoutExtension(fileName), ext);
 		}
-		this.SetStatus(string.Format("生成中... {0}", this.string_0));
-		if (this.gclass17_0 != null)
+		this.SetStatus(string.Format("生成中... {0}", this.outputPath));
+		if (this.extractor != null)
 		{
-			this.gclass17_0.Stop(true);
+			this.extractor.Stop(true);
 		}
-		this.gclass17_0 = new AudioExtractor(task.First, this.string_0, new AudioExtractor.JobCallback(this.HandleJobCallback));
-		this.gclass17_0.Start();
+		this.extractor = new AudioExtractor(task.First, this.outputPath, new AudioExtractor.JobCallback(this.HandleJobCallback));
+		this.extractor.Start();
 	}
 
 	private void QueueConcat(string[] files)
@@ -442,7 +442,7 @@ public class PictureVideoForm : BaseForm
 		{
 			Thread.Sleep(500);
 			string outputFile = string.Empty;
-			string listPath = Path.Combine(AppSettings.GetOutputFolder(), string.Format("concat_{0}.txt", this.int_0));
+			string listPath = Path.Combine(AppSettings.GetOutputFolder(), string.Format("concat_{0}.txt", this.taskIndex));
 			StreamWriter streamWriter = new StreamWriter(listPath);
 			try
 			{
@@ -485,7 +485,7 @@ public class PictureVideoForm : BaseForm
 	private double GetOverallProgress(double currentProgress)
 	{
 		double step = 100.0 / (double)this.taskCount;
-		return (double)this.int_0 * step + currentProgress / (double)this.taskCount;
+		return (double)this.taskIndex * step + currentProgress / (double)this.taskCount;
 	}
 
 	protected override void OnTaskStateChanged(TaskState state, object data)
@@ -496,16 +496,16 @@ public class PictureVideoForm : BaseForm
 		switch (state)
 		{
 		case TaskState.Completed:
-			this.finishedVideos.Add(this.string_0);
+			this.finishedVideos.Add(this.outputPath);
 			if (this.cbConcat.Checked && this.finishedVideos.Count >= 2)
 			{
-				if ((decimal)(this.int_0 + 1) % this.nudNumber.ReadValue() == 0m || this.int_0 >= this.taskCount - 1)
+				if ((decimal)(this.taskIndex + 1) % this.nudNumber.ReadValue() == 0m || this.taskIndex >= this.taskCount - 1)
 				{
 					this.QueueConcat(this.finishedVideos.ToArray());
 					this.finishedVideos.Clear();
 				}
 			}
-			if (this.int_0 >= this.taskCount - 1)
+			if (this.taskIndex >= this.taskCount - 1)
 			{
 				stateText = "任务完成";
 				this.SetStatus(stateText);
@@ -519,15 +519,15 @@ public class PictureVideoForm : BaseForm
 			}
 			else
 			{
-				this.int_0++;
+				this.taskIndex++;
 				this.StartNext();
 			}
 			break;
 		case TaskState.Failed:
 		{
-			if (this.int_0 < this.taskCount - 1)
+			if (this.taskIndex < this.taskCount - 1)
 			{
-				this.int_0++;
+				this.taskIndex++;
 				this.StartNext();
 				break;
 			}
@@ -539,7 +539,7 @@ public class PictureVideoForm : BaseForm
 			break;
 		}
 		case TaskState.Started:
-			if (this.int_0 == 0)
+			if (this.taskIndex == 0)
 			{
 				stateText = "开始生成...";
 				buttonText = "取消";
@@ -552,7 +552,7 @@ public class PictureVideoForm : BaseForm
 			{
 				NamedValue value = (NamedValue)data;
 				percent = this.GetOverallProgress(value.Value);
-				int current = this.cbConcat.Checked ? ((int)Math.Ceiling((decimal)(this.int_0 + 1) / this.nudNumber.ReadValue())) : (this.int_0 + 1);
+				int current = this.cbConcat.Checked ? ((int)Math.Ceiling((decimal)(this.taskIndex + 1) / this.nudNumber.ReadValue())) : (this.taskIndex + 1);
 				int total = this.cbConcat.Checked ? ((int)Math.Ceiling((decimal)this.taskCount / this.nudNumber.ReadValue())) : this.taskCount;
 				stateText = string.Format("生成中({0}/{1})... {2}", current, total, NumberParser.FormatPercent(percent));
 			}
@@ -569,7 +569,7 @@ public class PictureVideoForm : BaseForm
 		case TaskState.Stopped:
 			break;
 		}
-		if (this.int_0 == 0 || !string.IsNullOrEmpty(stateText))
+		if (this.taskIndex == 0 || !string.IsNullOrEmpty(stateText))
 		{
 			this.lblState.Text = stateText;
 		}

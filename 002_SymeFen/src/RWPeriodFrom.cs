@@ -41,9 +41,9 @@ public partial class RWPeriodFrom : BaseForm
         _rw = AppSettings.GetRemoveWatermark();
     }
 
-    protected override void OnLoad(EventArgs eventArgs_0)
+    protected override void OnLoad(EventArgs e)
     {
-        base.OnLoad(eventArgs_0);
+        base.OnLoad(e);
 
         Init();
     }

@@ -55,9 +55,9 @@ public partial class RegisterForm : BaseForm
         }
     }
 
-    protected override void OnLoad(EventArgs eventArgs_0)
+    protected override void OnLoad(EventArgs e)
     {
-        base.OnLoad(eventArgs_0);
+        base.OnLoad(e);
 
         if (_subscribe)
         {

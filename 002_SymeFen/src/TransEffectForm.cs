@@ -204,9 +204,9 @@ public class TransEffectForm : BaseForm
     {
         InitializeComponent();
     }
-    protected override void OnLoad(EventArgs eventArgs_0)
+    protected override void OnLoad(EventArgs e)
     {
-        base.OnLoad(eventArgs_0);
+        base.OnLoad(e);
 
         if (DpiHelper.IsScaled()) { this.Height = clTransValue.Top + clTransValue.Height + btnReset.Height + DpiHelper.Scale(84); }
         LoadSettings();
@@ -214,7 +214,7 @@ public class TransEffectForm : BaseForm
 	private void LoadSettings()
 	{
 		this.clTransValue.Items.Clear();
-		foreach (KeyValuePair<string, string> current in AppSettings.dictionary_0)
+		foreach (KeyValuePair<string, string> current in AppSettings.TransitionNames)
 		{
 			this.clTransValue.Items.Add(current.Key);
 		}
@@ -291,7 +291,7 @@ public class TransEffectForm : BaseForm
 	}
 	private void clTransValue_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		string text = Path.Combine(AppSettings.GetAppDirectory(), "xfades", AppSettings.dictionary_0[this.clTransValue.SelectedItem.ToString()] + ".gif");
+		string text = Path.Combine(AppSettings.GetAppDirectory(), "xfades", AppSettings.TransitionNames[this.clTransValue.SelectedItem.ToString()] + ".gif");
 		this.imgTransEffect.Visible = File.Exists(text);
 		if (File.Exists(text))
 		{

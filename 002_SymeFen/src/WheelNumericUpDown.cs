@@ -33,10 +33,10 @@ public class WheelNumericUpDown : NumericUpDown
 		return base.Value;
 	}
 	[System.Runtime.CompilerServices.SpecialName]
-	public void WriteValue(decimal decimal_0)
+	public void WriteValue(decimal value)
 	{
-		decimal_0 = Math.Max(base.Minimum, decimal_0);
-		decimal_0 = Math.Min(base.Maximum, decimal_0);
-		base.Value = decimal_0;
+		value = Math.Max(base.Minimum, value);
+		value = Math.Min(base.Maximum, value);
+		base.Value = value;
 	}
 }
