@@ -36,15 +36,15 @@ public class ExtractVideoForm : BaseForm
   {
     this.InitializeComponent_1();
     // Tag 1 marks the batch as finished or failed, so closing asks no confirmation.
-    this.btnCancel.Tag = (object) 0;
+    this.btnCancel.Tag = 0;
     this.progress.Value = 0;
-    this.lblState.Visible = this.progress.Visible = this.btnOpenFolder.Visible = ((Control) this.btnCancel).Visible = false;
+    this.lblState.Visible = this.progress.Visible = this.btnOpenFolder.Visible = this.btnCancel.Visible = false;
   }
 
   protected override void OnLoad(EventArgs e)
   {
     base.OnLoad(e);
-    this.AcceptButton = (IButtonControl) this.btnStart;
+    this.AcceptButton = this.btnStart;
     // Start takes Cancel's place, as both sit at the same spot in their phases.
     this.btnStart.Location = this.btnCancel.Location;
   }
@@ -53,7 +53,7 @@ public class ExtractVideoForm : BaseForm
   {
     base.OnClosing(e);
     // Asks only while a run is going: Start hidden and Tag still 0.
-    if (this.btnStart.Visible || (int) this.btnCancel.Tag == 1 || MessageHelper.ShowMessage((Control) this, "视频文件正在提取中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+    if (this.btnStart.Visible || (int) this.btnCancel.Tag == 1 || MessageHelper.ShowMessage(this, "视频文件正在提取中，确定要取消吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
       return;
     e.Cancel = true;
   }
@@ -70,8 +70,8 @@ public class ExtractVideoForm : BaseForm
   private void btnStart_Click(object sender, EventArgs e)
   {
     this.lblDesc.Visible = this.btnStart.Visible = false;
-    this.lblState.Visible = this.progress.Visible = ((Control) this.btnCancel).Visible = true;
-    this.AcceptButton = (IButtonControl) this.btnCancel;
+    this.lblState.Visible = this.progress.Visible = this.btnCancel.Visible = true;
+    this.AcceptButton = this.btnCancel;
     // Lets the layout change repaint before the first job is started.
     Application.DoEvents();
     this.ExtractCurrentFile();
@@ -92,9 +92,9 @@ public class ExtractVideoForm : BaseForm
   private void ExtractCurrentFile()
   {
     string sourcePath = this.mediaFiles[this.fileIndex].GetSourcePath();
-    this.Text = string.Format("视频提取 - {0}", (object) sourcePath);
+    this.Text = string.Format("视频提取 - {0}", sourcePath);
     this.outputPath = MediaFileHelper.BuildOutputFilePath(this.mediaFiles[this.fileIndex], false, Path.GetExtension(sourcePath).Trim('.'));
-    this.SetStatus(string.Format("抽取中... {0}", (object) this.outputPath));
+    this.SetStatus(string.Format("抽取中... {0}", this.outputPath));
     // Stops the previous job before the next one replaces it.
     if (this.extractor != null)
       this.extractor.Stop(true);
@@ -137,7 +137,7 @@ public class ExtractVideoForm : BaseForm
         {
           NamedValue namedValue = (NamedValue) data;
           percent = this.GetOverallProgress(namedValue.Value);
-          text = string.Format("抽取中({0}/{1})... {2}", (object) (this.fileIndex + 1), (object) this.mediaFiles.Length, (object) NumberParser.FormatPercent(percent));
+          text = string.Format("抽取中({0}/{1})... {2}", this.fileIndex + 1, this.mediaFiles.Length, NumberParser.FormatPercent(percent));
         }
         else
         {
@@ -163,7 +163,7 @@ public class ExtractVideoForm : BaseForm
         this.progress.Value = 100;
         this.btnOpenFolder.Visible = true;
         this.btnOpenFolder.Focus();
-        this.btnCancel.Tag = (object) 1;
+        this.btnCancel.Tag = 1;
         this.btnCancel.DialogResult = DialogResult.OK;
         str = "关闭";
         break;
@@ -174,10 +174,10 @@ public class ExtractVideoForm : BaseForm
           this.ExtractCurrentFile();
           break;
         }
-        text = string.Format("处理失败：{0}", (object) data.ToString());
+        text = string.Format("处理失败：{0}", data.ToString());
         this.SetStatus(text);
         percent = 0.0;
-        this.btnCancel.Tag = (object) 1;
+        this.btnCancel.Tag = 1;
         str = "关闭";
         break;
     }
@@ -258,12 +258,12 @@ public class ExtractVideoForm : BaseForm
     this.AutoScaleDimensions = new SizeF(96f, 96f);
     this.AutoScaleMode = AutoScaleMode.Dpi;
     this.ClientSize = new Size(423, 86);
-    this.Controls.Add((Control) this.lblDesc);
-    this.Controls.Add((Control) this.btnStart);
-    this.Controls.Add((Control) this.btnOpenFolder);
-    this.Controls.Add((Control) this.btnCancel);
-    this.Controls.Add((Control) this.lblState);
-    this.Controls.Add((Control) this.progress);
+    this.Controls.Add(this.lblDesc);
+    this.Controls.Add(this.btnStart);
+    this.Controls.Add(this.btnOpenFolder);
+    this.Controls.Add(this.btnCancel);
+    this.Controls.Add(this.lblState);
+    this.Controls.Add(this.progress);
     this.Name = nameof (ExtractVideoForm);
     this.Text = "视频提取";
     this.ResumeLayout(false);

@@ -38,7 +38,7 @@ public class SelectCropForm : BaseForm
     this.cbPosition.Items.Clear();
     // Replaces the designer items "1".."9" with 0..9, so SelectedIndex equals the second shown.
     for (int index = 0; index <= 9; ++index)
-      this.cbPosition.Items.Add((object) index);
+      this.cbPosition.Items.Add(index);
     // Index 1 means one second in, matching the frame grabbed on load. Setting it here runs the
     // change handlers before mediaFile is set, and the handlers that test mediaFile return early.
     this.cbPosition.SelectedIndex = 1;
@@ -57,7 +57,7 @@ public class SelectCropForm : BaseForm
   {
     base.OnLoad(e);
     // Reads mediaFile without a null check, so ShowCropDialog must be given a file.
-    this.Text = this.Text + " - " + string.Format("分辨率：{0}，时长：{1}", (object) this.mediaFile.GetResolution(), (object) this.mediaFile.GetDuration());
+    this.Text = this.Text + " - " + string.Format("分辨率：{0}，时长：{1}", this.mediaFile.GetResolution(), this.mediaFile.GetDuration());
     this.CaptureFrame(1, true);
   }
 
@@ -130,10 +130,10 @@ public class SelectCropForm : BaseForm
     if (File.Exists(imagePath))
       File.Delete(imagePath);
     // '%' is doubled because the image2 muxer treats '%' in the output name as a sequence pattern.
-    string arguments = string.Format("-hide_banner -y -ss {0} -i \"{1}\" -s {2}x{3} -f image2 \"{4}\"", (object) seconds, (object) sourcePath, (object) width, (object) height, (object) imagePath.Replace("%", "%%"));
+    string arguments = string.Format("-hide_banner -y -ss {0} -i \"{1}\" -s {2}x{3} -f image2 \"{4}\"", seconds, sourcePath, width, height, imagePath.Replace("%", "%%"));
     FfmpegProcess process = new FfmpegProcess(ffmpegPath, arguments, false, "");
     // Runs on the process thread, hence the Invoke in OnFrameCaptured.
-    process.AddExitedHandler((EventHandler) ((sender, args) => this.OnFrameCaptured(imagePath, initialLoad)));
+    process.AddExitedHandler((sender, args) => this.OnFrameCaptured(imagePath, initialLoad));
     process.Start();
   }
 
@@ -142,16 +142,16 @@ public class SelectCropForm : BaseForm
     // If ffmpeg produced no file the dialog keeps Apply disabled and the waiting label up.
     if (!File.Exists(imagePath) || this.IsDisposed)
       return;
-    this.Invoke((Delegate) new MethodInvoker(() =>
+    this.Invoke(new MethodInvoker(() =>
     {
       // The bitmap is copied from a stream closed right after, leaving the jpg unlocked so the next
       // capture can delete it.
       FileStream fileStream = new FileStream(imagePath, FileMode.Open, FileAccess.Read);
-      Bitmap loaded = new Bitmap((Stream) fileStream);
-      Bitmap bitmap = new Bitmap((Image) loaded);
+      Bitmap loaded = new Bitmap(fileStream);
+      Bitmap bitmap = new Bitmap(loaded);
       loaded.Dispose();
       fileStream.Close();
-      this.imgScreenshot.Image = (Image) bitmap;
+      this.imgScreenshot.Image = bitmap;
       this.lblWaiting.Visible = false;
       this.cbPosition.Enabled = this.btnApply.Enabled = true;
       if (initialLoad)
@@ -221,7 +221,7 @@ public class SelectCropForm : BaseForm
     int num1 = this.imgScreenshot.Height - left1 - this.cropBox.Height;
     int left2 = this.cropBox.Left;
     int num2 = this.imgScreenshot.Width - left2 - this.cropBox.Width;
-    this.lblCropInfo.Text = string.Format("区域：上: {0}, 下: {1}, 左: {2}, 右: {3}，区域：{4}x{5}", (object) this.ToSourcePixels(left1), (object) this.ToSourcePixels(num1), (object) this.ToSourcePixels(left2), (object) this.ToSourcePixels(num2), (object) this.ToSourcePixels(this.cropBox.Width), (object) this.ToSourcePixels(this.cropBox.Height));
+    this.lblCropInfo.Text = string.Format("区域：上: {0}, 下: {1}, 左: {2}, 右: {3}，区域：{4}x{5}", this.ToSourcePixels(left1), this.ToSourcePixels(num1), this.ToSourcePixels(left2), this.ToSourcePixels(num2), this.ToSourcePixels(this.cropBox.Width), this.ToSourcePixels(this.cropBox.Height));
   }
 
   private void cbScale_SelectedIndexChanged(object sender, EventArgs e)
@@ -321,8 +321,8 @@ public class SelectCropForm : BaseForm
     this.imgScreenshot.SuspendLayout();
     this.SuspendLayout();
     this.imgScreenshot.BackColor = SystemColors.Window;
-    this.imgScreenshot.Controls.Add((Control) this.cropBox);
-    this.imgScreenshot.Controls.Add((Control) this.lblWaiting);
+    this.imgScreenshot.Controls.Add(this.cropBox);
+    this.imgScreenshot.Controls.Add(this.lblWaiting);
     this.imgScreenshot.Location = new Point(0, 0);
     this.imgScreenshot.Name = "imgScreenshot";
     this.imgScreenshot.Size = new Size(640, 360);
@@ -382,15 +382,15 @@ public class SelectCropForm : BaseForm
     // These items are replaced in the constructor.
     this.cbPosition.Items.AddRange(new object[9]
     {
-      (object) "1",
-      (object) "2",
-      (object) "3",
-      (object) "4",
-      (object) "5",
-      (object) "6",
-      (object) "7",
-      (object) "8",
-      (object) "9"
+      "1",
+      "2",
+      "3",
+      "4",
+      "5",
+      "6",
+      "7",
+      "8",
+      "9"
     });
     this.cbPosition.Location = new Point(407, 373);
     this.cbPosition.Name = "cbPosition";
@@ -404,13 +404,13 @@ public class SelectCropForm : BaseForm
     this.cbScale.DropDownStyle = ComboBoxStyle.DropDownList;
     this.cbScale.Items.AddRange(new object[7]
     {
-      (object) "无",
-      (object) "16x9",
-      (object) "9x16",
-      (object) "4x3",
-      (object) "3x4",
-      (object) "1x1",
-      (object) "原视频"
+      "无",
+      "16x9",
+      "9x16",
+      "4x3",
+      "3x4",
+      "1x1",
+      "原视频"
     });
     this.cbScale.Location = new Point(292, 373);
     this.cbScale.Name = "cbScale";
@@ -424,19 +424,19 @@ public class SelectCropForm : BaseForm
     this.lblScale.Size = new Size(43, 14);
     this.lblScale.TabIndex = 8;
     this.lblScale.Text = "比率：";
-    this.AcceptButton = (IButtonControl) this.btnApply;
+    this.AcceptButton = this.btnApply;
     this.AutoScaleDimensions = new SizeF(96f, 96f);
     this.AutoScaleMode = AutoScaleMode.Dpi;
-    this.CancelButton = (IButtonControl) this.btnCancel;
+    this.CancelButton = this.btnCancel;
     this.ClientSize = new Size(640, 408);
-    this.Controls.Add((Control) this.cbScale);
-    this.Controls.Add((Control) this.lblScale);
-    this.Controls.Add((Control) this.cbPosition);
-    this.Controls.Add((Control) this.lblSPos);
-    this.Controls.Add((Control) this.lblCropInfo);
-    this.Controls.Add((Control) this.btnCancel);
-    this.Controls.Add((Control) this.btnApply);
-    this.Controls.Add((Control) this.imgScreenshot);
+    this.Controls.Add(this.cbScale);
+    this.Controls.Add(this.lblScale);
+    this.Controls.Add(this.cbPosition);
+    this.Controls.Add(this.lblSPos);
+    this.Controls.Add(this.lblCropInfo);
+    this.Controls.Add(this.btnCancel);
+    this.Controls.Add(this.btnApply);
+    this.Controls.Add(this.imgScreenshot);
     this.Name = nameof (SelectCropForm);
     this.Text = "设置裁切区域";
     ((ISupportInitialize) this.imgScreenshot).EndInit();
