@@ -72,7 +72,7 @@ public class FileDownloadForm : BaseForm
 			if (e.Error != null)
 			{
 				Clear();
-				Trace.TraceError(string.Format("Download file {0} error: {1}", (object)this.saveFilePath, (object)e.Error));
+				Trace.TraceError(string.Format("Download file {0} error: {1}", this.saveFilePath, e.Error));
 				return;
 			}
 			this.DialogResult = DialogResult.OK;
@@ -188,7 +188,7 @@ public class FileDownloadForm : BaseForm
         }
         public void UpdateProgress()
         {
-            this.Owner.lblState.Text = string.Format("下载中：{0}%", (object)this.ProgressArgs.ProgressPercentage);
+            this.Owner.lblState.Text = string.Format("下载中：{0}%", this.ProgressArgs.ProgressPercentage);
             this.Owner.progress.Value = this.ProgressArgs.ProgressPercentage;
         }
     }
