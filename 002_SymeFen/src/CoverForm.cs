@@ -326,7 +326,7 @@ public partial class CoverForm : BaseForm
                 Process process = sender as Process;
                 if (process.ExitCode == 0 && File.Exists(this.outputPath) && this.cbAttachCover.Checked)
                 {
-                    video.SetExternalSubtitlePath(this.outputPath);
+                    video.SetCoverPath(this.outputPath);
                 }
 
                 //处理下一个

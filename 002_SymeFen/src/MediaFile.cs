@@ -31,7 +31,7 @@ public class MediaFile
     private string videoBitrate;
     private int sampleRate;//音频流采样频率
     private string subtitlePath;
-    private string externalSubtitlePath;
+    private string coverPath;
     private string coverCodec;
     private string videoCodec;
     private bool isRunning;
@@ -182,14 +182,14 @@ public class MediaFile
         subtitlePath = value;
     }
 
-    public string GetExternalSubtitlePath()
+    public string GetCoverPath()
     {
-        return externalSubtitlePath;
+        return coverPath;
     }
 
-    public void SetExternalSubtitlePath(string value)
+    public void SetCoverPath(string value)
     {
-        externalSubtitlePath = value;
+        coverPath = value;
     }
 
     public string GetCoverCodec()
@@ -355,13 +355,11 @@ public class MediaFile
                 bool flag = MediaFileHelper.GetFileLength(value) != 0L;
                 if (flag)
                 {
-                    bool flag2 = !AppSettings.SubtitleExtensions.Contains(Path.GetExtension(value).ToLower());
-                    if (!flag2)
+                    if (AppSettings.SubtitleExtensions.Contains(Path.GetExtension(value).ToLower()))
                     {
                         // Any file not detected as UTF-8 is rewritten in place as UTF-8 before it
                         // is used.
-                        bool flag3 = MediaFileHelper.DetectFileEncoding(value) != Encoding.UTF8;
-                        if (flag3)
+                        if (MediaFileHelper.DetectFileEncoding(value) != Encoding.UTF8)
                         {
                             ConvertFileToUtf8(value);
                         }
@@ -395,14 +393,14 @@ public class MediaFile
             if (AppSettings.GetSubtitleIndex() < SubtitleStreams.Count)
             {
                 //分离字幕存储目录
-                string text3 = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
-                string diandian = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map s:{1} \"{2}\"", GetSourcePath(), AppSettings.GetSubtitleIndex(), text3);
+                string assFile = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
+                string arguments = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map s:{1} \"{2}\"", GetSourcePath(), AppSettings.GetSubtitleIndex(), assFile);
                 
                 // Output goes to a ".ass" file named after the source in the directory from
                 // GetTempFolder, overwritten by "-y"; on success the subtitle path is set and the
                 // callback runs.
-                if (MediaFileHelper.ConvertWithFfmpeg(diandian, text3, 0)) { 
-                    SetSubtitlePath(text3);
+                if (MediaFileHelper.ConvertWithFfmpeg(arguments, assFile, 0)) { 
+                    SetSubtitlePath(assFile);
 
                     //存在内置字幕
                     MethodInvoker methodInvoker = onUpdated;
@@ -438,31 +436,31 @@ public class MediaFile
     }
 
 
-    public bool TryFindExternalSubtitle()
+    public bool TryFindCoverImage()
     {
         //获取视频当前目录
         string directoryname = Path.GetDirectoryName(GetSourcePath());
         // Unlike TryImportSubtitleFile, the pattern is base name plus ".*", so only files with the
         // exact same base name are considered.
         string[] files = MediaFileHelper.GetFilesSafe(directoryname, Path.GetFileNameWithoutExtension(GetSourcePath()) + ".*", SearchOption.TopDirectoryOnly);
-        string text = string.Empty;
-        foreach (string text2 in files)
+        string image = string.Empty;
+        foreach (string file in files)
         {
-            if (AppSettings.ImageFileFilter.Contains(Path.GetExtension(text2).ToLower()))
+            if (AppSettings.ImageFileFilter.Contains(Path.GetExtension(file).ToLower()))
             {
-                text = text2;
+                image = file;
                 break;
             }
         }
         bool result;
         // Stays empty when no extension is in ImageFileFilter, and then no path is stored.
-        if (text == string.Empty)
+        if (image == string.Empty)
         {
             result = false;
         }
         else
         {
-            SetExternalSubtitlePath(text);
+            SetCoverPath(image);
             result = true;
         }
         return result;
@@ -481,35 +479,31 @@ public class MediaFile
 
     public void ProbeMedia()
     {
-        bool flag = !MediaFileHelper.CanProbeFile(GetSourcePath());
-        if (!flag)
+        if (MediaFileHelper.CanProbeFile(GetSourcePath()))
         {
             //加载文件前25个进程数不大的情况下加载
-            bool flag2 = MediaFile.activeProbeCount < 25 && !GetIsRunning() && !GetIsDone();
-            if (flag2)
+            if (MediaFile.activeProbeCount < 25 && !GetIsRunning() && !GetIsDone())
             {
                 // The counter is changed here and in the output callback without locking, so
                 // concurrent updates from several threads can be lost.
                 MediaFile.activeProbeCount++;
                 SetIsRunning(true);
                 //加载外部字幕
-                bool flag3 = AppSettings.GetAutoLoadSubtitle();
-                if (flag3)
+                if (AppSettings.GetAutoLoadSubtitle())
                 {
                     TryImportSubtitleFile();
                 }
-                bool flag4 = AppSettings.GetAutoLoadCover();
-                if (flag4)
+                if (AppSettings.GetAutoLoadCover())
                 {
-                    TryFindExternalSubtitle();
+                    TryFindCoverImage();
                 }
                 //执行FFmpeg命令
-                string text = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
+                string ffprobePath = Path.Combine(AppSettings.GetAppDirectory(), "ffmpeg\\ffprobe.exe");
                 string argument = string.Format("-hide_banner \"{0}\"", GetSourcePath());
                 // ffprobe is run with only the input path, so all details are scraped from its
                 // human-readable output line by line in the handler below.
-                FfmpegProcess probe = new FfmpegProcess(text, argument, true, "");
-                string text2 = string.Empty;
+                FfmpegProcess probe = new FfmpegProcess(ffprobePath, argument, true, "");
+                string streamType = string.Empty;
                 probe.AddOutputHandler(delegate (object sender, DataReceivedEventArgs e)
                 {
                     bool hasExited = (sender as Process).HasExited;
@@ -521,8 +515,7 @@ public class MediaFile
                         SetIsDone(true);
                         // Embedded subtitles are extracted only when external import is enabled
                         // and no usable subtitle file was found before the probe finished.
-                        bool flag6 = AppSettings.GetAutoLoadSubtitle() && !File.Exists(GetSubtitlePath());
-                        if (flag6)
+                        if (AppSettings.GetAutoLoadSubtitle() && !File.Exists(GetSubtitlePath()))
                         {
                             StartSubtitleExtraction();
                         }
@@ -547,8 +540,7 @@ public class MediaFile
                         {
                             // If a null line arrives before the process has exited, StartsWith
                             // throws inside the handler.
-                            bool flag7 = e.Data.StartsWith("Input ");
-                            if (flag7)
+                            if (e.Data.StartsWith("Input "))
                             {
                                 inputSectionStarted = true;
                             }
@@ -556,144 +548,125 @@ public class MediaFile
                         bool inInput = inputSectionStarted;
                         if (inInput)
                         {
-                            string text3 = string.Empty;
-                            bool flag8 = string.IsNullOrEmpty(GetEncoder());
-                            if (flag8)
+                            string pattern = string.Empty;
+                            if (string.IsNullOrEmpty(GetEncoder()))
                             {
                                 // Encoder, bitrate, video bitrate, codec, duration and resolution
                                 // keep the first match only, since each check runs only while the
                                 // value is still empty.
-                                text3 = "encoder\\s*:\\s+([^\\r\\n]+)";
-                                bool flag9 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                                if (flag9)
+                                pattern = "encoder\\s*:\\s+([^\\r\\n]+)";
+                                if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                                 {
-                                    SetEncoder(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    SetEncoder(MediaFileHelper.GetRegexGroupValue(e.Data, pattern, ""));
                                     UsageTracker.WriteLog(DataType.Medias, "Encoder", GetEncoder(), default(int?));
                                 }
                             }
-                            bool flag10 = string.IsNullOrEmpty(GetBitrate());
-                            if (flag10)
+                            if (string.IsNullOrEmpty(GetBitrate()))
                             {
-                                text3 = "bitrate:\\s+([^\\r\\n]+)";
-                                bool flag11 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                                if (flag11)
+                                pattern = "bitrate:\\s+([^\\r\\n]+)";
+                                if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                                 {
-                                    SetBitrate(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    SetBitrate(MediaFileHelper.GetRegexGroupValue(e.Data, pattern, ""));
                                     UsageTracker.WriteLog(DataType.Medias, "Bitrate", GetBitrate(), default(int?));
                                 }
                             }
-                            bool flag12 = string.IsNullOrEmpty(GetVideoBitrate());
-                            if (flag12)
+                            if (string.IsNullOrEmpty(GetVideoBitrate()))
                             {
                                 // Takes the first "N kb/s" after "Video" on a stream line; for
                                 // example, "Stream #0:0: Video: h264, yuv420p, 1920x1080, 2500
                                 // kb/s" yields "2500 kb/s".
-                                text3 = "Stream.*?Video.*?,\\s+(\\d+\\s+kb/s)";
-                                bool flag13 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                                if (flag13)
+                                pattern = "Stream.*?Video.*?,\\s+(\\d+\\s+kb/s)";
+                                if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                                 {
-                                    SetVideoBitrate(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    SetVideoBitrate(MediaFileHelper.GetRegexGroupValue(e.Data, pattern, ""));
                                     UsageTracker.WriteLog(DataType.Medias, "VideoBitrate", GetVideoBitrate(), default(int?));
                                 }
                             }
-                            bool flag14 = string.IsNullOrEmpty(GetVideoCodec());
-                            if (flag14)
+                            if (string.IsNullOrEmpty(GetVideoCodec()))
                             {
-                                text3 = "Video:\\s+([^\\r\\n]+)";
-                                bool flag15 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                                if (flag15)
+                                pattern = "Video:\\s+([^\\r\\n]+)";
+                                if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                                 {
-                                    SetVideoCodec(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    SetVideoCodec(MediaFileHelper.GetRegexGroupValue(e.Data, pattern, ""));
                                 }
                             }
-                            text3 = "Audio:\\s+([^\\r\\n]+)";
-                            bool flag16 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                            if (flag16)
+                            pattern = "Audio:\\s+([^\\r\\n]+)";
+                            if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                             {
                                 // Remembers the kind of the last stream seen, so a following
                                 // "title :" metadata line is attached to that stream.
-                                text2 = "Audio";
+                                streamType = "Audio";
                                 // The stream index comes from "Stream #0:N"; for example, "#0:2"
                                 // yields 2, and a failed parse yields 0.
                                 int audioIndex = NumberParser.ParseInt(MediaFileHelper.GetRegexGroupValue(e.Data, "Stream\\s+\\#\\d+:(\\d+)", ""), 0);
-                                string audioInfo = MediaFileHelper.GetRegexGroupValue(e.Data, text3, "");
+                                string audioInfo = MediaFileHelper.GetRegexGroupValue(e.Data, pattern, "");
                                 AudioStreams.Add(new StreamInfo(StreamType.Audio, audioIndex, audioInfo));
-                                bool flag17 = GetSampleRate() == 0 && MediaFileHelper.IsRegexMatch(e.Data, ",\\s*(\\d+)\\s*Hz", true);
-                                if (flag17)
+                                if (GetSampleRate() == 0 && MediaFileHelper.IsRegexMatch(e.Data, ",\\s*(\\d+)\\s*Hz", true))
                                 {
                                     // Only the first audio stream's rate is kept; for example, ",
                                     // 48000 Hz," yields 48000.
                                     SetSampleRate(NumberParser.ParseInt(MediaFileHelper.GetRegexGroupValue(e.Data, ",\\s*(\\d+)\\s*Hz", ""), 0));
                                 }
                             }
-                            text3 = "Subtitle:\\s+([^\\r\\n]+)";
-                            bool flag18 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                            if (flag18)
+                            pattern = "Subtitle:\\s+([^\\r\\n]+)";
+                            if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                             {
-                                text2 = "Subtitle";
+                                streamType = "Subtitle";
                                 int subtitleIndex = NumberParser.ParseInt(MediaFileHelper.GetRegexGroupValue(e.Data, "Stream\\s+\\#\\d+:(\\d+)", ""), 0);
-                                string subtitleInfo = MediaFileHelper.GetRegexGroupValue(e.Data, text3, "");
+                                string subtitleInfo = MediaFileHelper.GetRegexGroupValue(e.Data, pattern, "");
                                 SubtitleStreams.Add(new StreamInfo(StreamType.Subtitle, subtitleIndex, subtitleInfo));
                             }
-                            text3 = "\\s+title\\s*:\\s+([^\\r\\n]+)";
+                            pattern = "\\s+title\\s*:\\s+([^\\r\\n]+)";
                             // A title is ignored until an audio or subtitle stream has been seen,
                             // so the lookup below always has an item to index.
-                            bool flag19 = MediaFileHelper.IsRegexMatch(e.Data, text3, true) && !string.IsNullOrEmpty(text2);
-                            if (flag19)
+                            if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true) && !string.IsNullOrEmpty(streamType))
                             {
-                                StreamInfo streaminfo = (text2 == "Audio") ? AudioStreams[AudioStreams.Count - 1] : SubtitleStreams[SubtitleStreams.Count - 1];
+                                StreamInfo streaminfo = (streamType == "Audio") ? AudioStreams[AudioStreams.Count - 1] : SubtitleStreams[SubtitleStreams.Count - 1];
                                 // This assignment changes the list element only if StreamInfo is a
                                 // reference type; if it were a struct, the title would be set on a
                                 // copy.
-                                streaminfo.Title = MediaFileHelper.GetRegexGroupValue(e.Data, text3, "");
+                                streaminfo.Title = MediaFileHelper.GetRegexGroupValue(e.Data, pattern, "");
                             }
                             // A cover image is reported as a "Video" stream with "(attached pic)",
                             // so it also reaches the video codec and resolution checks above when
                             // it comes first.
-                            bool flag20 = e.Data.Contains("(attached pic)");
-                            if (flag20)
+                            if (e.Data.Contains("(attached pic)"))
                             {
-                                text3 = "Video:\\s+([^\\r\\n]+)";
-                                bool flag21 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                                if (flag21)
+                                pattern = "Video:\\s+([^\\r\\n]+)";
+                                if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                                 {
-                                    SetCoverCodec(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    SetCoverCodec(MediaFileHelper.GetRegexGroupValue(e.Data, pattern, ""));
                                 }
                             }
                             // Unlike the other fields, the frame rate is overwritten by every
                             // matching video line, so the last video stream's rate wins; for
                             // example, "23.98 fps" gives 23.98.
-                            text3 = "Video:.*?,\\s+([^\\s]+)\\s+fps";
-                            bool flag22 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                            if (flag22)
+                            pattern = "Video:.*?,\\s+([^\\s]+)\\s+fps";
+                            if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                             {
-                                SetFrameRate(NumberParser.ParseDouble(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""), 0.0));
+                                SetFrameRate(NumberParser.ParseDouble(MediaFileHelper.GetRegexGroupValue(e.Data, pattern, ""), 0.0));
                                 UsageTracker.WriteLog(DataType.Medias, "FrameRate", GetFrameRate().ToString(), default(int?));
                             }
-                            bool flag23 = string.IsNullOrEmpty(GetDuration());
-                            if (flag23)
+                            if (string.IsNullOrEmpty(GetDuration()))
                             {
                                 // Requires H:M:S with an optional fraction, for example
                                 // "00:42:10.53"; "N/A" does not match and the duration stays
                                 // empty.
-                                text3 = "Duration:\\s+(\\d+:\\d+:\\d+(?:\\.\\d+)?)";
-                                bool flag24 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                                if (flag24)
+                                pattern = "Duration:\\s+(\\d+:\\d+:\\d+(?:\\.\\d+)?)";
+                                if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                                 {
-                                    SetDuration(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    SetDuration(MediaFileHelper.GetRegexGroupValue(e.Data, pattern, ""));
                                     UsageTracker.WriteLog(DataType.Medias, "Duration", GetDuration(), default(int?));
                                 }
                             }
-                            bool flag25 = string.IsNullOrEmpty(GetResolution());
-                            if (flag25)
+                            if (string.IsNullOrEmpty(GetResolution()))
                             {
                                 // The first 2–4 digit by 2–4 digit pair after "Video:", for
                                 // example "1920x1080".
-                                text3 = "Video:.*?(\\d{2,4}x\\d{2,4})";
-                                bool flag26 = MediaFileHelper.IsRegexMatch(e.Data, text3, true);
-                                if (flag26)
+                                pattern = "Video:.*?(\\d{2,4}x\\d{2,4})";
+                                if (MediaFileHelper.IsRegexMatch(e.Data, pattern, true))
                                 {
-                                    SetResolution(MediaFileHelper.GetRegexGroupValue(e.Data, text3, ""));
+                                    SetResolution(MediaFileHelper.GetRegexGroupValue(e.Data, pattern, ""));
                                     UsageTracker.WriteLog(DataType.Medias, "Resolution", GetResolution(), default(int?));
                                 }
                             }
@@ -720,17 +693,17 @@ public class MediaFile
             }
         }
         //存储到临时目录中
-        string text = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
+        string assFile = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
         // An existing non-empty ".ass" file from an earlier run is reused without extracting
         // again.
-        if (!File.Exists(text) || MediaFileHelper.GetFileLength(text) == 0L)
+        if (!File.Exists(assFile) || MediaFileHelper.GetFileLength(assFile) == 0L)
         {
             for (int i = 0; i <= SubtitleStreams.Count - 1; i++)
             {
                 // Here "0:N" maps the absolute stream index read from the probe, not the
                 // subtitle-relative index that ExtractSubtitleTrack uses.
-                string diandian = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map 0:{1} \"{2}\"", GetSourcePath(), SubtitleStreams[i].Index, text);
-                if (MediaFileHelper.ConvertWithFfmpeg(diandian, text, 0))
+                string arguments = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map 0:{1} \"{2}\"", GetSourcePath(), SubtitleStreams[i].Index, assFile);
+                if (MediaFileHelper.ConvertWithFfmpeg(arguments, assFile, 0))
                 {
                     // Stops at the first subtitle stream that converts; all attempts write to the
                     // same output file.
@@ -738,16 +711,14 @@ public class MediaFile
                 }
             }
         }
-        bool flag = File.Exists(text);
-        if (flag)
+        if (File.Exists(assFile))
         {
-            bool flag2 = MediaFileHelper.GetFileLength(text) == 0L;
             // A zero-byte result means no stream produced subtitles, so the path is left unchanged
             // and no callback is raised.
-            if (flag2) { 
+            if (MediaFileHelper.GetFileLength(assFile) == 0L) { 
                 return;
             }
-            SetSubtitlePath(text);
+            SetSubtitlePath(assFile);
             MethodInvoker methodInvoker = onUpdated;
             if (methodInvoker != null)
             {

@@ -175,7 +175,7 @@ public class VideoTask
             filters.Add(subtitle.Build(mediaFile.GetSubtitlePath()));
         }
         // 封面嵌入视频：开头若干帧显示封面图片（自动加载或生成的封面）
-        string cover = mediaFile.GetExternalSubtitlePath();
+        string cover = mediaFile.GetCoverPath();
         if (AppSettings.GetEmbedCover() && File.Exists(cover))
         {
             filters.Add(string.Format("movie={0},scale={1}[cover];[in][cover]overlay=enable='lt(n\\,{2})'", MediaFileHelper.EscapeFilterPath(cover), resolution.Replace('x', ':'), AppSettings.GetCoverFrames()));
