@@ -44,13 +44,7 @@ public class ConcatForm : BaseForm
         this.cbLinkFileName.Checked = concat.LinkFileName;
         this.btnCancel.Tag = 0;
         this.progress.Value = 0;
-        ProgressBar bar = this.progress;
-        Label label = this.lblState;
-        Button button = this.btnOpenFolder;
-        bool flag = this.btnCancel.Visible = false;
-        bool flag2 = button.Visible = flag;
-        bool flag3 = bar.Visible = flag2;
-        label.Visible = flag3;
+        this.lblState.Visible = this.progress.Visible = this.btnOpenFolder.Visible = this.btnCancel.Visible = false;
     }
 
     protected override void OnLoad(EventArgs e)

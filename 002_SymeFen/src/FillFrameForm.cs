@@ -201,7 +201,7 @@ public class FillFrameForm : BaseForm
 	protected override void OnTaskStateChanged(TaskState state, object data)
 	{
 		string text = string.Empty;
-		string text2 = string.Empty;
+		string buttonText = string.Empty;
 		double num = 0.0;
 		switch (state)
 		{
@@ -216,7 +216,7 @@ public class FillFrameForm : BaseForm
 				btnOpenFolder.Visible = true;
 				btnOpenFolder.Focus();
 				btnCancel.Tag = 1;
-				text2 = "关闭";
+				buttonText = "关闭";
 				break;
 			}
 			currentIndex++;
@@ -233,13 +233,13 @@ public class FillFrameForm : BaseForm
 			SetStatus(text);
 			num = 0.0;
 			btnCancel.Tag = 1;
-			text2 = "关闭";
+			buttonText = "关闭";
 			break;
 		case TaskState.Started:
 			if (currentIndex == 0)
 			{
 				text = "开始处理...";
-				text2 = "取消";
+				buttonText = "取消";
 				btnOpenFolder.Visible = false;
 				num = 0.0;
 			}
@@ -268,9 +268,9 @@ public class FillFrameForm : BaseForm
 		{
 			lblState.Text = text;
 		}
-		if (!string.IsNullOrEmpty(text2) && btnCancel.Text != text2)
+		if (!string.IsNullOrEmpty(buttonText) && btnCancel.Text != buttonText)
 		{
-			btnCancel.Text = text2;
+			btnCancel.Text = buttonText;
 		}
 		if (state == TaskState.Progressing)
 		{
