@@ -569,20 +569,20 @@ public class FlipConcatForm : BaseForm
             }
             if (text.Contains("size=") && text.Contains("time="))
             {
-                double num = -1.0;
+                double percent = -1.0;
                 pattern = "size=(?<converted>.+)\\s+time=(?<time>[^\\s]+).*?speed=(?<speed_x>[^x]+)";
                 Match match = Regex.Match(text, pattern);
                 if (match != null)
                 {
                     var groups = match.Groups;
                     var s = groups["time"].Value.Trim();
-                    double num2 = MediaFileHelper.ParseIsoDuration(s);
-                    num = num2 * 100.0 / this.duration;
+                    double seconds = MediaFileHelper.ParseIsoDuration(s);
+                    percent = seconds * 100.0 / this.duration;
                     // The percentage is clamped to 0 to 100 because the reported time can pass the
                     // parsed duration or come before a duration is known.
-                    num = Math.Max(num, 0.0);
-                    num = Math.Min(num, 100.0);
-                    HandleJobCallback(TaskState.SceneDetecting, new NamedValue(string.Empty, num));
+                    percent = Math.Max(percent, 0.0);
+                    percent = Math.Min(percent, 100.0);
+                    HandleJobCallback(TaskState.SceneDetecting, new NamedValue(string.Empty, percent));
                 }
                 return;
             }
@@ -596,7 +596,7 @@ public class FlipConcatForm : BaseForm
             return;
         }
         string output = this.ffmpegProcess.GetOutput(); // 获取到输出的场景信息
-        double num = 0.0;
+        double sceneStart = 0.0;
         var mediaFile = mediaFiles[mediaIndex].GetSourcePath();
         string fileName = Path.GetFileNameWithoutExtension(mediaFile);
         this.sceneCacheDir = Path.Combine(AppSettings.GetTempFolder(), Guid.NewGuid().ToString()); // 场景化缓存目录
@@ -607,31 +607,31 @@ public class FlipConcatForm : BaseForm
         if (MediaFileHelper.IsRegexMatch(output, pattern, true))
         {
             var matchs = Regex.Matches(output, pattern);
-            int num2 = 0;
+            int sceneNumber = 0;
             foreach (Match match in matchs)
             {
                 var groups2 = match.Groups;
-                double num3 = NumberParser.ParseDouble(groups2["end"].Value, 0.0);
+                double cut = NumberParser.ParseDouble(groups2["end"].Value, 0.0);
                 // A cut is kept only when it lies at least the minimum scene length after the
                 // previous kept cut; shorter pieces merge into the scene before them. With a 3 s
                 // minimum, cuts at 1.2, 4.0 and 5.5 and a 10 s video give the scenes [0, 4) and
                 // [4, 10).
-                if (num3 - num >= (double)this.nudMinScene.ReadValue())
+                if (cut - sceneStart >= (double)this.nudMinScene.ReadValue())
                 {
-                    this.outputFile = Path.Combine(this.sceneCacheDir, string.Format("{0}_{1}{2}", fileName, num2, ".ts"));
+                    this.outputFile = Path.Combine(this.sceneCacheDir, string.Format("{0}_{1}{2}", fileName, sceneNumber, ".ts"));
                     // The second value is the scene length, not its end time. ProcessCurrentScene
                     // reads it back through Maximum as the duration to extract.
-                    this.scenes.Add(new LabeledRange(num, num3 - num, this.outputFile));
-                    num = num3;
-                    num2++;
+                    this.scenes.Add(new LabeledRange(sceneStart, cut - sceneStart, this.outputFile));
+                    sceneStart = cut;
+                    sceneNumber++;
                 }
             }
             // The tail after the last kept cut becomes the final scene, so the scenes always reach
             // the end of the video.
-            if (num < this.duration)
+            if (sceneStart < this.duration)
             {
-                this.outputFile = Path.Combine(this.sceneCacheDir, string.Format("{0}_{1}{2}", fileName, num2, ".ts"));
-                this.scenes.Add(new LabeledRange(num, this.duration - num, this.outputFile));
+                this.outputFile = Path.Combine(this.sceneCacheDir, string.Format("{0}_{1}{2}", fileName, sceneNumber, ".ts"));
+                this.scenes.Add(new LabeledRange(sceneStart, this.duration - sceneStart, this.outputFile));
             }
         }
         // When no cut is found or detection output has no match, the whole video is treated as one
@@ -639,7 +639,7 @@ public class FlipConcatForm : BaseForm
         if (this.scenes.Count == 0)
         {
             this.outputFile = Path.Combine(this.sceneCacheDir, Path.ChangeExtension(fileName, ".ts")); // 把整个文件当做一块处理吧
-            this.scenes.Add(new LabeledRange(num, this.duration - num, this.outputFile));
+            this.scenes.Add(new LabeledRange(sceneStart, this.duration - sceneStart, this.outputFile));
         }
         this.sceneIndex = 0;
         this.sceneCount = this.scenes.Count;
@@ -731,7 +731,7 @@ public class FlipConcatForm : BaseForm
     {
         this.UseWaitCursor = false;
         string text = string.Empty;
-        string text2 = string.Empty;
+        string buttonText = string.Empty;
         double num = 0.0;
         switch (state)
         {
@@ -746,7 +746,7 @@ public class FlipConcatForm : BaseForm
                     break;
                 }
                 text = ("开始处理...");
-                text2 = "取消";
+                buttonText = "取消";
                 btnOpenFolder.Visible = false;
                 num = 0.0;
                 break;
@@ -841,7 +841,7 @@ public class FlipConcatForm : BaseForm
                         btnOpenFolder.Visible = true;
                         btnOpenFolder.Focus();
                         btnCancel.Tag = 1;
-                        text2 = "关闭";
+                        buttonText = "关闭";
                     }
                     LicenseManager.UpdateUsage();
                 }
@@ -864,7 +864,7 @@ public class FlipConcatForm : BaseForm
                 {
                     num = 0.0;
                     btnCancel.Tag = 1;
-                    text2 = "关闭";
+                    buttonText = "关闭";
                 }
                 break;
             }
@@ -873,9 +873,9 @@ public class FlipConcatForm : BaseForm
         {
             this.lblState.Text = text;
         }
-        if (!string.IsNullOrEmpty(text2) && this.btnCancel.Text != text2)
+        if (!string.IsNullOrEmpty(buttonText) && this.btnCancel.Text != buttonText)
         {
-            this.btnCancel.Text = text2;
+            this.btnCancel.Text = buttonText;
         }
         if (state == TaskState.SceneDetecting || state == TaskState.Progressing)
         {

@@ -442,20 +442,20 @@ public class TransConcatForm : BaseForm
 			}
 			if (text.Contains("size=") && text.Contains("time="))
 			{
-				double num = -1.0;
+				double percent = -1.0;
 				pattern = "size=(?<converted>.+)\\s+time=(?<time>[^\\s]+).*?speed=(?<speed_x>[^x]+)";
 				Match match = Regex.Match(text, pattern);
 				if (match != null)
 				{
 					GroupCollection groups = match.Groups;
 					string value = groups["time"].Value.Trim();
-					double num2 = MediaFileHelper.ParseIsoDuration(value);
+					double seconds = MediaFileHelper.ParseIsoDuration(value);
 					// Progress is the current decoding time as a share of the duration, clamped to
 					// 0–100 since time can exceed the probed duration.
-					num = num2 * 100.0 / duration;
-					num = Math.Max(num, 0.0);
-					num = Math.Min(num, 100.0);
-					HandleJobCallback(TaskState.Analyzing, new NamedValue(string.Empty, num));
+					percent = seconds * 100.0 / duration;
+					percent = Math.Max(percent, 0.0);
+					percent = Math.Min(percent, 100.0);
+					HandleJobCallback(TaskState.Analyzing, new NamedValue(string.Empty, percent));
 				}
 			}
 		}
@@ -469,7 +469,7 @@ public class TransConcatForm : BaseForm
 			return;
 		}
 		string text = ffmpegProcess.GetOutput();
-		double num = 0.0;
+		double sceneStart = 0.0;
 		string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(mediaFiles[mediaIndex].GetSourcePath());
 		segmentDirectory = Path.Combine(AppSettings.GetTempFolder(), Guid.NewGuid().ToString());
 		Directory.CreateDirectory(segmentDirectory);
@@ -479,32 +479,32 @@ public class TransConcatForm : BaseForm
 		if (MediaFileHelper.IsRegexMatch(text, pattern, true))
 		{
 			MatchCollection matchCollection = Regex.Matches(text, pattern);
-			int num2 = 0;
+			int sceneNumber = 0;
 			foreach (Match match in matchCollection)
 			{
 				GroupCollection groups = match.Groups;
-				double num3 = NumberParser.ParseDouble(groups["end"].Value, 0.0);
+				double cut = NumberParser.ParseDouble(groups["end"].Value, 0.0);
 				// A boundary closes a scene only when it is at least the minimum length after the
 				// previous cut; closer boundaries are skipped, so a short scene is absorbed into
 				// the one before. With minimum 3 and boundaries at 1.2, 4.0, 5.5, 9.0, the cuts
 				// are 0–4.0 and 4.0–9.0, and 1.2 and 5.5 are ignored.
-				if (num3 - num >= (double)nudMinScene.ReadValue())
+				if (cut - sceneStart >= (double)nudMinScene.ReadValue())
 				{
 					// outputPath is reused here as the segment file path and is overwritten by
 					// ConcatSegments, so the open-folder button only sees the joined output once
 					// concatenation has run.
-					outputPath = Path.Combine(segmentDirectory, string.Format("{0}_{1}{2}", fileNameWithoutExtension, num2, ".ts"));
-					segments.Add(new LabeledRange(num, num3 - num, outputPath));
-					num = num3;
-					num2++;
+					outputPath = Path.Combine(segmentDirectory, string.Format("{0}_{1}{2}", fileNameWithoutExtension, sceneNumber, ".ts"));
+					segments.Add(new LabeledRange(sceneStart, cut - sceneStart, outputPath));
+					sceneStart = cut;
+					sceneNumber++;
 				}
 			}
 			// The tail after the last accepted boundary becomes a final segment even if it is
 			// shorter than the minimum, so the whole duration is covered.
-			if (num < duration)
+			if (sceneStart < duration)
 			{
-				outputPath = Path.Combine(segmentDirectory, string.Format("{0}_{1}{2}", fileNameWithoutExtension, num2, ".ts"));
-				segments.Add(new LabeledRange(num, duration - num, outputPath));
+				outputPath = Path.Combine(segmentDirectory, string.Format("{0}_{1}{2}", fileNameWithoutExtension, sceneNumber, ".ts"));
+				segments.Add(new LabeledRange(sceneStart, duration - sceneStart, outputPath));
 			}
 		}
 		// One segment means no usable cut was found; that file is skipped and its temp directory
@@ -578,7 +578,7 @@ public class TransConcatForm : BaseForm
 	{
 		UseWaitCursor = false;
 		string text = string.Empty;
-		string text2 = string.Empty;
+		string buttonText = string.Empty;
 		double num = 0.0;
 		switch (state)
 		{
@@ -615,7 +615,7 @@ public class TransConcatForm : BaseForm
 			if (segmentIndex == 0)
 			{
 				text = "开始处理...";
-				text2 = "取消";
+				buttonText = "取消";
 				btnOpenFolder.Visible = false;
 				num = 0.0;
 			}
@@ -655,7 +655,7 @@ public class TransConcatForm : BaseForm
 					// Tag 1 marks the work as finished, so closing no longer asks for
 					// confirmation.
 					btnCancel.Tag = 1;
-					text2 = "关闭";
+					buttonText = "关闭";
 				}
 				LicenseManager.UpdateUsage();
 			}
@@ -675,7 +675,7 @@ public class TransConcatForm : BaseForm
 			{
 				num = 0.0;
 				btnCancel.Tag = 1;
-				text2 = "关闭";
+				buttonText = "关闭";
 			}
 			break;
 		case TaskState.Analyzing:
@@ -695,9 +695,9 @@ public class TransConcatForm : BaseForm
 		{
 			lblState.Text = text;
 		}
-		if (!string.IsNullOrEmpty(text2) && btnCancel.Text != text2)
+		if (!string.IsNullOrEmpty(buttonText) && btnCancel.Text != buttonText)
 		{
-			btnCancel.Text = text2;
+			btnCancel.Text = buttonText;
 		}
 		if (state == TaskState.Analyzing || state == TaskState.Progressing)
 		{
