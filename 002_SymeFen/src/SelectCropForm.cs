@@ -204,9 +204,9 @@ public class SelectCropForm : BaseForm
   private void LoadCrop()
   {
     SymeFen.Crop crop = AppSettings.GetCrop();
-    int num1 = (int) ((double) crop.Left / this.scaleFactor);
-    int num2 = (int) ((double) crop.Top / this.scaleFactor);
-    this.cropBox.SetBounds(num1, num2, (int) ((double) this.imgScreenshot.Width - (double) num1 - (double) crop.Right / this.scaleFactor), (int) ((double) this.imgScreenshot.Height - (double) num2 - (double) crop.Bottom / this.scaleFactor));
+    int left = (int) ((double) crop.Left / this.scaleFactor);
+    int top = (int) ((double) crop.Top / this.scaleFactor);
+    this.cropBox.SetBounds(left, top, (int) ((double) this.imgScreenshot.Width - (double) left - (double) crop.Right / this.scaleFactor), (int) ((double) this.imgScreenshot.Height - (double) top - (double) crop.Bottom / this.scaleFactor));
     if (this.cropBox.Left > this.imgScreenshot.Width - this.cropBox.Width)
       this.cropBox.Left = this.imgScreenshot.Width - this.cropBox.Width;
     // Compares with Bottom, not Height; they match only because the screenshot panel sits at y 0.
@@ -217,11 +217,11 @@ public class SelectCropForm : BaseForm
 
   private void UpdateCropInfo()
   {
-    int left1 = this.cropBox.Top;
-    int num1 = this.imgScreenshot.Height - left1 - this.cropBox.Height;
-    int left2 = this.cropBox.Left;
-    int num2 = this.imgScreenshot.Width - left2 - this.cropBox.Width;
-    this.lblCropInfo.Text = string.Format("区域：上: {0}, 下: {1}, 左: {2}, 右: {3}，区域：{4}x{5}", this.ToSourcePixels(left1), this.ToSourcePixels(num1), this.ToSourcePixels(left2), this.ToSourcePixels(num2), this.ToSourcePixels(this.cropBox.Width), this.ToSourcePixels(this.cropBox.Height));
+    int top = this.cropBox.Top;
+    int bottom = this.imgScreenshot.Height - top - this.cropBox.Height;
+    int left = this.cropBox.Left;
+    int right = this.imgScreenshot.Width - left - this.cropBox.Width;
+    this.lblCropInfo.Text = string.Format("区域：上: {0}, 下: {1}, 左: {2}, 右: {3}，区域：{4}x{5}", this.ToSourcePixels(top), this.ToSourcePixels(bottom), this.ToSourcePixels(left), this.ToSourcePixels(right), this.ToSourcePixels(this.cropBox.Width), this.ToSourcePixels(this.cropBox.Height));
   }
 
   private void cbScale_SelectedIndexChanged(object sender, EventArgs e)
@@ -230,31 +230,31 @@ public class SelectCropForm : BaseForm
       return;
     // Zero is passed for "无" and means no aspect lock. The values are height over width, so index
     // 1 "16x9" gives 9/16.
-    double num1 = 0.0;
+    double ratio = 0.0;
     switch (this.cbScale.SelectedIndex)
     {
       case 1:
-        num1 = 0.5625;
+        ratio = 0.5625;
         break;
       case 2:
-        num1 = 1.7777777777777777;
+        ratio = 1.7777777777777777;
         break;
       case 3:
-        num1 = 0.75;
+        ratio = 0.75;
         break;
       case 4:
-        num1 = 1.3333333333333333;
+        ratio = 1.3333333333333333;
         break;
       case 5:
-        num1 = 1.0;
+        ratio = 1.0;
         break;
       case 6:
         string[] strArray = this.mediaFile.GetResolution().Split('x');
         // Height over width of the source, in the same form as the presets.
-        num1 = NumberParser.ParseDouble(strArray[1], 0.0) / NumberParser.ParseDouble(strArray[0], 0.0);
+        ratio = NumberParser.ParseDouble(strArray[1], 0.0) / NumberParser.ParseDouble(strArray[0], 0.0);
         break;
     }
-    this.cropBox.SetRadius(num1);
+    this.cropBox.SetRadius(ratio);
   }
 
   private void cbPosition_KeyPress(object sender, KeyPressEventArgs e)
