@@ -63,29 +63,14 @@ public class TransEffectForm : BaseForm
         // 
         this.nudTransDuration.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
         this.nudTransDuration.DecimalPlaces = 1;
-        WheelNumericUpDown xnumericUpDown = this.nudTransDuration;
-        int[] array = new int[4];
-        array[0] = 1;
-        array[3] = 65536;
-        xnumericUpDown.Increment = new decimal(array);
+        this.nudTransDuration.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
         this.nudTransDuration.Location = new System.Drawing.Point(77, 191);
-        WheelNumericUpDown xnumericUpDown2 = this.nudTransDuration;
-        int[] array2 = new int[4];
-        array2[0] = 99;
-        array2[3] = 65536;
-        xnumericUpDown2.Maximum = new decimal(array2);
-        WheelNumericUpDown xnumericUpDown3 = this.nudTransDuration;
-        int[] array3 = new int[4];
-        array3[0] = 2;
-        array3[3] = 65536;
-        xnumericUpDown3.Minimum = new decimal(array3);
+        this.nudTransDuration.Maximum = new decimal(new int[] { 99, 0, 0, 65536 });
+        this.nudTransDuration.Minimum = new decimal(new int[] { 2, 0, 0, 65536 });
         this.nudTransDuration.Name = "nudTransDuration";
         this.nudTransDuration.Size = new System.Drawing.Size(46, 22);
         this.nudTransDuration.TabIndex = 1;
-        WheelNumericUpDown xnumericUpDown4 = this.nudTransDuration;
-        int[] array4 = new int[4];
-        array4[0] = 2;
-        xnumericUpDown4.WriteValue(new decimal(array4));
+        this.nudTransDuration.WriteValue(new decimal(new int[] { 2, 0, 0, 0 }));
         // 
         // lblDuration
         // 
