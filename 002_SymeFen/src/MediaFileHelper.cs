@@ -844,7 +844,6 @@ public static class MediaFileHelper
         {
             outputExtension = ((AppSettings.GetOutputFormat() != 0) ? Path.GetExtension(sourcePath).Trim(new char[] { '.' }) : AppSettings.OutputExtension);
         }
-        fileName = Path.GetFileNameWithoutExtension(fileName);
         if (AppSettings.GetAddNumberIndex() && mediaFile != null)
         {
             fileName = string.Format("{0:d" + AppHost.GetMainForm().GetItemCount().ToString().Length + "}. {1}", mediaFile.GetPriority() + 1, fileName);

@@ -127,8 +127,10 @@ public class ToolTests : IDisposable
         Assert.Equal("video", TestMedia.Run("ffprobe", "-v error -show_entries stream=codec_type -of csv=p=0 \"" + video + "\""));
 
         // A dot in the name stays in the output's name.
-        Run(Open(new SymeFen.ExtractAudioForm(), "mediaFiles", Probed(media.MakeClip("y.1.mp4", 1, "160x120"))));
-        Assert.Single(Outputs("y.1.*"));
+        MediaFile[] dotted = Probed(media.MakeClip("y.1.mp4", 1, "160x120"));
+        Run(Open(new SymeFen.ExtractAudioForm(), "mediaFiles", dotted));
+        Run(Open(new ExtractVideoForm(), "mediaFiles", dotted));
+        Assert.Equal(2, Outputs("y.1.*").Length);
     }
 
     [Fact]
