@@ -83,6 +83,7 @@ public class OptionBuildTests
             }
         }
     }
+
     [Fact]
     public void WatermarkRemovalCoversOnlyTheSetAreasWithinThePeriod()
     {
