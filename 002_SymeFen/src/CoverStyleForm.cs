@@ -202,15 +202,15 @@ public class CoverStyleForm : BaseForm
 		this.cbFore.Checked = false;
 		// Colours are stored and restored by name, so the reset goes through FromName with the
 		// known colour's name to match what LoadSettings produces.
-		this.cbForeColor.SetSelectedColor(Color.FromName(Color.White.ToString()));
+		this.cbForeColor.SetSelectedColor(Color.FromName(Color.White.Name));
 		this.nudAlpha.WriteValue(1);
 
 		this.cbShadow.Checked = false;
-		this.cbShadowColor.SetSelectedColor(Color.FromName(Color.Black.ToString()));
+		this.cbShadowColor.SetSelectedColor(Color.FromName(Color.Black.Name));
 		this.nudShadowSize.WriteValue(1);
 
 		this.cbBorder.Checked = false;
-		this.cbBorderColor.SetSelectedColor(Color.FromName(Color.Black.ToString()));
+		this.cbBorderColor.SetSelectedColor(Color.FromName(Color.Black.Name));
 		this.nudBorderSize.WriteValue(1);
 	}
 

@@ -273,13 +273,14 @@ public class FrameStyleForm : BaseForm
     }
 
     /// <summary>
-    /// Only the controls are reset; nothing reaches Frame unless OK is pressed afterwards.
+    /// Only the controls are reset; nothing reaches Frame unless OK is pressed afterwards. End is
+    /// written before Start, so Start's maximum is already 1 when Start is set.
     /// </summary>
     private void btnReset_Click(object sender, EventArgs e)
     {
         cbAlpha.Checked = false;
-        nudAlphaS.WriteValue(0.1M);
         nudAlphaE.WriteValue(1M);
+        nudAlphaS.WriteValue(0.1M);
 
         cbSpace.Checked = false;
         nudSpaceX.WriteValue(0);

@@ -77,6 +77,29 @@ public class ParametersTests
     }
 
     [Fact]
+    public void StyleResetsBringBackTheDefaults()
+    {
+        using (TestMedia media = new TestMedia())
+        using (CoverStyleForm cover = new CoverStyleForm())
+        using (FrameStyleForm frame = new FrameStyleForm())
+        {
+            cover.GetType().GetField("cover", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(cover, new Cover());
+            cover.Show();
+            Click(cover, "btnReset_Click");
+            Assert.Equal("White", TestMedia.Field<ColorComboBox>(cover, "cbForeColor").GetSelectedColor().Name);
+            Assert.Equal("Black", TestMedia.Field<ColorComboBox>(cover, "cbBorderColor").GetSelectedColor().Name);
+
+            // An alpha range below the reset's start of 0.1.
+            frame.Show();
+            TestMedia.Field<WheelNumericUpDown>(frame, "nudAlphaS").WriteValue(0.02M);
+            TestMedia.Field<WheelNumericUpDown>(frame, "nudAlphaE").WriteValue(0.05M);
+            Click(frame, "btnReset_Click");
+            Assert.Equal(0.1M, TestMedia.Field<WheelNumericUpDown>(frame, "nudAlphaS").ReadValue());
+            Assert.Equal(1M, TestMedia.Field<WheelNumericUpDown>(frame, "nudAlphaE").ReadValue());
+        }
+    }
+
+    [Fact]
     public void NothingToDoUntilAnOptionChangesTheVideo()
     {
         using (TestMedia media = new TestMedia())
