@@ -541,7 +541,9 @@ public class RemoveSilenceForm : BaseForm
             // 过滤得到只关于静音的数据
             text = text.Substring(text.IndexOf("[silencedetect")).Trim();
             // 去除内容尾部无关数据
-            text = text.Substring(0, text.IndexOf("frame=")).Trim();
+            // The cut is after the last silence line: progress lines come between silence lines
+            // in a long file, and an audio file has no "frame=" line.
+            text = text.Substring(0, text.IndexOf('\n', text.LastIndexOf("[silencedetect"))).Trim();
             string end = MediaFileHelper.GetRegexGroupValue(text, @"silence_start:\s+([^\s]+)", "");
 
             // Wraps the silencedetect lines in two synthetic lines in the same shape as ffmpeg's
