@@ -475,7 +475,7 @@ public partial class CoverForm : BaseForm
     /// <summary>
     /// 转义drawtext文本（文本展开、选项、滤镜图三级）
     /// </summary>
-    private static string EscapeDrawText(string value)
+    internal static string EscapeDrawText(string value)
     {
         string text = value.Replace("\\", "\\\\").Replace("%", "\\%");
         text = text.Replace("\\", "\\\\").Replace("'", "\\'").Replace(":", "\\:");

@@ -130,7 +130,7 @@ namespace SymeFen
                         {
                             break;
                         }
-                        var clipName = groups["clip_name"].Value;
+                        var clipName = CoverForm.EscapeDrawText(groups["clip_name"].Value);
                         // A mark at 60 s in a 120 s, 1920 wide video lands at x = 960.
                         var x = (int)(width * start / length);
 
