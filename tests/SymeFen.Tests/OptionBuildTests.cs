@@ -47,6 +47,19 @@ public class OptionBuildTests
                     Assert.False(IsRed(frame.GetPixel(bottomRight ? 10 : 310, bottomRight ? 10 : 230)), position.ToString());
                 }
             }
+
+            // A video mark, red in its first second and blue after: erasing its background keys
+            // the colour that it shows at one second.
+            string clip2 = media.MakeClip("wm2.mp4", 2, "320x240");
+            string video = Path.Combine(media.Folder, "mark.mp4");
+            Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i color=c=red:s=40x30:d=1 -f lavfi -i color=c=blue:s=40x30:d=1 -filter_complex \"[0][1]concat=n=2\" -pix_fmt yuv420p \"{0}\"", video)));
+            AddWatermark keyed = new AddWatermark { Enabled = true, FileName = video, Position = WatermarkPosition.LeftTop, OffsetX = 0, OffsetY = 0, EraseBG = true };
+            keyed.MediaInfo = TestMedia.Probed(clip2);
+            using (Bitmap frame = new Bitmap(Frame(media, clip2, keyed.Build("320x240") + ",select=gte(t\\,1.5)", "keyed.png")))
+            {
+                Color corner = frame.GetPixel(10, 10);
+                Assert.False(corner.B > 200 && corner.R < 60 && corner.G < 60, corner.ToString());
+            }
         }
     }
 

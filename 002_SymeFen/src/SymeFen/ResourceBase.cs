@@ -81,11 +81,10 @@ namespace SymeFen
             {
                 input = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(fileName), ".png"));
 
-                // Parses the file name as a duration; if that gives 0, the frame is grabbed at 0 s
-                // instead of 1 s.
-                var duration = MediaFileHelper.ParseIsoDuration(fileName);
+                // The frame is grabbed at 1 s, or at 0 s when the length can't be read.
+                var duration = MediaFileHelper.GetDurationSeconds(fileName);
 
-                var pts = $"-ss {Math.Min(1, duration)}";
+                var pts = string.Format(System.Globalization.CultureInfo.InvariantCulture, "-ss {0}", Math.Min(1, duration));
 
                 var args = $"-hide_banner -y {pts} -i \"{fileName}\" -vframes 1 -qscale:v 2 -f image2 \"{input}\"";
 
