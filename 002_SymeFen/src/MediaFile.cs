@@ -393,10 +393,11 @@ public class MediaFile
             if (AppSettings.GetSubtitleIndex() < SubtitleStreams.Count)
             {
                 //分离字幕存储目录
-                string assFile = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
+                string assFile = Path.Combine(AppSettings.GetTempFolder(), MediaFileHelper.ComputeStringMd5(GetSourcePath()) + ".ass");
                 string arguments = string.Format("-hide_banner -y -i \"{0}\" -vn -an -map s:{1} \"{2}\"", GetSourcePath(), AppSettings.GetSubtitleIndex(), assFile);
                 
-                // Output goes to a ".ass" file named after the source in the directory from
+                // Output goes to a ".ass" file named by the hash of the source's full path, so
+                // same-named sources in other folders get their own, in the directory from
                 // GetTempFolder, overwritten by "-y"; on success the subtitle path is set and the
                 // callback runs.
                 if (MediaFileHelper.ConvertWithFfmpeg(arguments, assFile, 0)) { 
@@ -693,7 +694,7 @@ public class MediaFile
             }
         }
         //存储到临时目录中
-        string assFile = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(GetSourcePath()), ".ass"));
+        string assFile = Path.Combine(AppSettings.GetTempFolder(), MediaFileHelper.ComputeStringMd5(GetSourcePath()) + ".ass");
         // An existing non-empty ".ass" file from an earlier run is reused without extracting
         // again.
         if (!File.Exists(assFile) || MediaFileHelper.GetFileLength(assFile) == 0L)

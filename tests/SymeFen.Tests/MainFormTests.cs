@@ -62,4 +62,22 @@ public class MainFormTests
             Assert.Empty(form.GetItems());
         }
     }
+
+    [Fact]
+    public void SameNamedClipsKeepTheirOwnEmbeddedSubtitles()
+    {
+        using (TestMedia media = new TestMedia())
+        {
+            foreach (string folder in new[] { "a", "b" })
+            {
+                string clip = media.MakeClip(folder + "/clip.mp4", 1);
+                string srt = Path.Combine(media.Folder, folder + ".srt");
+                File.WriteAllText(srt, "1\n00:00:00,000 --> 00:00:01,000\nline " + folder + "\n");
+                Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-i \"{0}\" -i \"{1}\" -map 0 -map 1 -c:v copy -c:a copy -c:s ass \"{2}\"", clip, srt, Path.ChangeExtension(clip, ".mkv"))));
+                MediaFile mediaFile = TestMedia.Probed(Path.ChangeExtension(clip, ".mkv"));
+                Assert.True(TestMedia.WaitUntil(() => File.Exists(mediaFile.GetSubtitlePath())));
+                Assert.Contains("line " + folder, File.ReadAllText(mediaFile.GetSubtitlePath()));
+            }
+        }
+    }
 }
