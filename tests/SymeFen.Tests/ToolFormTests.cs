@@ -68,6 +68,13 @@ public class ToolFormTests : IDisposable
         AppSettings.GetDefaultSilence().Fade = 0;
         string result = RunForm(new RemoveSilenceForm(), "mediaItems", clip);
         Assert.InRange(TestMedia.Duration(result), 1.5, 2.6);
+
+        // An audio file: ffmpeg logs no frame count.
+        string audio = Path.Combine(media.Folder, "silence.m4a");
+        Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-i \"{0}\" -vn -c:a copy \"{1}\"", clip, audio)));
+        File.Delete(result);
+        result = RunForm(new RemoveSilenceForm(), "mediaItems", audio);
+        Assert.InRange(TestMedia.Duration(result), 1.5, 2.6);
     }
 
     [Fact]
@@ -122,7 +129,8 @@ public class ToolFormTests : IDisposable
     {
         string clip = Path.Combine(media.Folder, "bar.mp4");
         Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i color=c=black:s=320x240:d=2:r=25 -pix_fmt yuv420p \"{0}\"", clip)));
-        File.WriteAllText(Path.ChangeExtension(clip, ".txt"), "[00:00] 开头\n[00:01] 中间\n[00:05] 超出\n");
+        // The second title holds a quote, a colon and a comma.
+        File.WriteAllText(Path.ChangeExtension(clip, ".txt"), "[00:00] 开头\n[00:01] It's 1:30, more\n[00:05] 超出\n");
         string filter = new SymeFen.GuideBar().Build(clip);
         Assert.Contains("text='开头'", filter);
         Assert.Contains("drawbox=x=160:", filter);
