@@ -110,8 +110,8 @@ public static class MediaFileHelper
             }
             catch
             {
-                result = string.Empty;
-                return result;
+                // A file that isn't a font is skipped.
+                continue;
             }
         }
         return string.Empty;
@@ -576,7 +576,12 @@ public static class MediaFileHelper
             process.Start();
             if (timeout != 0)
             {
-                process.WaitForExit(timeout);
+                if (!process.WaitForExit(timeout))
+                {
+                    // Past the timeout ffmpeg is stopped, and its partial output counts as a failure.
+                    process.Kill();
+                    process.WaitForExit();
+                }
             }
             else
             {
@@ -1162,7 +1167,7 @@ public static class MediaFileHelper
             {
                 streamWriter.WriteLine("@echo off");
                 streamWriter.WriteLine(":try");
-                streamWriter.WriteLine(string.Format("del \"{0}\" /S /Q", escapedPath));
+                streamWriter.WriteLine(string.Format("del \"{0}\" /Q", escapedPath));
                 streamWriter.WriteLine("if exist \"{0}\" goto try", escapedPath);
                 streamWriter.WriteLine("del %0");
                 streamWriter.Flush();
