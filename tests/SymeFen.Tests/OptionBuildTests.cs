@@ -60,6 +60,12 @@ public class OptionBuildTests
                 Color corner = frame.GetPixel(10, 10);
                 Assert.False(corner.B > 200 && corner.R < 60 && corner.G < 60, corner.ToString());
             }
+            // A mark of one second is sampled at its start.
+            Assert.Equal(0, TestMedia.Ffmpeg(string.Format("-f lavfi -i color=c=red:s=40x30:d=1 -pix_fmt yuv420p \"{0}\"", video)));
+            using (Bitmap frame = new Bitmap(Frame(media, clip2, keyed.Build("320x240") + ",select=gte(t\\,1.5)", "short.png")))
+            {
+                Assert.False(IsRed(frame.GetPixel(10, 10)));
+            }
         }
     }
 

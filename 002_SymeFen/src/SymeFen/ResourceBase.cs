@@ -81,10 +81,11 @@ namespace SymeFen
             {
                 input = Path.Combine(AppSettings.GetTempFolder(), Path.ChangeExtension(Path.GetFileName(fileName), ".png"));
 
-                // The frame is grabbed at 1 s, or at 0 s when the length can't be read.
+                // The frame is grabbed at 1 s, or at 0 s when the media is no longer than that
+                // (a seek to its very end gives no frame) or its length can't be read.
                 var duration = MediaFileHelper.GetDurationSeconds(fileName);
 
-                var pts = string.Format(System.Globalization.CultureInfo.InvariantCulture, "-ss {0}", Math.Min(1, duration));
+                var pts = $"-ss {(duration > 1 ? 1 : 0)}";
 
                 var args = $"-hide_banner -y {pts} -i \"{fileName}\" -vframes 1 -qscale:v 2 -f image2 \"{input}\"";
 
